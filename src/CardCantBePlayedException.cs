@@ -1,0 +1,8 @@
+using System;
+
+public class CardCantBePlayedException : Exception
+{
+	public CardCantBePlayedException() : base ()
+	{
+	}
+}

@@ -1,0 +1,6 @@
+using System;
+
+public class CardIsMaxedException : Exception
+{
+	public CardIsMaxedException () : base () {}
+}

@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DecisionState
+{
+    public string Title;
+    public string Text;
+    public string LeftTooltipText;
+    public string RightTooltipText;
+    
+    public SimpleIconCard Card;
+
+    public bool IsShowingTooltip;
+    public float ChooseCardDirectionGradient;
+    public int SelectedDirection;
+
+    public bool IsDismissed;
+    public bool ShowDismissCardAnimation;
+
+    public DecisionState()
+    {
+    }
+
+    /// <summary>
+    /// Card is shared with the copy, not duplicated.
+    /// </summary>
+    public DecisionState Copy()
+    {
+        return new DecisionState
+        {
+            Title = Title,
+            Text = Text,
+            LeftTooltipText = LeftTooltipText,
+            RightTooltipText = RightTooltipText,
+            Card = Card,
+            IsShowingTooltip = IsShowingTooltip,
+            SelectedDirection = SelectedDirection,
+            IsDismissed = IsDismissed
+        };
+    }
+}

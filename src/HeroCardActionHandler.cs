@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty behaviour with no logic of its own.
+/// </summary>
+public class HeroCardActionHandler : MonoBehaviour {
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+public class NotEnoughChargesException : Exception
+{
+	public NotEnoughChargesException() : base ()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NotEnoughGoldException : UnityException
+{
+	public NotEnoughGoldException() : base()
+	{
+	}
+}

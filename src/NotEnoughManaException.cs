@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NotEnoughManaException : UnityException
+{
+	public NotEnoughManaException() : base()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NotEnoughStaminaException : UnityException
+{
+	public NotEnoughStaminaException() : base()
+	{
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PortraitView : MonoBehaviour
+{
+    public Image Portrait;
+
+    /// <summary>
+    /// Loads the sprite named by the unit from Resources.
+    /// </summary>
+    public static PortraitView CreateFromUnit(Unit unit)
+    {
+        var a = Prefab<PortraitView>.Create();
+        a.Portrait.sprite = Resources.Load<Sprite>(unit.SpriteName);
+        return a;
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class WaitForNextTurnInputState : InputState {
+
+	public WaitForNextTurnInputState () : base() {}
+
+	public override void OnKeyPress (KeyCode key)
+	{
+		if (key == KeyCode.D)
+		{
+			BattleApp.Instance.PlayInitiatedMoveToNextTurn();
+		}
+	}
+}
