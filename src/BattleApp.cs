@@ -222,6 +222,11 @@ public class BattleApp : MonoBehaviour {
     }
   }
 
+  void Update () {
+    if (Input.GetKeyDown(KeyCode.A)) BattleApp_SwipedLeft();
+    if (Input.GetKeyDown(KeyCode.D)) BattleApp_SwipedRight();
+  }
+
   void BattleApp_SwipedLeft () {
     InputManager.Instance.State.OnKeyPress(KeyCode.A);
   }
@@ -460,7 +465,7 @@ public class BattleApp : MonoBehaviour {
     }
   }
 
-  public void UpdateGold (int goldAcquired) {
+  public void UpdateGold (int goldAcquired = 0) {
     Session.Instance.Gold += goldAcquired;
     if (GoldCountUpdated != null) {
       GoldCountUpdated(goldAcquired, Session.Instance.Gold);

@@ -36,7 +36,7 @@ public class BottomBarManager : Singleton<BottomBarManager> {
         // tween ends.
         var currentCopy = _current.gameObject;
         _current.gameObject.transform.DOLocalMoveY(_current.GetY() - 1000, 0.5f).OnComplete(() => {
-            Destroy(currentCopy);
+            GameObject.Destroy(currentCopy);
         });
     }
     void AnimateShow(BottomBar bar) {
@@ -47,7 +47,7 @@ public class BottomBarManager : Singleton<BottomBarManager> {
                 DismissBottomBarImmediately();
             }
             _current = bar;
-            Ui.MoveToBackground(_current.gameObject, order: -5);
+            Ui.MoveToBackground(_current.gameObject, zAdjustment: -5);
             Ui.InFrontOf(_current.gameObject, "table");
             var pointTo = BattleApp.Instance.BottomBarAnchor.transform.position;
             _current.gameObject.transform.position = new Vector3(pointTo.x, pointTo.y - 1000, _current.gameObject.GetZ());
@@ -62,7 +62,7 @@ public class BottomBarManager : Singleton<BottomBarManager> {
             // With no current bar the task never reports completion.
             if (_current != null) {
                 _current.gameObject.transform.DOLocalMoveY(_current.GetY() - 1000, 0.15f).OnComplete(() => {
-                    Destroy(_current.gameObject);
+                    GameObject.Destroy(_current.gameObject);
                     t.NotifyCompletion();
                 });
             }

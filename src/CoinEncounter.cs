@@ -31,8 +31,8 @@ public class CoinEncounter : EncounterCard
     private IEnumerator StartBegin()
     {
         yield return new WaitForSeconds(1.4f);
-        // Spawns a fixed 5 coins, not the floor amount shown in the action text.
-        Actions.SpawnCoinsAndUpdateGold(5, View.gameObject);
+        // Spawns the floor amount shown in the action text.
+        Actions.SpawnCoinsAndUpdateGold(_goldPerLevel[Session.Instance.CurrentFloor], View.gameObject);
         BattleApp.Instance.FinishCurrentEncounter();
 
         Finish();

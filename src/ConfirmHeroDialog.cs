@@ -99,7 +99,7 @@ public class ConfirmHeroDialog : MonoBehaviour
 			row.IconButton.onClick.AddListener (() => {
                 // Advances any open speech, such as the gem hint pointing at this container,
                 // before the unlock dialog opens.
-                Singleton<SpeechManager>.Instance.Continue(immediate: false);
+                Singleton<SpeechManager>.Instance.Continue(shouldForceContinue: false);
 
 				// The row is found from the clicked button's parent, not from the loop variable.
 				var btn = EventSystem.current.currentSelectedGameObject.GetComponent <Button>();

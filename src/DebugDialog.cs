@@ -50,7 +50,7 @@ public class DebugDialog : MonoBehaviour
 
         SkipToBossButton.onClick.AddListener(() =>
         {
-            foreach (var encounter in Session.Instance.Encounters.Cards)
+            foreach (var encounter in Session.Instance.Encounters.Cards.ToList())
             {
                 if (!(encounter is BossEncounter) && !(encounter is FinalBossEncounter) && !(encounter is BiomeSelectionEvent))
                 {

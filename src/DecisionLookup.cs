@@ -551,6 +551,8 @@ public class DecisionLookup {
             // The cost is a flat 3 gold, taken by passing a negative amount.
             BattleApp.Instance.UpdateGoldAndCreateCoins (-3);
             FMODUnity.RuntimeManager.PlayOneShot (Sounds.COIN);
+            potionCard.Owner = Singleton<Session>.Instance.Hero;
+            Singleton<Session>.Instance.Hero.Deck.AddCard (potionCard);
             AbilityCard newCardView = Ui.ShowAbilityView (potionCard);
             Timeline.Instance.QueueAction (new AddSingleCardIntoDeckTask (newCardView.gameObject, Singleton<Session>.Instance.Hero.View.gameObject, potionCard));
             view.Dismiss ();

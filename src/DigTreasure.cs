@@ -13,7 +13,7 @@ public class DigTreasure : BaseEffect
 	public override void Apply()
 	{
 		// Select a random piece of equipment
-		AbilityData template = GameData.Instance.AllEquipment[Session.Instance.Rng.Next(0, GameData.Instance.AllEquipment.Count - 1)];
+		AbilityData template = GameData.Instance.AllEquipment[Session.Instance.Rng.Next(0, GameData.Instance.AllEquipment.Count)];
 
 		// The item takes this card's level. Its effect applies only once the reveal finishes, 1.8
 		// s later (a 1.5 s delay plus a 0.3 s scale).

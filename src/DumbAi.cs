@@ -73,7 +73,7 @@ public class DumbAi
 
 		// The stamina check only applies to stamina-cost cards; AiRecommendedStamina below applies
 		// to every card.
-		if ( AttachedUnit.Stamina.Current < card.Cost && card.CostType == AbilityCostType.Stamina )
+		if ( AttachedUnit.Stamina.Current < card.Cost && card.CostType == CostType.Stamina )
 		{
 			throw new Exception( "Not enough stamina!" );
 		}

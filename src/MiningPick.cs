@@ -34,9 +34,7 @@ public class MiningPick : BaseEffect
 		    // The threshold comes from the ability's level, not from ItemLevel.
 		    if (damage >= DamageDealtRequirement[Ability.Level])
 		    {
-		        // Next's upper bound is exclusive, and Count - 1 is passed, so the last equipment
-		        // entry can never be chosen.
-		        AbilityData found = GameData.Instance.AllEquipment[Session.Instance.Rng.Next(0, GameData.Instance.AllEquipment.Count - 1)];
+		        AbilityData found = GameData.Instance.AllEquipment[Session.Instance.Rng.Next(0, GameData.Instance.AllEquipment.Count)];
 		        AbilityData clone = found.Copy();
 		        clone.Owner = BattleApp.Instance.CurrentPlayer;
 		        clone.Level = Ability.Level;

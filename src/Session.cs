@@ -16,7 +16,7 @@ public class Session : Singleton<Session> {
     public List<Biome> PotentialBiomes = new List<Biome>();
     public List<string> PotentialSideQuests = new List<string>();
 
-    public System.Random Rng = new System.Random();
+    [NonSerialized] public System.Random Rng = new System.Random();
 
     // start stats
     public int MonstersDefeated = 0;
@@ -75,6 +75,7 @@ public class Session : Singleton<Session> {
             var file = File.Open(FilePath, FileMode.Open);
             try {
                 Session._instance = (Session) formatter.Deserialize(file);
+                Session._instance.Rng = new System.Random();
             } catch (Exception e) {
                 throw e;
             } finally {

@@ -1,4 +1,4 @@
-using Bundles;
+using static Bundles;
 using DG.Tweening;
 using FMODUnity;
 using System;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using FMODUnity;
-using QuestDasher.Common.Helpers;
 using DG.Tweening;
 
 /// <summary>

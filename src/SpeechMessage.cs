@@ -18,7 +18,7 @@ public class SpeechMessage
 						 string info, 
 						 GameObject featuredObject = null, 
 						 GameObject highlightedObject = null,
-						 bool continueOnTap = true)
+						 bool continueOnTap = true, bool skipFlip = false)
 	{
 		Title = title;
 		Info = info;

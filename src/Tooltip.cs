@@ -1,5 +1,4 @@
 using DG.Tweening;
-using TileTypes;
 using UnityEngine;
 
 public class Tooltip : MonoBehaviour

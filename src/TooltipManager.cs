@@ -120,7 +120,7 @@ public class TooltipManager : Singleton<TooltipManager>
 
     public void Dismiss()
     {
-        print("attempting to dismiss");
+        MonoBehaviour.print("attempting to dismiss");
         // Clearing this flag is what cancels a pending show; StopCoroutine is given a new
         // enumerator, not the running one.
         _isPreparingToShow = false;

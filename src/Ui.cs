@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using SpriteAssets;
 using System.Collections.Generic;
 using System.Collections;
 using DG.Tweening;

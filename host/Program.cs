@@ -1,0 +1,27 @@
+// The start: Unity's player for this game, headless. Options: --seed N seeds UnityEngine.Random.
+// Commands are read one a line from standard input (see Commands); end of input quits.
+using System;
+using System.Globalization;
+
+public static class Program
+{
+	// The first scene is registered with the scenes (a later issue); until then nothing boots.
+	static readonly string FirstScene = null;
+
+	public static void Main(string[] args)
+	{
+		int seed = Array.IndexOf(args, "--seed");
+		if (seed >= 0 && seed + 1 < args.Length)
+			UnityEngine.Random.InitState(int.Parse(args[seed + 1], CultureInfo.InvariantCulture));
+		if (FirstScene != null)
+			Headless.Engine.Boot(FirstScene);
+		Commands.RunUntilIdle();
+		string line;
+		while (!Commands.QuitRequested && (line = Console.ReadLine()) != null)
+		{
+			if (Console.IsInputRedirected && line.Trim().Length > 0)
+				Console.WriteLine("> " + line.Trim());
+			Console.Write(Commands.Run(line));
+		}
+	}
+}

@@ -1,0 +1,66 @@
+// Stand-in for Unity's UnityEngine.EventSystems: the UI base behaviour, the event system that
+// remembers the selected object, and the pointer/drag handler interfaces. No raycasting here:
+// the host's input layer calls the handlers of the object it is told to press or drag.
+namespace UnityEngine.EventSystems
+{
+	public abstract class UIBehaviour : MonoBehaviour
+	{
+		public virtual bool IsActive()
+		{
+			return isActiveAndEnabled;
+		}
+	}
+
+	public class EventSystem : UIBehaviour
+	{
+		public static EventSystem current { get; set; }
+
+		GameObject _selected;
+		public GameObject currentSelectedGameObject { get { return _selected; } }
+
+		public void SetSelectedGameObject(GameObject selected)
+		{
+			_selected = selected;
+		}
+
+		void Awake()
+		{
+			current = this;
+		}
+
+		void OnDestroy()
+		{
+			if (current == this)
+				current = null;
+		}
+	}
+
+	public class PointerEventData
+	{
+	}
+
+	public interface IPointerClickHandler
+	{
+		void OnPointerClick(PointerEventData eventData);
+	}
+
+	public interface IPointerDownHandler
+	{
+		void OnPointerDown(PointerEventData eventData);
+	}
+
+	public interface IPointerUpHandler
+	{
+		void OnPointerUp(PointerEventData eventData);
+	}
+
+	public interface IDragHandler
+	{
+		void OnDrag(PointerEventData eventData);
+	}
+
+	public interface IEndDragHandler
+	{
+		void OnEndDrag(PointerEventData eventData);
+	}
+}
