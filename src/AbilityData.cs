@@ -8,7 +8,7 @@ using UnityEngine;
 /// the view and the event are not serialized, and the splash colour is kept as four floats.
 /// </summary>
 [Serializable]
-public class AbilityData
+public class AbilityData : IComparable
 {
 	public delegate void OnLevelUpdatedHandler();
 	[field: NonSerialized]
@@ -197,6 +197,16 @@ public class AbilityData
 
 	public virtual void NotifyPlayed()
 	{
+	}
+
+	/// <summary>
+	/// Unit.AllCards sorts with this: by title, then level, so copies of a card sit together.
+	/// </summary>
+	public int CompareTo(object obj)
+	{
+		var other = (AbilityData)obj;
+		int byTitle = string.CompareOrdinal(Title, other.Title);
+		return byTitle != 0 ? byTitle : Level.CompareTo(other.Level);
 	}
 
 	/// <summary>

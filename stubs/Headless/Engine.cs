@@ -375,7 +375,7 @@ namespace Headless
 		}
 
 		// Inspector fields of a built component: null component/GameObject fields get a child
-		// named after the field, arrays the declared length, strings "", lists an empty list.
+		// named after the field, arrays and empty lists the declared length, strings "".
 		static void Fill(Component c, int depth)
 		{
 			if (depth > 3 || c is Transform)
@@ -383,23 +383,31 @@ namespace Headless
 			for (var type = c.GetType(); type != typeof(Component) && type != null; type = type.BaseType)
 				foreach (var f in type.GetFields(Members))
 				{
-					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || f.IsDefined(typeof(HideInInspector)) || f.GetValue(c) != null)
-						continue;
 					var ft = f.FieldType;
+					bool isList = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
+					var value = f.GetValue(c);
+					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || f.IsDefined(typeof(HideInInspector))
+						|| value != null && !(isList && ((IList)value).Count == 0))
+						continue;
+					arrayLengths.TryGetValue((c.GetType(), f.Name), out int n);
+					for (var b = type; n == 0 && b != null; b = b.BaseType)
+						arrayLengths.TryGetValue((b, f.Name), out n);
 					if (ft == typeof(string))
 						f.SetValue(c, "");
 					else if (ft.IsArray)
 					{
-						arrayLengths.TryGetValue((c.GetType(), f.Name), out int n);
-						for (var b = type; n == 0 && b != null; b = b.BaseType)
-							arrayLengths.TryGetValue((b, f.Name), out n);
 						var array = Array.CreateInstance(ft.GetElementType(), n);
 						for (int i = 0; i < n && Fillable(ft.GetElementType()); i++)
 							array.SetValue(Child(c, f.Name + i, ft.GetElementType(), depth), i);
 						f.SetValue(c, array);
 					}
-					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
-						f.SetValue(c, Activator.CreateInstance(ft));
+					else if (isList)
+					{
+						var list = (IList)(value ?? Activator.CreateInstance(ft));
+						for (int i = 0; i < n && Fillable(ft.GetGenericArguments()[0]); i++)
+							list.Add(Child(c, f.Name + i, ft.GetGenericArguments()[0], depth));
+						f.SetValue(c, list);
+					}
 					else if (Fillable(ft))
 						f.SetValue(c, Child(c, f.Name, ft, depth));
 				}

@@ -1,0 +1,128 @@
+// The three scenes as the Unity project holds them, for the stand-in engine: each builder makes
+// the objects, names and components the code finds there and wires the references that must point
+// at one particular scene object; Engine.Build fills the rest with placeholders. Also declared here
+// is what placeholders can't know: the inspector array lengths the code indexes, the types the game
+// adds itself, and the events each Animator state's clip fires.
+using Headless;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class HostScenes
+{
+	/// <summary>Build index 0: the scene the player opens with.</summary>
+	public const string First = "Preloader";
+
+	public static void Register()
+	{
+		Engine.RegisterScene(First, BuildPreloader);
+		Engine.RegisterScene(Scenes.MAIN_MENU, BuildMainMenu);
+		Engine.RegisterScene(Scenes.GAME_SCENE, BuildGameScene);
+
+		Engine.SetArrayLength(typeof(Arm), "Claws", 3);
+		Engine.SetArrayLength(typeof(DustExplosion), "Dusts", 4);
+		Engine.SetArrayLength(typeof(DifficultySelectionView), "ChallengeButtons", 5);
+		Engine.SetArrayLength(typeof(DifficultySelectionView), "ChallengeText", 5);
+		Engine.SetArrayLength(typeof(DifficultySelectionView), "BlueRunes", 5);
+		Engine.SetArrayLength(typeof(MapView), "LocationAnchors", 2);
+		Engine.SetArrayLength(typeof(ShopFolio), "PriceAnchors", 3);
+		Engine.SetArrayLength(typeof(ShopFolio), "CardAnchors", 3);
+		Engine.SetArrayLength(typeof(TwoChoiceView), "Anchors", 2);
+		Engine.SetArrayLength(typeof(TodoView), "Items", 4);
+		// One icon a charge; spells hold at most 3.
+		Engine.SetArrayLength(typeof(AbilityCard), "ChargeIcons", 3);
+
+		// Added by the game (and null-checked) rather than carried by prefabs; the singletons make
+		// their own objects; the unit and deck views are made from their own prefabs and assigned
+		// (BattleApp.HeroView, ConfirmHeroDialog.SelectedHero...), never scene parts.
+		Engine.NeverAutoAdd(typeof(ChoiceView), typeof(ChoiceWidget), typeof(DraggableView), typeof(Rock), typeof(BubbleStream),
+			typeof(Float), typeof(Jitter), typeof(Pulse), typeof(Shake),
+			typeof(CoroutineHandler), typeof(ResourceCache), typeof(SoundManager), typeof(LogView),
+			typeof(UnitView), typeof(CardDeckView), typeof(EncounterDeckView));
+
+		// The arm (ArmAnimationListener on Arm.ArmRoot): the swipe starts the sweep, hits the table,
+		// then ends the clearing task. The grab only reaches.
+		Engine.SetAnimatorEvents("swipe", (0.2f, "NotifySwipeBegin"), (0.4f, "NotifyTableHit"), (0.8f, "NotifyAnimationComplete"));
+		Engine.SetAnimatorEvents("grab", (0.8f, "NotifyAnimationComplete"));
+		Engine.SetAnimatorEvents("exit", (0.5f, "OnExitAnimationComplete"));
+		Engine.SetAnimatorEvents("dismiss", (0.5f, "OnDismissAnimationComplete"));
+		// DecisionView stops its entrance at once; the game-over screens' entrance (their default
+		// state) ends in BaseGameOverScreen.OnAnimationComplete.
+		Engine.SetAnimatorEvents("entrance", (1f, "OnAnimationComplete"));
+		// Clips with no events: the code listens to none.
+		Engine.SetAnimatorEvents("chest_open");
+		Engine.SetAnimatorEvents("chest_close");
+		Engine.SetAnimatorEvents("encounters_button_animate_in");
+		Engine.SetAnimatorEvents("encounters_button_animate_out");
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		var go = new GameObject(name);
+		go.transform.SetParent(parent.transform, false);
+		return go;
+	}
+
+	static void BuildEventSystem()
+	{
+		new GameObject("EventSystem").AddComponent<EventSystem>();
+	}
+
+	// GameData first: its Awake loads strings, the save and the data before Preloader starts.
+	static void BuildPreloader()
+	{
+		Engine.Build(new GameObject("GameData", typeof(GameData)));
+		Engine.Build(new GameObject("Preloader", typeof(Preloader)));
+		BuildEventSystem();
+	}
+
+	// Under Root (swept by ClearTableTask): the table, build info, menu, scores and the layers the
+	// dialogs and hero cards go to. The settings button stays outside, over the hero choice.
+	static void BuildMainMenu()
+	{
+		var scene = new GameObject("MainMenuScene");
+		var mainMenuScene = scene.AddComponent<MainMenuScene>();
+		var root = mainMenuScene.Root = Child(scene, "root");
+		Child(root, "table");
+		mainMenuScene.BuildInfo = Child(root, "build_info").AddComponent<Text>();
+		var menu = Child(root, "MainMenu").AddComponent<MainMenu>();
+		menu.Scores = Child(root, ScoresView.GAMEOBJECT_NAME).AddComponent<ScoresView>();
+		Child(root, "layer_foreground");
+		Child(root, "layer_overlay");
+		Engine.Build(scene);
+		BuildGemOverlay();
+		BuildEventSystem();
+	}
+
+	static void BuildGemOverlay()
+	{
+		var gems = new GameObject("GemOverlayView", typeof(CanvasGroup));
+		gems.AddComponent<GemOverlayView>().CanvasGroup = gems.GetComponent<CanvasGroup>();
+		Engine.Build(gems);
+	}
+
+	// BattleApp's layers (LayerRoot is what the floor change sweeps), the table the bottom bar sits
+	// in front of, the coin stack, and the debug console its exception handler opens.
+	static void BuildGameScene()
+	{
+		var app = new GameObject("BattleApp");
+		var battleApp = app.AddComponent<BattleApp>();
+		var layers = battleApp.LayerRoot = new GameObject("layer_root");
+		battleApp.LayerBackground = Child(layers, "layer_background");
+		Child(battleApp.LayerBackground, "table");
+		battleApp.LayerForeground = Child(layers, "layer_foreground");
+		battleApp.LayerClose = Child(layers, "layer_close");
+		battleApp.LayerModal = Child(layers, "layer_overlay");
+		battleApp.GoldStackAnchor = Child(app, "GoldStackAnchor");
+		battleApp.GoldStackAnchor.AddComponent<CoinStack>();
+		var console = battleApp.DebugConsole = Child(app, "DebugConsole");
+		console.AddComponent<DebugConsole>();
+		console.AddComponent<TimelineLogProvider>();
+		battleApp.Stacktrace = Child(console, "Stacktrace").AddComponent<Text>();
+		console.SetActive(false);
+		Engine.Build(app);
+		Engine.Build(layers);
+		BuildGemOverlay();
+		BuildEventSystem();
+	}
+}
