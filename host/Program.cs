@@ -5,16 +5,13 @@ using System.Globalization;
 
 public static class Program
 {
-	// The first scene is registered with the scenes (a later issue); until then nothing boots.
-	static readonly string FirstScene = null;
-
 	public static void Main(string[] args)
 	{
 		int seed = Array.IndexOf(args, "--seed");
 		if (seed >= 0 && seed + 1 < args.Length)
 			UnityEngine.Random.InitState(int.Parse(args[seed + 1], CultureInfo.InvariantCulture));
-		if (FirstScene != null)
-			Headless.Engine.Boot(FirstScene);
+		HostScenes.Register();
+		Headless.Engine.Boot(HostScenes.First);
 		Commands.RunUntilIdle();
 		string line;
 		while (!Commands.QuitRequested && (line = Console.ReadLine()) != null)

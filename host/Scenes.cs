@@ -34,11 +34,12 @@ public static class HostScenes
 
 		// Added by the game (and null-checked) rather than carried by prefabs; the singletons make
 		// their own objects; the unit and deck views are made from their own prefabs and assigned
-		// (BattleApp.HeroView, ConfirmHeroDialog.SelectedHero...), never scene parts.
+		// (BattleApp.HeroView, ConfirmHeroDialog.SelectedHero...); MainMenu finds the scene's scores
+		// view by name.
 		Engine.NeverAutoAdd(typeof(ChoiceView), typeof(ChoiceWidget), typeof(DraggableView), typeof(Rock), typeof(BubbleStream),
 			typeof(Float), typeof(Jitter), typeof(Pulse), typeof(Shake),
 			typeof(CoroutineHandler), typeof(ResourceCache), typeof(SoundManager), typeof(LogView),
-			typeof(UnitView), typeof(CardDeckView), typeof(EncounterDeckView));
+			typeof(UnitView), typeof(CardDeckView), typeof(EncounterDeckView), typeof(ScoresView));
 
 		// The arm (ArmAnimationListener on Arm.ArmRoot): the swipe starts the sweep, hits the table,
 		// then ends the clearing task. The grab only reaches.
@@ -85,8 +86,8 @@ public static class HostScenes
 		var root = mainMenuScene.Root = Child(scene, "root");
 		Child(root, "table");
 		mainMenuScene.BuildInfo = Child(root, "build_info").AddComponent<Text>();
-		var menu = Child(root, "MainMenu").AddComponent<MainMenu>();
-		menu.Scores = Child(root, ScoresView.GAMEOBJECT_NAME).AddComponent<ScoresView>();
+		Child(root, "MainMenu").AddComponent<MainMenu>();
+		Child(root, ScoresView.GAMEOBJECT_NAME).AddComponent<ScoresView>();
 		Child(root, "layer_foreground");
 		Child(root, "layer_overlay");
 		Engine.Build(scene);

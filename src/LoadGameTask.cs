@@ -10,6 +10,9 @@ public class LoadGameTask : Task
 	{
 		Singleton<Session>.Instance.Load();
 		Singleton<Session>.Instance.Hero.Start();
+		// A run saved mid-floor needs its encounter deck on the table; a biome choice deals it itself.
+		if (!(Singleton<Session>.Instance.Encounters.Cards[0] is BiomeSelectionEvent))
+			Ui.ShowEncounterDeck();
 
 		NotifyCompletion();
 	}
