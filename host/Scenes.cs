@@ -41,6 +41,10 @@ public static class HostScenes
 			typeof(CoroutineHandler), typeof(ResourceCache), typeof(SoundManager), typeof(LogView),
 			typeof(UnitView), typeof(CardDeckView), typeof(EncounterDeckView), typeof(ScoresView));
 
+		// The settings prefab's hidden spot that, pressed 21 times, shows the debug buttons.
+		Engine.SetPrefabParts(typeof(SettingsView), settings =>
+			Child(settings.gameObject, "DebugTrigger").AddComponent<DebugTrigger>().SettingsView = (SettingsView)settings);
+
 		// The arm (ArmAnimationListener on Arm.ArmRoot): the swipe starts the sweep, hits the table,
 		// then ends the clearing task. The grab only reaches.
 		Engine.SetAnimatorEvents("swipe", (0.2f, "NotifySwipeBegin"), (0.4f, "NotifyTableHit"), (0.8f, "NotifyAnimationComplete"));

@@ -52,7 +52,7 @@ public class AbilityData : IComparable
 	public int AiRecommendedStamina;
 	public int AiRecommendedCardsPlayed;
 
-	public int TimeUsedWhenDrawn;
+	public int TimeUsedWhenDrawn = 1;
 
 	int _level;
 	string _description;
@@ -95,13 +95,15 @@ public class AbilityData : IComparable
 	}
 
 	/// <summary>
-	/// A description set by the builder wins; otherwise the effect describes the current level.
+	/// The effect describes the current level; the text set by the builder is used only when the
+	/// effect has none (the builders' texts are the unformatted templates).
 	/// </summary>
 	public string Description
 	{
 		get
 		{
-			return _description != null ? _description : Effect.CustomDescription();
+			string described = Effect.CustomDescription();
+			return string.IsNullOrEmpty(described) ? _description : described;
 		}
 		set
 		{

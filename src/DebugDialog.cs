@@ -130,6 +130,7 @@ public class DebugDialog : MonoBehaviour
 
         BossSelector.onValueChanged.AddListener((index) =>
         {
+            if (index == 0) return;
             // Only the first BossEncounter in the encounter deck is renamed.
             var encounter = Session.Instance.Encounters.Cards.Where((card) => card is BossEncounter).First() as BossEncounter;
             encounter.MonsterName = BossSelector.options[index].text;

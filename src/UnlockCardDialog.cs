@@ -39,6 +39,7 @@ public class UnlockCardDialog : MonoBehaviour
 
     private void UnlockController_ActionTaken()
     {
+        Destroy(gameObject);
     }
 
     private void OnDestroy()

@@ -86,7 +86,7 @@ public class UnlockablesDialog : MonoBehaviour
 
         lockedAbility.Unlock(false);
 
-        Singleton<PersistentData>.Instance.Gems -= Data.GEM_UNLOCK_COST;
+        Singleton<PersistentData>.Instance.UpdateGems(-Data.GEM_UNLOCK_COST);
 
         Singleton<PersistentData>.Instance.UnlockedCards.Add(lockedAbility.AbilityIcon.Data.Identifier);
         Singleton<PersistentData>.Instance.Save();
@@ -124,7 +124,7 @@ public class UnlockablesDialog : MonoBehaviour
         if (_selectedLockedAbility != null)
         {
             _selectedLockedAbility.IsSelected = false;
-            Destroy(_selectedAbility);
+            Destroy(_selectedAbility.gameObject);
         }
 
         RuntimeManager.PlayOneShot(Sounds.BUTTON_CLICK);

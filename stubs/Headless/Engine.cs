@@ -32,6 +32,7 @@ namespace Headless
 		static readonly Dictionary<(Type, string), int> arrayLengths = new Dictionary<(Type, string), int>();
 		static readonly Dictionary<string, (float delay, string method)[]> animations = new Dictionary<string, (float, string)[]>(StringComparer.OrdinalIgnoreCase);
 		static readonly HashSet<Type> neverAutoAdd = new HashSet<Type>();
+		static readonly Dictionary<Type, Action<Component>> prefabParts = new Dictionary<Type, Action<Component>>();
 		static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static Dictionary<string, Type> behaviourTypes;
@@ -88,6 +89,13 @@ namespace Headless
 		public static void NeverAutoAdd(params Type[] types)
 		{
 			neverAutoAdd.UnionWith(types);
+		}
+
+		/// <summary>Parts of a prefab that no inspector field names (a child carrying another
+		/// component): build runs on each live instance of the prefab with this component.</summary>
+		public static void SetPrefabParts(Type component, Action<Component> build)
+		{
+			prefabParts[component] = build;
 		}
 
 		/// <summary>Marks a scene object (and its children) as built from assets: its null
@@ -753,7 +761,9 @@ namespace Headless
 				deferDepth++;
 				try
 				{
-					AddComponent(go, type, true);
+					var comp = AddComponent(go, type, true);
+					if (live && prefabParts.TryGetValue(type, out var parts))
+						parts(comp);
 				}
 				finally
 				{
