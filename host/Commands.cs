@@ -183,7 +183,9 @@ public static class Commands
 		if (found.Count == 0)
 			return "no active object " + name + " that takes taps";
 		string path = found.Last().path;
-		var handlers = found.Where(f => f.path == path).Select(f => f.component).ToList();
+		// One object only: siblings of the same name share its path.
+		var target = found.Last().component.gameObject;
+		var handlers = found.Where(f => f.component.gameObject == target).Select(f => f.component).ToList();
 		var data = new PointerEventData();
 		Engine.SetMouse(handlers[0].transform.position);
 		Engine.MouseDown();
@@ -204,7 +206,8 @@ public static class Commands
 		if (found.Count == 0)
 			return "no active object " + name + " that can be swiped";
 		string path = found.Last().path;
-		var handlers = found.Where(f => f.path == path).Select(f => f.component).ToList();
+		var target = ((Component)found.Last().component).gameObject;
+		var handlers = found.Where(f => ((Component)f.component).gameObject == target).Select(f => f.component).ToList();
 		var data = new PointerEventData();
 		var start = ((Component)handlers[0]).transform.position;
 		float end = direction > 0 ? Math.Max(start.x + 400, 400) : Math.Min(start.x - 400, -400);

@@ -1,4 +1,4 @@
-// The start: Unity's player for this game, headless. Options: --seed N seeds UnityEngine.Random.
+// The start: Unity's player for this game, headless. Options: --seed N seeds UnityEngine.Random and the session's Rng.
 // Commands are read one a line from standard input (see Commands); end of input quits.
 using System;
 using System.Globalization;
@@ -9,7 +9,12 @@ public static class Program
 	{
 		int seed = Array.IndexOf(args, "--seed");
 		if (seed >= 0 && seed + 1 < args.Length)
-			UnityEngine.Random.InitState(int.Parse(args[seed + 1], CultureInfo.InvariantCulture));
+		{
+			int n = int.Parse(args[seed + 1], CultureInfo.InvariantCulture);
+			UnityEngine.Random.InitState(n);
+			// The session's System.Random shuffles the decks: seeded too, so a run repeats.
+			Singleton<Session>.Instance.Rng = new System.Random(n);
+		}
 		HostScenes.Register();
 		Headless.Engine.Boot(HostScenes.First);
 		Commands.RunUntilIdle();

@@ -44,6 +44,14 @@ public static class HostScenes
 		// The settings prefab's hidden spot that, pressed 21 times, shows the debug buttons.
 		Engine.SetPrefabParts(typeof(SettingsView), settings =>
 			Child(settings.gameObject, "DebugTrigger").AddComponent<DebugTrigger>().SettingsView = (SettingsView)settings);
+		// The shop's purchase dialog is made on a tap (SelectCardDialog.Show), not carried by its prefab.
+		Engine.NeverAutoAdd(typeof(SelectCardDialog));
+		// The chest prefab keeps its script (and animator) on a child named "chest" (Chest.Show).
+		Engine.SetPrefabParts(typeof(Chest), chest =>
+			Engine.Build(Child(chest.gameObject, "chest")).AddComponent<Chest>());
+		// The minion overlay carries its help spot (ShowMinionOverlayHelp: a tap shows the minion speech).
+		Engine.SetPrefabParts(typeof(MinionOverlayView), overlay =>
+			Child(overlay.gameObject, "MinionHelp").AddComponent<ShowMinionOverlayHelp>());
 
 		// The arm (ArmAnimationListener on Arm.ArmRoot): the swipe starts the sweep, hits the table,
 		// then ends the clearing task. The grab only reaches.

@@ -335,10 +335,6 @@ public class BattleApp : MonoBehaviour {
     PlayStack.EmptyStack();
     SkipStack.EmptyStack();
 
-    // The save happens after the piles, effects and stamina are reset, so a reload restores the
-    // clean post-battle state.
-    Session.Instance.Save();
-
     HeroView.transform.position = new Vector3(HeroAnchor.GetX(), HeroAnchor.GetY(), HeroView.GetZ());
 
     if (BattleFinished != null) {
@@ -354,6 +350,10 @@ public class BattleApp : MonoBehaviour {
     Session.Instance.Hero.AllCards.ForEach((AbilityData card) => {
       card.Effect.OnAfterBattle();
     });
+
+    // The save happens after the piles, effects and stamina are reset, so a reload restores the
+    // clean post-battle state.
+    Session.Instance.Save();
 
     Timeline.Instance.QueueAction(new BeginNextEncounterTask());
   }

@@ -209,7 +209,7 @@ public class DecisionLookup {
          },
          RightAction = view => {
             Singleton<Session>.Instance.Hero.Hp.UpdateMax (Singleton<Session>.Instance.Hero.Hp.Max - 5);
-            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus (-5);
+            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus (-5, false);
             view.Dismiss ();
          }
       };
@@ -344,7 +344,7 @@ public class DecisionLookup {
             Singleton<Session>.Instance.Hero.Discard.AddCard (card);
 
             AbilityCard newCardView = Ui.ShowAbilityView (card);
-            Timeline.Instance.QueueAction (new AddSingleCardIntoDeckTask (newCardView.gameObject, Singleton<Session>.Instance.Hero.View.gameObject, card));
+            Timeline.Instance.QueueAction (new AddSingleCardIntoDeckTask (newCardView.gameObject, Singleton<Session>.Instance.Hero.View.gameObject, newCardView));
             view.Dismiss ();
          },
          LeftAction = view => {
@@ -378,7 +378,7 @@ public class DecisionLookup {
             Singleton<Session>.Instance.Hero.Discard.AddCard (card);
 
             AbilityCard newCardView = Ui.ShowAbilityView (origCard);
-            Timeline.Instance.QueueAction (new AddSingleCardIntoDeckTask (newCardView.gameObject, Singleton<Session>.Instance.Hero.View.gameObject, origCard));
+            Timeline.Instance.QueueAction (new AddSingleCardIntoDeckTask (newCardView.gameObject, Singleton<Session>.Instance.Hero.View.gameObject, newCardView));
             view.Dismiss ();
          },
          LeftAction = view => {
@@ -414,7 +414,7 @@ public class DecisionLookup {
             // Max HP and the level-up health bonus drop by the same amount, so later level-ups do
             // not bring the 3 back.
             Singleton<Session>.Instance.Hero.Hp.UpdateMax (Singleton<Session>.Instance.Hero.Hp.Max - 3);
-            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus (-3);
+            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus (-3, false);
 
             origCard.Level++;
             view.Dismiss ();
@@ -440,7 +440,7 @@ public class DecisionLookup {
          },
          RightAction = view => {
             Singleton<Session>.Instance.Hero.Hp.UpdateMax (Singleton<Session>.Instance.Hero.Hp.Max - 5);
-            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus (-5);
+            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus (-5, false);
 
             Singleton<Session>.Instance.Hero.Speed.UpdateMax (Singleton<Session>.Instance.Hero.Speed.Max + 1);
             Singleton<Session>.Instance.Hero.Speed.SetToMax ();
@@ -489,7 +489,7 @@ public class DecisionLookup {
             Singleton<Session>.Instance.Hero.GainLevelUpStaminaBonus (staminaGain);
 
             Singleton<Session>.Instance.Hero.Hp.UpdateMax ((int)(Singleton<Session>.Instance.Hero.Hp.Max - hpLost));
-            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus ((int)-hpLost);
+            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus ((int)-hpLost, false);
 
             view.Dismiss ();
 
@@ -554,7 +554,7 @@ public class DecisionLookup {
             potionCard.Owner = Singleton<Session>.Instance.Hero;
             Singleton<Session>.Instance.Hero.Deck.AddCard (potionCard);
             AbilityCard newCardView = Ui.ShowAbilityView (potionCard);
-            Timeline.Instance.QueueAction (new AddSingleCardIntoDeckTask (newCardView.gameObject, Singleton<Session>.Instance.Hero.View.gameObject, potionCard));
+            Timeline.Instance.QueueAction (new AddSingleCardIntoDeckTask (newCardView.gameObject, Singleton<Session>.Instance.Hero.View.gameObject, newCardView));
             view.Dismiss ();
          },
       };

@@ -14,6 +14,7 @@ public class ResolveDamageTask : Task
 	Unit _defender;
 	DamageType _damageType;
 	AbilityData _card;
+	bool _isVulnerable;
 
 	public ResolveDamageTask(int damage, Unit attacker, Unit defender, DamageType damageType)
 	{
@@ -23,6 +24,8 @@ public class ResolveDamageTask : Task
 		_damageType = damageType;
 		// The card is taken now: it leaves the attacker's hand before the damage resolves.
 		_card = attacker.CurrentCard;
+		// A vulnerability counts from the hits queued after it (Scorch applies one after queueing its own hit).
+		_isVulnerable = defender.HasVulnerability(damageType);
 	}
 
 	public override void Play()
@@ -64,7 +67,7 @@ public class ResolveDamageTask : Task
 		}
 		else if (damage > 0)
 		{
-			if (_defender.HasVulnerability(_damageType))
+			if (_isVulnerable)
 			{
 				damage *= 2;
 			}

@@ -14,12 +14,13 @@ public class UserProfileCache : Singleton<UserProfileCache>
 	}
 
 	/// <summary>
-	/// Null when no profile with that id has been loaded.
+	/// Null when no profile with that id has been loaded; local scores have no user id (null).
 	/// </summary>
 	public IUserProfile GetProfile(string userId)
 	{
-		IUserProfile profile;
-		_profiles.TryGetValue(userId, out profile);
+		IUserProfile profile = null;
+		if (userId != null)
+			_profiles.TryGetValue(userId, out profile);
 		return profile;
 	}
 }

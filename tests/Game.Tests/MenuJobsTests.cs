@@ -1,0 +1,296 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Headless;
+using UnityEngine;
+using Xunit;
+
+// The jobs a player starts from the main menu (issue 11), each run from the first scene with the
+// commands a player types.
+[Collection("Game")]
+public class MenuJobsTests
+{
+	string dataPath;
+	readonly List<string> log = new List<string>();
+
+	// Starts the player as Program does, on a new save folder (or the given one, as a later
+	// launch), with the game's singletons made afresh as in a new process.
+	void Boot(string path = null, Action before = null)
+	{
+		dataPath = path ?? Directory.CreateTempSubdirectory().FullName;
+		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath);
+		Engine.Reset();
+		Timeline.Instance.ClearQueue();
+		foreach (var type in typeof(Session).Assembly.GetTypes())
+			if (type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>))
+				Forget(type);
+		UnityEngine.Random.InitState(1);
+		log.Clear();
+		Application.logMessageReceived += (condition, stackTrace, type) => log.Add(type + ": " + condition);
+		before?.Invoke();
+		HostScenes.Register();
+		Engine.Boot(HostScenes.First);
+		Commands.RunUntilIdle();
+	}
+
+	static void Forget(Type singleton)
+	{
+		typeof(Singleton<>).MakeGenericType(singleton).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+	}
+
+	// What persistentData.sav holds (read as the next launch would).
+	static PersistentData Saved()
+	{
+		Forget(typeof(PersistentData));
+		PersistentData.Instance.Load();
+		return PersistentData.Instance;
+	}
+
+	static string Run(params string[] lines)
+	{
+		return string.Concat(lines.Select(Commands.Run));
+	}
+
+	static string Screen()
+	{
+		return Commands.Run("screen");
+	}
+
+	// A new run with the tutorial behind the player, to the first monster (or into its battle).
+	static void StartRun(string hero, bool battle)
+	{
+		PersistentData.Instance.IsTutorialFinished = true;
+		Run("click StartButton", "tap " + hero, "click ConfirmButton", "swipe @compass left");
+		if (battle)
+			Run("swipe @monster_encounter right");
+	}
+
+	// Settings, then 21 presses on its hidden spot, which shows the debug buttons.
+	static void ShowDebugButtons()
+	{
+		Run(Enumerable.Repeat("tap DebugTrigger", 21).Prepend("click SettingsButton").ToArray());
+	}
+
+	void AssertNoException()
+	{
+		Assert.DoesNotContain(log, l => l.StartsWith("Exception"));
+	}
+
+	[Fact]
+	public void ChoosingAHeroShowsItsDialogAndConfirmStartsTheRunWithIt()
+	{
+		Boot();
+		Run("click StartButton", "tap Mage");
+		string dialog = Screen();
+		Assert.Contains("Flavor \"A master of fire, ice and lightning spells.\"", dialog);
+		Assert.Equal(2, Regex.Matches(dialog, "UnlockAbilityRow").Count);
+
+		Run("click ConfirmHeroDialog(Clone)/CancelButton");
+		dialog = Screen();
+		Assert.DoesNotContain("ConfirmHeroDialog", dialog);
+		Assert.Contains("Mage [tap]", dialog);
+
+		Run("tap Rogue", "click ConfirmButton");
+		Assert.Equal(Scenes.GAME_SCENE, Engine.ActiveScene);
+		Assert.Equal(HeroClass.rogue, Session.Instance.Hero.HeroClass);
+		Assert.Contains("Name \"Rogue\"", Screen());
+		AssertNoException();
+	}
+
+	[Fact]
+	public void ContinueLoadsTheSavedRunAndNewErasesItOnConfirm()
+	{
+		Boot();
+		StartRun("Rogue", false);
+		BattleApp.Instance.UpdateGold(7);
+		Session.Instance.Save();
+		int encounters = Session.Instance.Encounters.Cards.Count;
+
+		Boot(dataPath);
+		Run("click StartButton", "click ContinueButton");
+		Assert.Equal(Scenes.GAME_SCENE, Engine.ActiveScene);
+		Assert.Equal(HeroClass.rogue, Session.Instance.Hero.HeroClass);
+		Assert.Equal((0, 7), (Session.Instance.CurrentFloor, Session.Instance.Gold));
+		Assert.Equal(encounters - 1, Session.Instance.Encounters.Cards.Count);
+		string game = Screen();
+		Assert.Contains("Value \"7\"", game);
+		Assert.Contains("@monster_encounter", game);
+		AssertNoException();
+
+		Boot(dataPath);
+		Run("click StartButton", "click StartNewButton");
+		Assert.Contains("ChooseHeroDialog", Screen());
+		string session = Path.Combine(dataPath, "session.sav");
+		Assert.True(File.Exists(session));
+		Run("tap Priest", "click ConfirmButton");
+		Assert.False(File.Exists(session));
+		Assert.Equal(HeroClass.priest, Session.Instance.Hero.HeroClass);
+	}
+
+	[Fact]
+	public void UnlockingACardNeedsGemsAndPutsItInTheClassStartingDeck()
+	{
+		Boot();
+		Run("click StartButton", "tap Warrior", "click IconButton", "click ActionButton");
+		Assert.Equal(0, PersistentData.Instance.Gems);
+		Assert.Empty(PersistentData.Instance.UnlockedCards);
+		Assert.Contains("\"Unlock / 100 gems\"", Screen());
+
+		PersistentData.Instance.UpdateGems(150);
+		Run("click ActionButton");
+		string screen = Screen();
+		Assert.Contains("GemCount \"50\"", screen);
+		Assert.DoesNotContain("UnlockCardDialog", screen);
+		Assert.Equal(new[] { "IronSkin" }, Saved().UnlockedCards);
+
+		Run("click ConfirmButton");
+		var deck = Session.Instance.Hero.AllCards;
+		Assert.Single(deck, c => c.Identifier == "IronSkin");
+		Assert.Equal(5, deck.Count(c => c.Title == Strings.CARD_SLASH && c.Level == 0));
+	}
+
+	[Fact]
+	public void TheShopShowsTheSelectedCardAndPurchaseUnlocksItForGems()
+	{
+		Boot();
+		PersistentData.Instance.UpdateGems(150);
+		// The large preview is the dialog's own card, beside the small locked ones.
+		var preview = new Regex("\n  AbilityCard\\(Clone\\) \\[tap\\] \\[swipe\\]\n    Title \"(.*)\"");
+		Run("click ShopButton");
+		string shop = Screen();
+		Assert.Equal(10, Regex.Matches(shop, "LockedAbility").Count);
+		Assert.Equal("Trident", preview.Match(shop).Groups[1].Value);
+
+		Run("tap LockedAbility(Clone)/AbilityCard(Clone)", "click PurchaseButton");
+		shop = Screen();
+		Assert.Equal("Fear the Reaper", preview.Matches(shop).Single().Groups[1].Value);
+		Assert.Contains("PlayerGemsText \"50\"", shop);
+		Assert.Contains("GemCount \"50\"", shop);
+		Assert.DoesNotContain("PurchaseButton", shop);
+		var saved = Saved();
+		Assert.Equal(50, saved.Gems);
+		Assert.Equal(new[] { "Reap" }, saved.UnlockedCards);
+	}
+
+	[Fact]
+	public void SettingsTogglesAreAppliedAndSavedAndQuitReturnsToTheMenu()
+	{
+		Boot();
+		StartRun("Warrior", false);
+		Run("click SettingsButton", "toggle MusicToggle off", "toggle SoundToggle off", "toggle AmbientToggle off");
+		Assert.Equal(0f, SoundManager.Instance.MusicSource.volume);
+		Run("click QuitButton");
+		Assert.Equal(Scenes.MAIN_MENU, Engine.ActiveScene);
+
+		Run("click SettingsButton");
+		string settings = Screen();
+		Assert.Contains("MusicToggle [toggle off]", settings);
+		Assert.DoesNotContain("QuitButton", settings);
+		Run("toggle MusicToggle on");
+		Assert.Equal(1f, SoundManager.Instance.MusicSource.volume);
+		PersistentData.Instance.CompletedTutorials.Add(typeof(BiomeSelectionTutorial).Name);
+		PersistentData.Instance.HasShownGemsTip = PersistentData.Instance.HasSeenDemonModeTutorial = true;
+		Run("click ResetTutorialButton");
+
+		var saved = Saved();
+		Assert.Equal((true, false, false), (saved.IsMusicEnabled, saved.IsSoundEnabled, saved.IsAmbientEnabled));
+		Assert.Empty(saved.CompletedTutorials);
+		Assert.False(saved.IsTutorialFinished || saved.HasShownGemsTip || saved.HasSeenDemonModeTutorial);
+	}
+
+	[Fact]
+	public void ScoresListTheFinishedRunLocallyAndOnTheGlobalBoard()
+	{
+		Boot();
+		StartRun("Warrior", true);
+		ShowDebugButtons();
+		Run("click DebugButton", "click Forfeit", "click DebugDialog(Clone)/CloseButton", "click DefeatScreen(Clone)/CloseButton");
+		Assert.Equal(Scenes.MAIN_MENU, Engine.ActiveScene);
+
+		Run("click ScoresButton");
+		Assert.Matches("LocalScoreContainer\n +ScoreRowView\\(Clone\\)\n +Rank \"1\"\n +Username \"Warrior\"", Screen());
+		Run("click NextScoreButton");
+		string global = Screen();
+		Assert.Contains("SubtitleText \"Global\"", global);
+		Assert.Matches("GlobalStoreContainer\n +ScoreRowView\\(Clone\\)\n +Rank \"1\"\n +Username \"" + Social.localUser.userName + "\"", global);
+		Run("click CheevosButton");
+		Assert.Contains(log, l => l.Contains("achievements UI"));
+		AssertNoException();
+	}
+
+	[Fact]
+	public void CreditsShowTheTextAndTheLinksOpenTheirPages()
+	{
+		Boot();
+		Run("click CreditsButton");
+		Assert.Contains("CreditsText \"" + Strings.CREDITS_TESTERS + "\"", Screen());
+		Run("click ArtistTwitter", "click ProgrammerTwitter", "click SoundTwitter", "click PrivacyPolicy", "click EricTwitter", "click LorlanorTwitter");
+		Assert.Equal(new[] { "http://www.twitter.com/ExampleArtist", "http://www.twitter.com/ExampleStudio", "https://twitter.com/ExampleComposer",
+			"http://studio-site.example/privacy/", "https://twitter.com/example_studio", "https://twitter.com/example_artist" },
+			log.Where(l => l.StartsWith("Log: OpenURL: ")).Select(l => l.Substring("Log: OpenURL: ".Length)));
+		Run("click CreditsView(Clone)/CloseButton");
+		Assert.DoesNotContain("CreditsView", Screen());
+	}
+
+	[Fact]
+	public void SignInLoadsAchievementsAndAWinUnlocksThatClassDifficulty()
+	{
+		Boot(before: () => Social.ReportProgress("ANDROID_ACHIEVEMENT_ID_WIN_MAGE", 100, null));
+		Assert.True(Social.localUser.authenticated);
+		Assert.Equal(0, PersistentData.Instance.MageDifficulty);
+		Assert.Equal(-1, PersistentData.Instance.WarriorDifficulty);
+
+		Run("click StartButton");
+		Assert.Contains("Title \"" + Strings.TUTORIAL_BOTTLECAP + "\"", Screen());
+		var saved = Saved();
+		Assert.Equal((0, 0), (saved.MageDifficulty, saved.HighestDifficultyLevelFlourishSeen[HeroClass.mage]));
+	}
+
+	[Fact]
+	public void TheDebugDialogEditsTheRunAndAnExceptionOpensTheConsole()
+	{
+		Boot();
+		StartRun("Warrior", true);
+		ShowDebugButtons();
+		Assert.Contains("ToggleLogButton [button]", Screen());
+		Run("click ToggleLogButton");
+		Assert.StartsWith("LogView \"", Screen());
+		Run("click DebugButton");
+
+		var session = Session.Instance;
+		var hero = session.Hero;
+		Run("select DeckSelector 1");
+		Assert.Equal((3, 11, 5), (hero.Level, hero.Deck.Cards.Count, hero.Deck.Cards.Count(c => c.Level == 1)));
+		Run("type CardFilter zap", "click AddCardToPlayerButton", "click AddCardToEnemyButton");
+		Assert.Equal("Zap", hero.Deck.Cards[0].Identifier);
+		Assert.Equal("Zap", BattleApp.Instance.CurrentMonster.Deck.Cards[0].Identifier);
+
+		var top = session.Encounters.Cards[0];
+		int count = session.Encounters.Cards.Count;
+		Run("click RemoveTopEncounter");
+		Assert.Equal(count - 1, session.Encounters.Cards.Count);
+		Assert.DoesNotContain(top, session.Encounters.Cards);
+		Run("select EncounterSelector 2", "click AddEncounterButton");
+		Assert.IsType<ShopEncounter>(session.Encounters.Cards[0]);
+		Run("select AddQuestSelector 3", "click AddQuestButton");
+		Assert.IsType<DecisionEncounter>(session.Encounters.Cards[0]);
+		Assert.Equal(DecisionLookup.AllDecisionQuestNames[3], session.PotentialSideQuests[0]);
+		Run("click SkipToBossButton");
+		Assert.Equal(new[] { typeof(BossEncounter), typeof(BiomeSelectionEvent) }, session.Encounters.Cards.Select(c => c.GetType()));
+		Run("select BossSelector 2", "select BossSelector 0");
+		Assert.Equal("ghostking", ((BossEncounter)session.Encounters.Cards[0]).MonsterName);
+
+		hero.Hp.Set(4);
+		Run("click AddDevHealButton", "click AddDevKillButton", "click AddGemsButton");
+		Assert.Equal(hero.Hp.Max, hero.Hp.Current);
+		Assert.True(BattleApp.Instance.CurrentMonster.Hp.Current <= 0);
+		AssertNoException();
+
+		Debug.LogException(new InvalidOperationException("test fault"));
+		Assert.Matches("DebugConsole\n +Stacktrace \"FATAL ERROR! .*test fault", Screen());
+		Assert.Equal(75, Saved().Gems);
+	}
+}
