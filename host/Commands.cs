@@ -18,7 +18,7 @@ public static class Commands
 	/// <summary>Game time after which a command stops waiting for the game to become idle.</summary>
 	public const float IdleTimeout = 30f;
 
-	const string Help = "commands: screen | click NAME | tap NAME | swipe NAME left|right | toggle NAME on|off | select NAME INDEX | type NAME TEXT | key KEYCODE | wait SECONDS | quit";
+	const string Help = "commands: screen | click NAME | tap NAME | swipe NAME left|right | toggle NAME on|off | select NAME INDEX | type NAME TEXT | key KEYCODE | wait SECONDS | hold NAME SECONDS | quit";
 
 	/// <summary>Set by `quit`.</summary>
 	public static bool QuitRequested { get; private set; }
@@ -35,7 +35,7 @@ public static class Commands
 		string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
 		string name = rest, arg = "";
 		int last = rest.LastIndexOf(' ');
-		if (last > 0 && (verb == "swipe" || verb == "toggle" || verb == "select"))
+		if (last > 0 && (verb == "swipe" || verb == "toggle" || verb == "select" || verb == "hold"))
 		{
 			name = rest.Substring(0, last).Trim();
 			arg = rest.Substring(last + 1);
@@ -53,11 +53,14 @@ public static class Commands
 			QuitRequested = true;
 			return "";
 		}
+		var before = ShownTexts();
+		_shown = new Dictionary<Text, string>();
 		string output;
 		switch (verb)
 		{
 			case "click" when rest != "": output = Click(name); break;
-			case "tap" when rest != "": output = Tap(name); break;
+			case "tap" when rest != "": output = Tap(name, 0); break;
+			case "hold" when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float held): output = Tap(name, held); break;
 			case "swipe" when arg == "left" || arg == "right": output = Swipe(name, arg == "left" ? -1 : 1); break;
 			case "toggle" when arg == "on" || arg == "off": output = SetToggle(name, arg == "on"); break;
 			case "select" when int.TryParse(arg, out int index): output = SelectOption(name, index); break;
@@ -65,13 +68,35 @@ public static class Commands
 			case "key": output = Key(rest); break;
 			case "wait" when float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
 				for (double end = Time.time + seconds; Time.time < end - 1e-4;)
-					Engine.Step();
+					Step();
 				output = "waited " + rest + " s";
 				break;
-			default: return Help + "\n";
+			default: _shown = null; return Help + "\n";
 		}
 		RunUntilIdle();
+		var now = ShownTexts();
+		foreach (var shown in _shown.Where(s => !before.Contains(s.Key) && !now.Contains(s.Key)))
+			output += "\nshown meanwhile: " + shown.Value;
+		_shown = null;
 		return output + "\n";
+	}
+
+	// Texts shown while a command runs, by component, as last seen: those gone again by its end
+	// (a timed tooltip, a toast, a damage number, a held stone's tooltip) are reported with the
+	// command, as `screen` can no longer show them. Null between commands.
+	static Dictionary<Text, string> _shown;
+
+	static void Step()
+	{
+		Engine.Step();
+		if (_shown != null)
+			foreach (var text in ShownTexts())
+				_shown[text] = text.gameObject.name + " \"" + text.text.Replace("\r", "").Replace("\n", " / ") + "\"";
+	}
+
+	static List<Text> ShownTexts()
+	{
+		return Active().SelectMany(a => a.go.GetComponents<Text>()).Where(t => t.isActiveAndEnabled && !string.IsNullOrEmpty(t.text)).ToList();
 	}
 
 	/// <summary>Runs at least one frame, then frames until the engine is idle and the game's
@@ -80,7 +105,7 @@ public static class Commands
 	{
 		float start = Time.time;
 		do
-			Engine.Step();
+			Step();
 		while (!(Engine.IsIdle && TimelineIdle()) && Time.time - start < IdleTimeout);
 	}
 
@@ -177,7 +202,8 @@ public static class Commands
 		return "clicked " + path + Try(() => button.onClick.Invoke());
 	}
 
-	static string Tap(string name)
+	// A tap holds the pointer down for one frame, a hold for the seconds given.
+	static string Tap(string name, float hold)
 	{
 		var found = Find<MonoBehaviour>(name).Where(f => f.component is IPointerDownHandler || f.component is IPointerUpHandler || f.component is IPointerClickHandler).ToList();
 		if (found.Count == 0)
@@ -190,11 +216,16 @@ public static class Commands
 		Engine.SetMouse(handlers[0].transform.position);
 		Engine.MouseDown();
 		string errors = Try(() => handlers.OfType<IPointerDownHandler>().ToList().ForEach(h => h.OnPointerDown(data)));
-		Engine.Step();
+		for (double end = Time.time + hold; ;)
+		{
+			Step();
+			if (Time.time >= end - 1e-4)
+				break;
+		}
 		Engine.MouseUp();
 		errors += Try(() => handlers.OfType<IPointerUpHandler>().ToList().ForEach(h => h.OnPointerUp(data)));
 		errors += Try(() => handlers.OfType<IPointerClickHandler>().ToList().ForEach(h => h.OnPointerClick(data)));
-		return "tapped " + path + errors;
+		return (hold > 0 ? "held " : "tapped ") + path + errors;
 	}
 
 	// Drags far enough for every dragger in the game: ChoiceView follows the pointer up to 100
@@ -218,7 +249,7 @@ public static class Commands
 		for (int i = 1; i <= steps; i++)
 		{
 			Engine.SetMouse(new Vector3(start.x + (end - start.x) * i / steps, start.y, start.z));
-			Engine.Step();
+			Step();
 			errors += Try(() => handlers.ForEach(h => h.OnDrag(data)));
 		}
 		Engine.MouseUp();

@@ -34,24 +34,36 @@ public static class HostScenes
 
 		// Added by the game (and null-checked) rather than carried by prefabs; the singletons make
 		// their own objects; the unit and deck views are made from their own prefabs and assigned
-		// (BattleApp.HeroView, ConfirmHeroDialog.SelectedHero...); MainMenu finds the scene's scores
-		// view by name.
+		// (BattleApp.HeroView, ConfirmHeroDialog.SelectedHero, LockedAbility.AbilityIcon...); MainMenu
+		// finds the scene's scores view by name.
 		Engine.NeverAutoAdd(typeof(ChoiceView), typeof(ChoiceWidget), typeof(DraggableView), typeof(Rock), typeof(BubbleStream),
 			typeof(Float), typeof(Jitter), typeof(Pulse), typeof(Shake),
 			typeof(CoroutineHandler), typeof(ResourceCache), typeof(SoundManager), typeof(LogView),
-			typeof(UnitView), typeof(CardDeckView), typeof(EncounterDeckView), typeof(ScoresView));
+			typeof(UnitView), typeof(CardDeckView), typeof(EncounterDeckView), typeof(AbilityCard), typeof(ScoresView));
 
 		// The settings prefab's hidden spot that, pressed 21 times, shows the debug buttons.
 		Engine.SetPrefabParts(typeof(SettingsView), settings =>
 			Child(settings.gameObject, "DebugTrigger").AddComponent<DebugTrigger>().SettingsView = (SettingsView)settings);
 		// The shop's purchase dialog is made on a tap (SelectCardDialog.Show), not carried by its prefab.
 		Engine.NeverAutoAdd(typeof(SelectCardDialog));
+		// The game-over screens' animator starts in its entrance state (Unity plays the default state).
+		foreach (var screen in new[] { typeof(VictoryScreen), typeof(DefeatScreen) })
+			Engine.SetPrefabParts(screen, s => s.GetComponent<Animator>().Play("entrance"));
 		// The chest prefab keeps its script (and animator) on a child named "chest" (Chest.Show).
 		Engine.SetPrefabParts(typeof(Chest), chest =>
 			Engine.Build(Child(chest.gameObject, "chest")).AddComponent<Chest>());
 		// The minion overlay carries its help spot (ShowMinionOverlayHelp: a tap shows the minion speech).
 		Engine.SetPrefabParts(typeof(MinionOverlayView), overlay =>
 			Child(overlay.gameObject, "MinionHelp").AddComponent<ShowMinionOverlayHelp>());
+		// The buff stone carries the hold-for-tooltip script on its icon and number, with its own
+		// buff/debuff sticker (StoneView.Show attaches the effect).
+		Engine.SetPrefabParts(typeof(StoneView), stone =>
+		{
+			var icon = stone.gameObject.AddComponent<BuffIcon>();
+			icon.Icon = ((StoneView)stone).Icon;
+			icon.Number = ((StoneView)stone).Text;
+			icon.Sticker = Child(stone.gameObject, "Sticker").AddComponent<Image>();
+		});
 
 		// The arm (ArmAnimationListener on Arm.ArmRoot): the swipe starts the sweep, hits the table,
 		// then ends the clearing task. The grab only reaches.

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Score reporting and saving run before the session is erased, so they still see this run's data.
+/// Saving runs before the session is erased. The score is reported once, by the victory screen
+/// (BaseGameOverScreen.Start), after the kill has counted and paid.
 /// </summary>
 public class AfterFinalBossVictoryTask : Task {
 
@@ -9,7 +10,6 @@ public class AfterFinalBossVictoryTask : Task {
 
 	public override void Play()
 	{
-		ScoreReporter.ReportScore();
 		Singleton<PersistentData>.Instance.Save();
 		Singleton<Session>.Instance.Erase();
 		var speech = new SpeechMessage("lich", Strings.LICH_DYING_MESSAGE)

@@ -475,9 +475,6 @@ public class BattleApp : MonoBehaviour {
   public void UpdateGoldAndCreateCoins (int goldAcquired) {
     Instance.UpdateGold(goldAcquired);
     GoldStackAnchor.GetComponent<CoinStack>().AddCoinsImmediately(goldAcquired);
-    if (GoldCountUpdated != null) {
-      GoldCountUpdated(goldAcquired, Session.Instance.Gold);
-    }
   }
 
   public void CheckDeathConditions () {

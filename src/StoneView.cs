@@ -30,6 +30,7 @@ public class StoneView : MonoBehaviour
 		string stoneSpriteName = stoneSprites[UnityEngine.Random.Range(0, stoneSprites.Length)];
         stone.StoneSprite.sprite = Resources.Load<Sprite>(Sprites.UI_SPRITE_PATH + stoneSpriteName);
         stone.Sync();
+        stone.GetComponent<BuffIcon>().Attach(effect);
 		return stone;
 	}
 

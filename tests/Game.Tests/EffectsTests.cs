@@ -144,7 +144,7 @@ public class EffectsTests
 	public void VulnerabilityRaisesTheDamageOfItsType()
 	{
 		int plain = DamageDealtBy("Fireball", 0);
-		Play("Scorch", 0);
+		Assert.Equal(1, DamageDealtBy("Scorch", 0)); // its own hit comes before its vulnerability
 		Assert.True(_monster.HasVulnerability(DamageType.Fire));
 		Assert.True(DamageDealtBy("Fireball", 0) > plain);
 		Assert.Equal(4, DamageDealtBy("Slash", 0));

@@ -1,8 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using Headless;
-using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
@@ -11,19 +7,7 @@ public class HostTests
 	[Fact]
 	public void FirstSceneLoadsTheMainMenuAndStartShowsTheHeroChoice()
 	{
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
-		Engine.Reset();
-		Timeline.Instance.ClearQueue();
-		var exceptions = new List<string>();
-		Application.logMessageReceived += (condition, stackTrace, type) =>
-		{
-			if (type == LogType.Exception)
-				exceptions.Add(condition);
-		};
-
-		HostScenes.Register();
-		Engine.Boot(HostScenes.First);
-		Commands.RunUntilIdle();
+		GameBoot.Boot();
 
 		Assert.Equal(Scenes.MAIN_MENU, Engine.ActiveScene);
 		string menu = Commands.Run("screen");
@@ -35,6 +19,6 @@ public class HostTests
 		Assert.Contains("ChooseHeroDialog", heroes);
 		Assert.Contains("Name \"Warrior\"", heroes);
 		Assert.DoesNotContain("StartButton", heroes);
-		Assert.Empty(exceptions);
+		Assert.Empty(GameBoot.Exceptions);
 	}
 }

@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using Headless;
 using UnityEngine;
@@ -13,45 +11,17 @@ using Xunit;
 [Collection("Game")]
 public class MenuJobsTests
 {
-	string dataPath;
-	readonly List<string> log = new List<string>();
-
-	// Starts the player as Program does, on a new save folder (or the given one, as a later
-	// launch), with the game's singletons made afresh as in a new process.
-	void Boot(string path = null, Action before = null)
-	{
-		dataPath = path ?? Directory.CreateTempSubdirectory().FullName;
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath);
-		Engine.Reset();
-		Timeline.Instance.ClearQueue();
-		foreach (var type in typeof(Session).Assembly.GetTypes())
-			if (type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>))
-				Forget(type);
-		UnityEngine.Random.InitState(1);
-		log.Clear();
-		Application.logMessageReceived += (condition, stackTrace, type) => log.Add(type + ": " + condition);
-		before?.Invoke();
-		HostScenes.Register();
-		Engine.Boot(HostScenes.First);
-		Commands.RunUntilIdle();
-	}
-
-	static void Forget(Type singleton)
-	{
-		typeof(Singleton<>).MakeGenericType(singleton).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-	}
-
 	// What persistentData.sav holds (read as the next launch would).
 	static PersistentData Saved()
 	{
-		Forget(typeof(PersistentData));
+		GameBoot.Forget(typeof(PersistentData));
 		PersistentData.Instance.Load();
 		return PersistentData.Instance;
 	}
 
 	static string Run(params string[] lines)
 	{
-		return string.Concat(lines.Select(Commands.Run));
+		return GameBoot.Run(lines);
 	}
 
 	static string Screen()
@@ -62,8 +32,8 @@ public class MenuJobsTests
 	// A new run with the tutorial behind the player, to the first monster (or into its battle).
 	static void StartRun(string hero, bool battle)
 	{
-		PersistentData.Instance.IsTutorialFinished = true;
-		Run("click StartButton", "tap " + hero, "click ConfirmButton", "swipe @compass left");
+		GameBoot.StartRun(hero);
+		Run("swipe @compass left");
 		if (battle)
 			Run("swipe @monster_encounter right");
 	}
@@ -74,15 +44,10 @@ public class MenuJobsTests
 		Run(Enumerable.Repeat("tap DebugTrigger", 21).Prepend("click SettingsButton").ToArray());
 	}
 
-	void AssertNoException()
-	{
-		Assert.DoesNotContain(log, l => l.StartsWith("Exception"));
-	}
-
 	[Fact]
 	public void ChoosingAHeroShowsItsDialogAndConfirmStartsTheRunWithIt()
 	{
-		Boot();
+		GameBoot.Boot();
 		Run("click StartButton", "tap Mage");
 		string dialog = Screen();
 		Assert.Contains("Flavor \"A master of fire, ice and lightning spells.\"", dialog);
@@ -97,19 +62,18 @@ public class MenuJobsTests
 		Assert.Equal(Scenes.GAME_SCENE, Engine.ActiveScene);
 		Assert.Equal(HeroClass.rogue, Session.Instance.Hero.HeroClass);
 		Assert.Contains("Name \"Rogue\"", Screen());
-		AssertNoException();
+		Assert.Empty(GameBoot.Exceptions);
 	}
 
 	[Fact]
 	public void ContinueLoadsTheSavedRunAndNewErasesItOnConfirm()
 	{
-		Boot();
 		StartRun("Rogue", false);
 		BattleApp.Instance.UpdateGold(7);
 		Session.Instance.Save();
 		int encounters = Session.Instance.Encounters.Cards.Count;
 
-		Boot(dataPath);
+		GameBoot.Boot(GameBoot.DataPath);
 		Run("click StartButton", "click ContinueButton");
 		Assert.Equal(Scenes.GAME_SCENE, Engine.ActiveScene);
 		Assert.Equal(HeroClass.rogue, Session.Instance.Hero.HeroClass);
@@ -118,12 +82,12 @@ public class MenuJobsTests
 		string game = Screen();
 		Assert.Contains("Value \"7\"", game);
 		Assert.Contains("@monster_encounter", game);
-		AssertNoException();
+		Assert.Empty(GameBoot.Exceptions);
 
-		Boot(dataPath);
+		GameBoot.Boot(GameBoot.DataPath);
 		Run("click StartButton", "click StartNewButton");
 		Assert.Contains("ChooseHeroDialog", Screen());
-		string session = Path.Combine(dataPath, "session.sav");
+		string session = Path.Combine(GameBoot.DataPath, "session.sav");
 		Assert.True(File.Exists(session));
 		Run("tap Priest", "click ConfirmButton");
 		Assert.False(File.Exists(session));
@@ -133,8 +97,9 @@ public class MenuJobsTests
 	[Fact]
 	public void UnlockingACardNeedsGemsAndPutsItInTheClassStartingDeck()
 	{
-		Boot();
-		Run("click StartButton", "tap Warrior", "click IconButton", "click ActionButton");
+		GameBoot.Boot();
+		Run("click StartButton", "tap Warrior", "click IconButton");
+		Assert.Contains("shown meanwhile: Text \"" + Strings.NOT_ENOUGH_GEMS + "\"", Run("click ActionButton"));
 		Assert.Equal(0, PersistentData.Instance.Gems);
 		Assert.Empty(PersistentData.Instance.UnlockedCards);
 		Assert.Contains("\"Unlock / 100 gems\"", Screen());
@@ -155,10 +120,10 @@ public class MenuJobsTests
 	[Fact]
 	public void TheShopShowsTheSelectedCardAndPurchaseUnlocksItForGems()
 	{
-		Boot();
+		GameBoot.Boot();
 		PersistentData.Instance.UpdateGems(150);
 		// The large preview is the dialog's own card, beside the small locked ones.
-		var preview = new Regex("\n  AbilityCard\\(Clone\\) \\[tap\\] \\[swipe\\]\n    Title \"(.*)\"");
+		var preview = new Regex("\n  AbilityCard\\(Clone\\).*\n    Title \"(.*)\"");
 		Run("click ShopButton");
 		string shop = Screen();
 		Assert.Equal(10, Regex.Matches(shop, "LockedAbility").Count);
@@ -178,7 +143,6 @@ public class MenuJobsTests
 	[Fact]
 	public void SettingsTogglesAreAppliedAndSavedAndQuitReturnsToTheMenu()
 	{
-		Boot();
 		StartRun("Warrior", false);
 		Run("click SettingsButton", "toggle MusicToggle off", "toggle SoundToggle off", "toggle AmbientToggle off");
 		Assert.Equal(0f, SoundManager.Instance.MusicSource.volume);
@@ -204,7 +168,6 @@ public class MenuJobsTests
 	[Fact]
 	public void ScoresListTheFinishedRunLocallyAndOnTheGlobalBoard()
 	{
-		Boot();
 		StartRun("Warrior", true);
 		ShowDebugButtons();
 		Run("click DebugButton", "click Forfeit", "click DebugDialog(Clone)/CloseButton", "click DefeatScreen(Clone)/CloseButton");
@@ -217,20 +180,20 @@ public class MenuJobsTests
 		Assert.Contains("SubtitleText \"Global\"", global);
 		Assert.Matches("GlobalStoreContainer\n +ScoreRowView\\(Clone\\)\n +Rank \"1\"\n +Username \"" + Social.localUser.userName + "\"", global);
 		Run("click CheevosButton");
-		Assert.Contains(log, l => l.Contains("achievements UI"));
-		AssertNoException();
+		Assert.Contains(GameBoot.Log, l => l.Contains("achievements UI"));
+		Assert.Empty(GameBoot.Exceptions);
 	}
 
 	[Fact]
 	public void CreditsShowTheTextAndTheLinksOpenTheirPages()
 	{
-		Boot();
+		GameBoot.Boot();
 		Run("click CreditsButton");
 		Assert.Contains("CreditsText \"" + Strings.CREDITS_TESTERS + "\"", Screen());
 		Run("click ArtistTwitter", "click ProgrammerTwitter", "click SoundTwitter", "click PrivacyPolicy", "click EricTwitter", "click LorlanorTwitter");
 		Assert.Equal(new[] { "http://www.twitter.com/ExampleArtist", "http://www.twitter.com/ExampleStudio", "https://twitter.com/ExampleComposer",
 			"http://studio-site.example/privacy/", "https://twitter.com/example_studio", "https://twitter.com/example_artist" },
-			log.Where(l => l.StartsWith("Log: OpenURL: ")).Select(l => l.Substring("Log: OpenURL: ".Length)));
+			GameBoot.Log.Where(l => l.StartsWith("Log: OpenURL: ")).Select(l => l.Substring(14, l.IndexOf('\n') - 14)));
 		Run("click CreditsView(Clone)/CloseButton");
 		Assert.DoesNotContain("CreditsView", Screen());
 	}
@@ -238,7 +201,7 @@ public class MenuJobsTests
 	[Fact]
 	public void SignInLoadsAchievementsAndAWinUnlocksThatClassDifficulty()
 	{
-		Boot(before: () => Social.ReportProgress("ANDROID_ACHIEVEMENT_ID_WIN_MAGE", 100, null));
+		GameBoot.Boot(before: () => Social.ReportProgress("ANDROID_ACHIEVEMENT_ID_WIN_MAGE", 100, null));
 		Assert.True(Social.localUser.authenticated);
 		Assert.Equal(0, PersistentData.Instance.MageDifficulty);
 		Assert.Equal(-1, PersistentData.Instance.WarriorDifficulty);
@@ -252,7 +215,6 @@ public class MenuJobsTests
 	[Fact]
 	public void TheDebugDialogEditsTheRunAndAnExceptionOpensTheConsole()
 	{
-		Boot();
 		StartRun("Warrior", true);
 		ShowDebugButtons();
 		Assert.Contains("ToggleLogButton [button]", Screen());
@@ -287,7 +249,7 @@ public class MenuJobsTests
 		Run("click AddDevHealButton", "click AddDevKillButton", "click AddGemsButton");
 		Assert.Equal(hero.Hp.Max, hero.Hp.Current);
 		Assert.True(BattleApp.Instance.CurrentMonster.Hp.Current <= 0);
-		AssertNoException();
+		Assert.Empty(GameBoot.Exceptions);
 
 		Debug.LogException(new InvalidOperationException("test fault"));
 		Assert.Matches("DebugConsole\n +Stacktrace \"FATAL ERROR! .*test fault", Screen());

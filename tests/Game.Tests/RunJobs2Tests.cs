@@ -1,58 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using Headless;
-using UnityEngine;
+using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Jobs of a run, worked backward (issue 12, jobs 10 down): each boots the host's scenes,
-/// starts a warrior's run with the player's commands and reads the screen, Session or the saves.</summary>
+/// <summary>Jobs of a run, worked backward (issue 12, jobs 10 down): each starts a run with
+/// GameBoot.StartRun, plays it with the player's commands and reads the screen, Session or the
+/// saves.</summary>
 [Collection("Game")]
-public class RunJobs2Tests : IDisposable
+public class RunJobs2Tests
 {
-	readonly List<string> _exceptions = new List<string>();
-
-	public RunJobs2Tests()
-	{
-		Application.logMessageReceived += OnLog;
-	}
-
-	public void Dispose()
-	{
-		Application.logMessageReceived -= OnLog;
-	}
-
-	void OnLog(string condition, string stackTrace, LogType type)
-	{
-		if (type == LogType.Exception)
-			_exceptions.Add(condition);
-	}
-
-	/// <summary>Boots to the main menu with fresh saves and singletons, then starts a warrior's
-	/// run (the tutorial on or off) and returns the game scene's first screen.</summary>
-	static string StartRun(bool tutorial)
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
-		Engine.Reset();
-		Timeline.Instance.ClearQueue();
-		foreach (var type in new[] { typeof(Session), typeof(PersistentData), typeof(InputManager), typeof(TutorialManager), typeof(SpeechManager),
-			typeof(TooltipManager), typeof(NextTurnManager), typeof(BottomBarManager), typeof(DebounceHelper) })
-			typeof(Singleton<>).MakeGenericType(type).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		UnityEngine.Random.InitState(1);
-		HostScenes.Register();
-		Engine.Boot(HostScenes.First);
-		Commands.RunUntilIdle();
-		PersistentData.Instance.IsTutorialFinished = !tutorial;
-		PersistentData.Instance.Save();
-		Commands.Run("click StartButton");
-		Commands.Run("tap Warrior");
-		Commands.Run("click ConfirmButton");
-		Session.Instance.Rng = new System.Random(1);
-		return Commands.Run("screen");
-	}
-
 	/// <summary>A Random whose draws always give the highest value allowed: shuffles keep the
 	/// order, random picks take the last.</summary>
 	class HighestRandom : System.Random
@@ -74,7 +31,7 @@ public class RunJobs2Tests : IDisposable
 	[Fact]
 	public void DigTreasureAndMiningPickCanFindTheLastEquipment()
 	{
-		StartRun(tutorial: false);
+		GameBoot.StartRun();
 		Commands.Run("swipe @compass left");
 		Hero hero = Session.Instance.Hero;
 		hero.Deck.Cards.Clear();
@@ -94,6 +51,62 @@ public class RunJobs2Tests : IDisposable
 		Assert.Null(found());
 		Commands.Run("swipe AbilityCard(Clone) right");
 		Assert.NotNull(found());
-		Assert.Empty(_exceptions);
+		Assert.Empty(GameBoot.Exceptions);
+	}
+
+	/// <summary>Job 9: a mage's first run with the tutorial on shows each lesson once, in order,
+	/// and saves each as completed once; the tutorial is then finished.</summary>
+	[Fact]
+	public void TheTutorialShowsEachLessonOnceInOrderAndSavesItsCompletion()
+	{
+		var lessons = new List<string>();
+		Action<string> run = command =>
+		{
+			Commands.Run(command);
+			var title = Regex.Match(Commands.Run("screen"), "tutorialtooltip\\(Clone\\)\n *Title \"([^\"]*)\"");
+			if (title.Success && (lessons.Count == 0 || lessons[lessons.Count - 1] != title.Groups[1].Value))
+				lessons.Add(title.Groups[1].Value);
+		};
+		GameBoot.StartRun("Mage", tutorial: true);
+		string taps(int n) => string.Join("|", Enumerable.Repeat("tap Shade", n));
+		string script = string.Join("|", "screen", taps(3), "swipe @compass left", taps(4), "swipe @monster_encounter right", taps(4),
+			"swipe AbilityCard(Clone) right", taps(4), "swipe AbilityCard(Clone) left", taps(5), "swipe AbilityCard(Clone) right",
+			"click ContinueButton", taps(6));
+		foreach (string command in script.Split('|'))
+			run(command);
+
+		Assert.Equal(new[] { Strings.TUTORIAL_SELECT_BIOME_TITLE_NOSUB, Strings.TUTORIAL_FIRST_ENCOUNTER_TITLE_NOSUB, Strings.TUTORIAL_PLAYING_CARDS_TITLE_NOSUB,
+			Strings.TUTORIAL_SKIPPING_CARDS_TITLE_NOSUB, Strings.TUTORIAL_MANA_TITLE_NOSUB, Strings.TUTORIAL_FINAL_TITLE_NOSUB }, lessons);
+		Assert.Contains("@monster_encounter", Commands.Run("screen"));
+		PersistentData.Instance.Load();
+		Assert.Equal(new[] { "BiomeSelectionTutorial", "FirstEncounterTutorial", "PlayCardTutorial", "SkipCardTutorial", "ManaTutorial", "FinishBattleTutorial" },
+			PersistentData.Instance.CompletedTutorials);
+		Assert.True(PersistentData.Instance.IsTutorialFinished);
+		Assert.Empty(GameBoot.Exceptions);
+	}
+
+	/// <summary>Job 8: the encounters button tells how many encounters are left, a held buff stone
+	/// shows its tooltip until released, and the necromancer's minion help answers.</summary>
+	[Fact]
+	public void TheEncounterCountABuffStoneAndTheMinionHelpExplainThemselves()
+	{
+		GameBoot.StartRun("Necromancer");
+		Commands.Run("swipe @compass left");
+		string left = string.Format(Strings.ENCOUNTERS_REMAINING_TEXT, Session.Instance.Encounters.Cards.Count - 1);
+		Assert.Contains("shown meanwhile: Info \"" + left + "\"", Commands.Run("click CompassButton"));
+
+		Hero hero = Session.Instance.Hero;
+		hero.Deck.Cards.Clear();
+		hero.Deck.Cards.AddRange(new[] { Card("Block", hero), Card("Block", hero) });
+		Commands.Run("swipe @monster_encounter right");
+		Commands.Run("swipe AbilityCard(Clone) right");
+		BaseEffect block = hero.EffectsRef.Single();
+		string held = Commands.Run("hold StoneView(Clone) 1");
+		Assert.Contains("shown meanwhile: Title \"" + block.Name + "\"", held);
+		Assert.Contains("shown meanwhile: Info \"" + block.CustomDescription() + "\"", held);
+
+		Commands.Run("tap MinionHelp");
+		Assert.Contains("Title \"" + Strings.DIALOG_MINION_TITLE + "\"", Commands.Run("screen"));
+		Assert.Empty(GameBoot.Exceptions);
 	}
 }
