@@ -102,12 +102,12 @@ public class EndJobs2Tests
 	// Gold paid (or taken) with coins dropped on (or taken off) the stack of at most 30.
 	static RunState Paid(RunState s, int gold) => s with { Gold = s.Gold + gold, Coins = Math.Clamp(s.Coins + gold, 0, 30) };
 
-	/// <summary>Adds the side quests through the debug dialog, flees the first monster, then swipes
-	/// each quest's card one way: each shows its title, and the run after the swipe is what the
-	/// table expects from the run before, the run after (for what is random) and the card shown.</summary>
+	/// <summary>In a started run, adds the side quests through the debug dialog, flees the first
+	/// monster, then swipes each quest's card one way: each shows its title, and the run after the
+	/// swipe is what the table expects from the run before, the run after (for what is random) and
+	/// the card shown.</summary>
 	static void Decide(string direction, params (string quest, string title, Func<RunState, RunState, string, RunState> after)[] events)
 	{
-		StartRun(1);
 		OpenDebugDialog();
 		foreach (var e in events.Reverse())
 			GameBoot.Run("select AddQuestSelector " + DecisionLookup.AllDecisionQuestNames.IndexOf(e.quest), "click AddQuestButton");
@@ -265,6 +265,8 @@ public class EndJobs2Tests
 	[Fact]
 	public void EachSideQuestShowsItsStoryAndEachSwipeDoesWhatItsTextSays()
 	{
+		// Started first: the strings the table reads are loaded at boot.
+		StartRun(1);
 		Decide("right",
 			("Irradiation", Strings.IRRADIATION_TITLE, (b, a, c) => b with { Hp = b.Hp - b.HpMax / 10, HpMax = b.HpMax - b.HpMax / 10, Stamina = b.Stamina + 2 }),
 			("BladePrinceDojo", Strings.BLADE_PRINCE_DOJO_TITLE, (b, a, c) => b with { Hp = b.Hp + 6, HpMax = b.HpMax + 6 }),
@@ -280,6 +282,7 @@ public class EndJobs2Tests
 			("TheDemonInside", Strings.DEVILS_BARGAIN2, (b, a, c) => b with { Hp = Math.Min(b.Hp, b.HpMax - 5), HpMax = b.HpMax - 5, Speed = b.Speed + 1 }),
 			("TheMadAlchemist", Strings.THE_MAD_ALCHEMIST_TITLE, (b, a, c) => Paid(b, -3) with { Cards = Plus(b.Cards, c + 0) }),
 			("VillageOfMiracles", Strings.VILLAGE_OF_MIRACLES_TITLE, (b, a, c) => b with { Level = b.Level + 1, Hp = a.Hp, HpMax = a.HpMax, Speed = a.Speed }));
+		StartRun(1);
 		Decide("left",
 			("KrumitTheFrail", Strings.KRUMIT_THE_FRAIL_TITLE, (b, a, c) => b),
 			("KrumitTheFrailRedux", Strings.KRUMIT_THE_FRAIL_REDUX_FAILED_TITLE, (b, a, c) => b with { Hp = 1 }),

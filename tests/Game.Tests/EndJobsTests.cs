@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Headless;
@@ -9,14 +10,30 @@ using Xunit;
 [Collection("Game")]
 public class EndJobsTests
 {
+	/// <summary>A boon whose two offers were drawn as given.</summary>
+	[System.Serializable]
+	class OfferedBoons : BoonEncounter
+	{
+		public OfferedBoons(EncounterCard left, EncounterCard right)
+		{
+			_options = new List<EncounterCard> { left, right };
+		}
+	}
+
 	static string Screen() => Commands.Run("screen");
+
+	static void AssertOffers(string left, string right)
+	{
+		string screen = Screen();
+		Assert.Matches("choice0\\n *Title \"" + left + "\"", screen);
+		Assert.Matches("choice1\\n *Title \"" + right + "\"", screen);
+	}
 
 	static int Count(string text, string part) => Regex.Matches(text, Regex.Escape(part)).Count;
 
-	/// <summary>Starts a run with the encounters first (in this order), then picks the first land.</summary>
-	static void StartRunWith(params EncounterCard[] encounters)
+	/// <summary>On the map of a new run: puts the encounters first (in this order), then picks the first land.</summary>
+	static void PickLandBefore(params EncounterCard[] encounters)
 	{
-		GameBoot.StartRun();
 		foreach (var encounter in encounters.Reverse())
 			Session.Instance.Encounters.InsertCard(0, encounter);
 		Commands.Run("swipe @compass left");
@@ -44,7 +61,8 @@ public class EndJobsTests
 	[Fact]
 	public void DefeatAndVictoryShowGemsAndDeckSaveOneScoreEachAddTheGemsAndReturnToTheMenu()
 	{
-		StartRunWith();
+		GameBoot.StartRun();
+		PickLandBefore();
 		Commands.Run("swipe @monster_encounter right");
 		Session.Instance.Gold = 9;
 		Debug("Forfeit");
@@ -60,9 +78,10 @@ public class EndJobsTests
 		Assert.Equal(3, PersistentData.Instance.Gems);
 		Assert.Equal(1, Count(Screen(), "ScoreRowView(Clone)"));
 
-		GameBoot.Run("click StartButton", "tap Warrior", "click ConfirmButton");
-		Session.Instance.Encounters.InsertCard(0, new FinalBossEncounter { MonsterName = "lich" });
-		Commands.Run("swipe @compass left");
+		GameBoot.Run("click StartButton", "tap Warrior");
+		DismissSpeech();
+		Commands.Run("click ConfirmButton");
+		PickLandBefore(new FinalBossEncounter { MonsterName = "lich" });
 		Session.Instance.DifficultyLevel = 1;
 		DismissSpeech();
 		Debug("AddDevKillButton");
@@ -81,6 +100,71 @@ public class EndJobsTests
 		Assert.Equal(Scenes.MAIN_MENU, Engine.ActiveScene);
 		Assert.Equal(3 + gems, PersistentData.Instance.Gems);
 		Assert.Equal(2, Count(Screen(), "ScoreRowView(Clone)"));
+		Assert.Empty(GameBoot.Exceptions);
+	}
+
+	/// <summary>Job 1: a boon shows its two offers, an impossible one replaced (the shop without
+	/// gold by the temple, the potion at full health by the temple); swiping picks one, which
+	/// begins: the potion heals fully and refills spell charges, training gives 2 XP on floor 0.</summary>
+	[Fact]
+	public void ABoonReplacesAnImpossibleOfferAndBeginsThePickedPotionOrTraining()
+	{
+		GameBoot.StartRun("Mage");
+		Hero hero = Session.Instance.Hero;
+		hero.Hp.Set(3);
+		var fireball = (Spell)hero.AllCards.First(card => card is Spell);
+		fireball.Charges.Set(0);
+		PickLandBefore(new OfferedBoons(new PotionEncounter(), new ShopEncounter()), new OfferedBoons(new PotionEncounter(), new TrainingEncounter()));
+		AssertOffers(Strings.POTION_TITLE, Strings.ENCOUNTER_TEMPLE);
+
+		Assert.Contains(Strings.FULLY_HEALED, Commands.Run("swipe boon_selector left"));
+		Assert.True(hero.Hp.IsMax);
+		Assert.Equal(fireball.Charges.Max, fireball.Charges.Current);
+		AssertOffers(Strings.ENCOUNTER_TRAIN_TITLE, Strings.ENCOUNTER_TEMPLE);
+
+		Commands.Run("swipe boon_selector left");
+		Assert.Equal(1, hero.Level);
+		Assert.Equal(0, Session.Instance.Xp.Current);
+		Assert.Contains("LevelUpDialog", Screen());
+		Assert.Empty(GameBoot.Exceptions);
+	}
+
+	/// <summary>Job 2: the shop shows a bundle's three cards, each priced by its level; buying
+	/// one takes its price and puts the card in the deck; without the gold a card is refused;
+	/// closing the shop finishes the encounter and the next one begins.</summary>
+	[Fact]
+	public void TheShopSellsItsCardsAtTheirLevelsPriceRefusesWithoutGoldAndClosingGoesOn()
+	{
+		GameBoot.StartRun();
+		PickLandBefore(new ShopEncounter());
+		var folio = UnityEngine.Object.FindObjectOfType<ShopFolio>();
+		string screen = Screen();
+		var cards = new List<AbilityData>();
+		for (int i = 0; i < 3; i++)
+		{
+			folio.Cards[i].name = "ShopCard" + i;
+			cards.Add(folio.Cards[i].GetComponent<AbilityCard>().Data);
+			Assert.Matches("PriceAnchors" + i + "\\n *ShopSticker\\(Clone\\)\\n *Cost \"" + Stats.ShopGoldCostForCardLevel(cards[i].Level) + "\\$\"", screen);
+			Assert.Equal(folio.Bundle.Cards[i].Identifier, cards[i].Identifier);
+		}
+		int price = Stats.ShopGoldCostForCardLevel(cards[0].Level);
+		BattleApp.Instance.UpdateGold(price);
+
+		Commands.Run("tap ShopCard0");
+		Assert.Contains("ActionButton [button] \"" + Strings.ACTION_BUY + " / " + price + "$\"", Screen());
+		Commands.Run("click ActionButton");
+		Assert.Contains(cards[0], Session.Instance.Hero.Deck.Cards);
+		Assert.Equal(0, Session.Instance.Gold);
+		Assert.Contains("PlayerGoldText \"$0\"", Screen());
+
+		Assert.Contains(Strings.NOT_ENOUGH_GOLD, Commands.Run("tap ShopCard1"));
+		Assert.DoesNotContain("SelectCardDialog", Screen());
+		Assert.DoesNotContain(cards[1], Session.Instance.Hero.AllCards);
+
+		Commands.Run("click ShopFolio(Clone)/CloseButton");
+		screen = Screen();
+		Assert.DoesNotContain("ShopFolio", screen);
+		Assert.Contains("@monster_encounter", screen);
 		Assert.Empty(GameBoot.Exceptions);
 	}
 }

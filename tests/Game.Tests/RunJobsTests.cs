@@ -79,7 +79,7 @@ public class RunJobsTests
 		Hero hero = Session.Instance.Hero;
 		Assert.Contains("Description \"Block the next 3 damage.\"", Commands.Run("screen"));
 		string screen = Run("swipe AbilityCard(Clone) right");
-		Assert.Matches("Warrior \\[tap\\]\n.*\n.*\n *StaminaText \"6/8\"\n *StoneView\\(Clone\\)\n *Text \"3\"", screen);
+		Assert.Matches("Warrior \\[tap\\]\n.*\n.*\n *StaminaText \"6/8\"\n *StoneView\\(Clone\\) \\[tap\\]\n *Text \"3\"", screen);
 		screen = Run("swipe AbilityCard(Clone) right");
 		Assert.Contains("Name \"Harpy\"\n      HealthText \"1/5\"", screen);
 		Assert.Equal(3, hero.Stamina.Current);
