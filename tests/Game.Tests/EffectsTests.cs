@@ -6,60 +6,15 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
-public class EffectsTests
+public class EffectsTests : BareBattle
 {
-	Hero _hero;
-	Monster _monster;
-
-	/// <summary>
-	/// A bare battle: the BattleApp (its Start, the new-game setup, kept off), the hero attacking
-	/// the monster, both with their views, the layers the floating texts go to and the minion
-	/// counter the summons refresh.
-	/// </summary>
-	public EffectsTests()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
-		Headless.Engine.Reset();
-		Timeline.Instance.ClearQueue();
-		Strings.Render();
-		foreach (var layer in new[] { "layer_foreground", "layer_close", "layer_overlay" })
-		{
-			new GameObject(layer);
-		}
-		var app = Build<BattleApp>();
-		app.enabled = false;
-		Build<MinionOverlayView>();
-		_hero = NewUnit(new Hero(), "hero");
-		_monster = NewUnit(new Monster(), "goblin");
-		Session.Instance.Hero = _hero;
-		app.CurrentPlayer = _hero;
-		app.CurrentTarget = _monster;
-	}
-
-	static T Build<T>() where T : Component
-	{
-		return UnityEngine.Object.Instantiate(Resources.Load<GameObject>("prefabs/" + typeof(T).Name.ToLower())).GetComponent<T>();
-	}
-
-	static T NewUnit<T>(T unit, string id) where T : Unit
-	{
-		unit.Name = unit.Id = unit.SpriteName = id;
-		unit.Hp = new Stat(100);
-		unit.Stamina = new Stat(20);
-		Build<UnitView>().Attach(unit);
-		return unit;
-	}
-
 	AbilityData Play(string name, int level, Unit owner = null)
 	{
 		var card = AbilityFactory.AbilityWithName(name);
 		card.Level = level;
 		card.Owner = owner ?? _hero;
 		card.Effect.Apply();
-		for (int i = 0; i < 150; i++)
-		{
-			Headless.Engine.Step();
-		}
+		Step(150);
 		return card;
 	}
 

@@ -5,7 +5,7 @@ using Headless;
 using Xunit;
 
 /// <summary>Jobs of the other encounters and of the run's end (issue 13), worked forward: each
-/// starts a warrior's run (GameBoot), puts the encounter first as the debug dialog's "add an
+/// starts a run (GameBoot), puts its encounters first as the debug dialog's "add an
 /// encounter" does, picks the first land and plays it with the player's commands.</summary>
 [Collection("Game")]
 public class EndJobsTests
@@ -46,6 +46,18 @@ public class EndJobsTests
 		for (int i = 0; i < 21; i++)
 			Commands.Run("tap DebugTrigger");
 		GameBoot.Run("click DebugButton", "click " + button, "click DebugDialog(Clone)/CloseButton");
+	}
+
+	/// <summary>Taps the deck view's card showing this card.</summary>
+	static string TapCard(AbilityData data)
+	{
+		AbilityCard view = null;
+		ShowDeckView.Instance.ApplyToEachCard(card => view = card.Data?.Id == data.Id ? card : view);
+		string name = view.name;
+		view.name = "TappedCard";
+		string output = Commands.Run("tap TappedCard");
+		view.name = name;
+		return output;
 	}
 
 	static void DismissSpeech()
@@ -165,6 +177,98 @@ public class EndJobsTests
 		screen = Screen();
 		Assert.DoesNotContain("ShopFolio", screen);
 		Assert.Contains("@monster_encounter", screen);
+		Assert.Empty(GameBoot.Exceptions);
+	}
+
+	/// <summary>Job 3: the blacksmith's deck view prices each card that can still be upgraded; an
+	/// upgrade raises the card's level and takes its price, again and again, and is refused for a
+	/// card that can't be upgraded, one at level 2, or without the gold. The free upgrade raises
+	/// one card for nothing and ends. The temple removes cards for its rising price (0, then 5).</summary>
+	[Fact]
+	public void TheBlacksmithUpgradesForGoldTheFreeUpgradeOnceAndTheTempleRemovesForItsRisingPrice()
+	{
+		GameBoot.StartRun();
+		Hero hero = Session.Instance.Hero;
+		var krumit = AbilityFactory.AbilityWithName("Krumit");
+		krumit.Owner = hero;
+		hero.Deck.AddCard(krumit);
+		var slashes = hero.AllCards.Where(card => card.Identifier == "Slash").ToList();
+		var block = hero.AllCards.First(card => card.Identifier == "Block");
+		var kick = hero.AllCards.First(card => card.Identifier == "Kick");
+		slashes[1].Level = 2;
+		Session.Instance.Gold = 25;
+		PickLandBefore(new UpgradeEncounter(), new FreeUpgradeEncounter(), new TempleEncounter());
+
+		string screen = Screen();
+		Assert.Equal(hero.AllCards.Count - 2, Count(screen, "price_sticker"));
+		Assert.Equal(hero.AllCards.Count - 2, Count(screen, "CostText \"10<size='60'>$</size>\""));
+		Assert.Contains(Strings.CANT_UPGRADE, TapCard(krumit));
+		Assert.Contains(Strings.CARD_LEVEL_MAXED, TapCard(slashes[1]));
+		Assert.DoesNotContain("SelectCardDialog", Screen());
+		foreach (int price in new[] { 10, 15 })
+		{
+			TapCard(slashes[0]);
+			Assert.Contains("ActionButton [button] \"" + Strings.ACTION_UPGRADE + " / " + price + "$\"", Screen());
+			Commands.Run("click ActionButton");
+		}
+		Assert.Equal(2, slashes[0].Level);
+		Assert.Equal(hero.AllCards.Count - 3, Count(Screen(), "price_sticker"));
+		Assert.Equal(0, Session.Instance.Gold);
+		Assert.Contains(Strings.NOT_ENOUGH_GOLD, TapCard(kick));
+		Assert.Equal(0, kick.Level);
+
+		Commands.Run("click #show_deck_view/CancelButton");
+		Assert.Contains("Title \"" + Strings.FREE_UPGRADE_TITLE + "\"", Screen());
+		TapCard(block);
+		Commands.Run("click ActionButton");
+		Assert.Equal(1, block.Level);
+		Assert.Equal(0, Session.Instance.Gold);
+
+		Assert.Contains("Title \"" + Strings.ACTION_DIALOG_TEMPLE_TITLE + "\"", Screen());
+		Assert.Contains("CostText \"0<size='60'>$</size>\"", Screen());
+		TapCard(kick);
+		Commands.Run("click ActionButton");
+		Assert.DoesNotContain(kick, hero.AllCards);
+		Assert.Contains("CostText \"5<size='60'>$</size>\"", Screen());
+		Assert.Contains(Strings.NOT_ENOUGH_GOLD, TapCard(block));
+		BattleApp.Instance.UpdateGold(5);
+		TapCard(block);
+		Commands.Run("click ActionButton");
+		Assert.DoesNotContain(block, hero.AllCards);
+		Assert.Equal(0, Session.Instance.Gold);
+		Commands.Run("click #show_deck_view/CancelButton");
+		Assert.Contains("@monster_encounter", Screen());
+		Assert.Empty(GameBoot.Exceptions);
+	}
+
+	/// <summary>Job 4: three taps open the treasure chest, which pays 5 gold; each of its three
+	/// cards is taken into the deck or left; then the chest closes and the next encounter, coins,
+	/// pays the 4 gold its card tells on floor 0.</summary>
+	[Fact]
+	public void TheChestOpensOnTheThirdTapPaysAndEachCardIsTakenOrLeftThenCoinsPayWhatTheCardSays()
+	{
+		GameBoot.StartRun();
+		var coins = new CoinEncounter();
+		Assert.Equal(string.Format(Strings.ENCOUNTER_COIN_ACTION, 4), coins.EncounterAction);
+		PickLandBefore(new TreasureEncounter(), coins);
+		GameBoot.Run("tap Shade(Clone)", "tap Shade(Clone)");
+		Assert.Equal(0, Session.Instance.Gold);
+		Assert.DoesNotContain("TakeButton", Screen());
+		Commands.Run("tap Shade(Clone)");
+		Assert.Equal(5, Session.Instance.Gold);
+
+		var deck = Session.Instance.Hero.AllCards.Select(card => card.Title).ToList();
+		foreach (string button in new[] { "TakeButton", "CancelButton", "TakeButton" })
+		{
+			string title = Regex.Match(Screen(), "layer_close\\n(?:.*\\n)*? *AbilityCard\\(Clone\\) \\[tap\\] \\[swipe\\]\\n *Title \"(.*)\"").Groups[1].Value;
+			if (button == "TakeButton")
+				deck.Add(title);
+			Commands.Run("click TreasureEncounterButtons(Clone)/" + button);
+			Assert.Equal(deck.OrderBy(t => t), Session.Instance.Hero.AllCards.Select(card => card.Title).OrderBy(t => t));
+		}
+		Assert.DoesNotContain("TreasureEncounterButtons", Screen());
+		Assert.Equal(9, Session.Instance.Gold);
+		Assert.Contains("@monster_encounter", Screen());
 		Assert.Empty(GameBoot.Exceptions);
 	}
 }

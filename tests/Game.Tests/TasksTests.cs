@@ -5,59 +5,8 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
-public class TasksTests
+public class TasksTests : BareBattle
 {
-	BattleApp _app;
-	Hero _hero;
-	Monster _monster;
-
-	/// <summary>
-	/// A bare battle on the hero's turn: the BattleApp (its Start kept off), both units with views,
-	/// a fresh recap and the layers the cards and texts go to.
-	/// </summary>
-	public TasksTests()
-	{
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
-		Headless.Engine.Reset();
-		Timeline.Instance.ClearQueue();
-		Strings.Render();
-		foreach (var layer in new[] { "layer_foreground", "layer_close", "layer_overlay" })
-		{
-			new GameObject(layer);
-		}
-		_app = Build<BattleApp>();
-		_app.enabled = false;
-		_hero = NewUnit(new Hero(), "hero");
-		_monster = NewUnit(new Monster(), "goblin");
-		Session.Instance.Hero = _hero;
-		Session.Instance.CurrentRecap = new Recap();
-		_app.CurrentPlayer = _hero;
-		_app.CurrentTarget = _monster;
-		_app.CurrentMonster = _monster;
-	}
-
-	static T Build<T>() where T : Component
-	{
-		return UnityEngine.Object.Instantiate(Resources.Load<GameObject>("prefabs/" + typeof(T).Name.ToLower())).GetComponent<T>();
-	}
-
-	static T NewUnit<T>(T unit, string id) where T : Unit
-	{
-		unit.Name = unit.Id = unit.SpriteName = id;
-		unit.Hp = new Stat(100);
-		unit.Stamina = new Stat(20);
-		Build<UnitView>().Attach(unit);
-		return unit;
-	}
-
-	static void Step(int frames)
-	{
-		for (int i = 0; i < frames; i++)
-		{
-			Headless.Engine.Step();
-		}
-	}
-
 	int Hit(int damage, DamageType type)
 	{
 		int before = _monster.Hp.Current;
