@@ -437,6 +437,7 @@ public class BattleApp : MonoBehaviour {
 
     Instance.UpdateGold(Stats.GoldRewardForMonsterKill(CurrentMonster.Level));
 
+    Session.Instance.Hero.View.ShowXpBubble(xpRewarded);
     UpdateXp(xpRewarded);
 
     SyncAll();
@@ -562,8 +563,6 @@ public class BattleApp : MonoBehaviour {
     if (!CurrentMonster.Id.Equals("lich")) {
       GameObject.Destroy(CurrentMonster.View.gameObject);
     }
-    Session.Instance.Hero.View.ShowXpBubble(CurrentMonster.Level + 1);
-
     OnMonsterKilled();
     Ui.ShowContinueAndRecapButtons();
   }

@@ -517,7 +517,7 @@ public class DecisionLookup {
          },
          RightAction = view => {
             Singleton<Session>.Instance.Hero.Hp.UpdateMax (Singleton<Session>.Instance.Hero.Hp.Max + maxHpGain);
-            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus (maxHpGain);
+            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus (maxHpGain, false);
             // After max HP is raised, current HP is raised by the same amount, so the gain is
             // usable at once.
             Singleton<Session>.Instance.Hero.Hp.Update (maxHpGain);

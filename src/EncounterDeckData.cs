@@ -291,7 +291,7 @@ public class MonsterEncounter : EncounterCard {
 
 		LeftTitle = Strings.ENCOUNTER_MONSTER_LEFT_TITLE;
 		// Built in the constructor, so it uses the max Hp at the time the card was made.
-		LeftText = string.Format(Strings.ENCOUNTER_MONSTER_LEFT, Session.Instance.Hero.Hp.Max * Stats.PERCENT_HEALTH_FOR_FLEE);
+		LeftText = string.Format(Strings.ENCOUNTER_MONSTER_LEFT, (int)(Session.Instance.Hero.Hp.Max * Stats.PERCENT_HEALTH_FOR_FLEE));
 
 		RightTitle = Strings.ENCOUNTER_MONSTER_RIGHT_TITLE;
 

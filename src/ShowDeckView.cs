@@ -96,7 +96,6 @@ public class ShowDeckView : MonoBehaviour {
         ScrollView.gameObject.transform.localPosition = Vector3.zero;
         ScrollView.gameObject.transform.localPosition += new Vector3(0, -CameraUtil.PercentOfOrthoSize(0.30f), 0);
 
-        BattleApp.Instance.GoldCountUpdated += Instance_GoldCountUpdated;
     }
 
     public void Reset() {
@@ -116,6 +115,10 @@ public class ShowDeckView : MonoBehaviour {
     }
 
     public void Bind() {
+        // The view outlives its scene, so it follows the gold of the current BattleApp.
+        GoldText.text = Singleton<Session>.Instance.Gold + Strings.GOLD_ICON;
+        BattleApp.Instance.GoldCountUpdated -= Instance_GoldCountUpdated;
+        BattleApp.Instance.GoldCountUpdated += Instance_GoldCountUpdated;
 
         // Bind data 
         int didx = 0;

@@ -59,8 +59,9 @@ namespace UnityEngine
 		public static void DontDestroyOnLoad(Object target)
 		{
 			var go = target as GameObject ?? (target as Component)?.gameObject;
-			if (go != null)
-				go.transform.root.gameObject.dontDestroy = true;
+			// As in Unity, only a root object is kept; a child's call is ignored.
+			if (go != null && go.transform.parent == null)
+				go.dontDestroy = true;
 		}
 
 		public static T Instantiate<T>(T original) where T : Object

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,6 +6,11 @@ using Xunit;
 [Collection("Game")]
 public class CoreModelTests
 {
+	public CoreModelTests()
+	{
+		GameBoot.Reset();
+	}
+
 	[Fact]
 	public void StatClampsToItsMaxAndRaisesUpdated()
 	{
@@ -86,13 +89,7 @@ public class CoreModelTests
 	[Fact]
 	public void SessionWithHeroAndDecksSavesAndLoadsBack()
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "core-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dir);
-		Headless.Engine.Reset();
-
 		Session session = Session.Instance;
-		session.Reset();
 		var hero = new Hero { Name = "Hero", HeroClass = HeroClass.warrior, Hp = new Stat(30) };
 		hero.Hp.Update(-5);
 		var kick = new AbilityData { Title = "Kick", Identifier = "Kick", SplashColor = new Color(1f, 0.5f, 0f, 1f), Owner = hero };
@@ -120,7 +117,5 @@ public class CoreModelTests
 		Assert.Equal(3, ((Spell)loaded.Hero.Discard.Cards[0]).Charges.Current);
 		Assert.Equal(new[] { "MerchantsBargain", "Transmutation" }, loaded.Encounters.Cards.Select(e => ((DecisionEncounter)e).Id));
 		Assert.NotNull(loaded.Rng);
-		loaded.Encounters.Shuffle();
-		loaded.Erase();
 	}
 }

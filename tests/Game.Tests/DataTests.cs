@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
-using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
@@ -12,22 +9,14 @@ public class DataTests
 	[Fact]
 	public void ShippedDataLoadsAndEveryIdResolves()
 	{
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Directory.CreateTempSubdirectory().FullName);
-		Headless.Engine.Reset();
+		GameBoot.Reset();
 		Strings.Render();
-		Singleton<PersistentData>.Instance.Load();
+		PersistentData.Instance.Load();
+		GameBoot.Log.Clear();
 
 		// A fresh load of the four shipped files, with nothing logged as an error.
-		var errors = new List<string>();
-		Application.LogCallback onLog = (text, trace, type) =>
-		{
-			if (type == LogType.Error || type == LogType.Exception) errors.Add(text);
-		};
-		Application.logMessageReceived += onLog;
-		typeof(GameData).GetField("_data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Data data = GameData.Instance;
-		Application.logMessageReceived -= onLog;
-		Assert.Empty(errors);
+		Assert.DoesNotContain(GameBoot.Log, l => l.StartsWith("Error") || l.StartsWith("Exception"));
 
 		// Every biome offers a boss, a normal monster and a demon; the lich is the final boss only.
 		foreach (Biome biome in data.BiomeMap.Values)
@@ -81,8 +70,5 @@ public class DataTests
 				Assert.Equal(2, Procedural.GenerateLevelUpRewards().Count);
 			}
 		}
-
-		PersistentData.Instance.UnlockedCards.Clear();
-		Session.Instance.Reset();
 	}
 }

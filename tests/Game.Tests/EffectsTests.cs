@@ -1,8 +1,5 @@
-using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
-using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
@@ -10,9 +7,7 @@ public class EffectsTests : BareBattle
 {
 	AbilityData Play(string name, int level, Unit owner = null)
 	{
-		var card = AbilityFactory.AbilityWithName(name);
-		card.Level = level;
-		card.Owner = owner ?? _hero;
+		var card = GameBoot.Card(name, owner ?? _hero, level);
 		card.Effect.Apply();
 		Step(150);
 		return card;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Headless;
 using Xunit;
+using static GameBoot;
 
 /// <summary>Jobs of the other encounters and of the run's end (issue 13), worked forward: each
 /// starts a run (GameBoot), puts its encounters first as the debug dialog's "add an
@@ -20,8 +21,6 @@ public class EndJobsTests
 		}
 	}
 
-	static string Screen() => Commands.Run("screen");
-
 	static void AssertOffers(string left, string right)
 	{
 		string screen = Screen();
@@ -36,16 +35,7 @@ public class EndJobsTests
 	{
 		foreach (var encounter in encounters.Reverse())
 			Session.Instance.Encounters.InsertCard(0, encounter);
-		Commands.Run("swipe @compass left");
-	}
-
-	/// <summary>Opens the debug dialog (settings, 21 presses on its hidden spot), clicks a button, closes it.</summary>
-	static void Debug(string button)
-	{
-		Commands.Run("click SettingsButton");
-		for (int i = 0; i < 21; i++)
-			Commands.Run("tap DebugTrigger");
-		GameBoot.Run("click DebugButton", "click " + button, "click DebugDialog(Clone)/CloseButton");
+		Run("swipe @compass left");
 	}
 
 	/// <summary>Taps the deck view's card showing this card.</summary>
@@ -55,29 +45,24 @@ public class EndJobsTests
 		ShowDeckView.Instance.ApplyToEachCard(card => view = card.Data?.Id == data.Id ? card : view);
 		string name = view.name;
 		view.name = "TappedCard";
-		string output = Commands.Run("tap TappedCard");
+		string output = Run("tap TappedCard");
 		view.name = name;
 		return output;
 	}
 
-	static void DismissSpeech()
-	{
-		for (int i = 0; i < 20 && Screen().Contains("SpeechDialog"); i++)
-			Commands.Run("tap Shade");
-	}
-
-	/// <summary>Job 8: a forfeited battle leads to the defeat screen; in the next run the lich
-	/// killed (at difficulty 1) leads through the victory beer to the victory screen. Each shows
+	/// <summary>Jobs 8 and 9: a forfeited battle leads to the defeat screen, whose share button
+	/// hands its message to the share stand-in; in the next run the lich killed (at difficulty 1)
+	/// says its dying words and leads through the victory beer to the victory screen. Each shows
 	/// the gems earned with the multiplier and the deck, saves one local score and erases the run;
 	/// closing adds the gems and returns to the menu, which lists one local score a finished run.</summary>
 	[Fact]
 	public void DefeatAndVictoryShowGemsAndDeckSaveOneScoreEachAddTheGemsAndReturnToTheMenu()
 	{
-		GameBoot.StartRun();
+		StartRun();
 		PickLandBefore();
-		Commands.Run("swipe @monster_encounter right");
+		Run("swipe @monster_encounter right");
 		Session.Instance.Gold = 9;
-		Debug("Forfeit");
+		InDebugDialog("click Forfeit");
 		string screen = Screen();
 		Assert.Contains("DefeatScreen(Clone)", screen);
 		Assert.Contains("FinalScoreText \"3\"", screen);
@@ -85,20 +70,24 @@ public class EndJobsTests
 		Assert.Equal(Session.Instance.Hero.AllCards.Count, Count(screen.Substring(screen.IndexOf("DeckSummaryContainer")), "AbilityCard(Clone)"));
 		Assert.Equal(3, Assert.Single(PersistentData.Instance.LocalScores).value);
 		Assert.False(Session.Instance.IsSaved);
-		Commands.Run("click DefeatScreen(Clone)/CloseButton");
+		Assert.DoesNotContain(Log, l => l.Contains("Check it out!!"));
+		Run("click ShareButton");
+		Assert.Contains(Log, l => l.StartsWith("Log: Share stand-in: would share \"Check it out!!\""));
+		Run("click DefeatScreen(Clone)/CloseButton");
 		Assert.Equal(Scenes.MAIN_MENU, Engine.ActiveScene);
 		Assert.Equal(3, PersistentData.Instance.Gems);
 		Assert.Equal(1, Count(Screen(), "ScoreRowView(Clone)"));
 
-		GameBoot.Run("click StartButton", "tap Warrior");
+		Run("click StartButton", "tap Warrior");
 		DismissSpeech();
-		Commands.Run("click ConfirmButton");
+		Run("click ConfirmButton");
 		PickLandBefore(new FinalBossEncounter { MonsterName = "lich" });
 		Session.Instance.DifficultyLevel = 1;
 		DismissSpeech();
-		Debug("AddDevKillButton");
-		DismissSpeech();
-		GameBoot.Run("click ContinueButton", "click CheersButton");
+		InDebugDialog("click AddDevKillButton");
+		Assert.Equal(1, Session.Instance.FinalBossDefeated);
+		Assert.Contains("Info \"" + Strings.LICH_DYING_MESSAGE + "\"", Screen());
+		Run("tap Shade", "click ContinueButton", "click CheersButton");
 		int gems = Stats.GemsEarned();
 		screen = Screen();
 		Assert.Contains("VictoryScreen(Clone)", screen);
@@ -108,11 +97,11 @@ public class EndJobsTests
 		Assert.Equal(2, PersistentData.Instance.LocalScores.Count);
 		Assert.Equal(gems, PersistentData.Instance.LocalScores[0].value);
 		Assert.False(Session.Instance.IsSaved);
-		Commands.Run("click VictoryScreen(Clone)/CloseButton");
+		Run("click VictoryScreen(Clone)/CloseButton");
 		Assert.Equal(Scenes.MAIN_MENU, Engine.ActiveScene);
 		Assert.Equal(3 + gems, PersistentData.Instance.Gems);
 		Assert.Equal(2, Count(Screen(), "ScoreRowView(Clone)"));
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 
 	/// <summary>Job 1: a boon shows its two offers, an impossible one replaced (the shop without
@@ -121,7 +110,7 @@ public class EndJobsTests
 	[Fact]
 	public void ABoonReplacesAnImpossibleOfferAndBeginsThePickedPotionOrTraining()
 	{
-		GameBoot.StartRun("Mage");
+		StartRun("Mage");
 		Hero hero = Session.Instance.Hero;
 		hero.Hp.Set(3);
 		var fireball = (Spell)hero.AllCards.First(card => card is Spell);
@@ -129,16 +118,16 @@ public class EndJobsTests
 		PickLandBefore(new OfferedBoons(new PotionEncounter(), new ShopEncounter()), new OfferedBoons(new PotionEncounter(), new TrainingEncounter()));
 		AssertOffers(Strings.POTION_TITLE, Strings.ENCOUNTER_TEMPLE);
 
-		Assert.Contains(Strings.FULLY_HEALED, Commands.Run("swipe boon_selector left"));
+		Assert.Contains(Strings.FULLY_HEALED, Run("swipe boon_selector left"));
 		Assert.True(hero.Hp.IsMax);
 		Assert.Equal(fireball.Charges.Max, fireball.Charges.Current);
 		AssertOffers(Strings.ENCOUNTER_TRAIN_TITLE, Strings.ENCOUNTER_TEMPLE);
 
-		Commands.Run("swipe boon_selector left");
+		Run("swipe boon_selector left");
 		Assert.Equal(1, hero.Level);
 		Assert.Equal(0, Session.Instance.Xp.Current);
 		Assert.Contains("LevelUpDialog", Screen());
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 
 	/// <summary>Job 2: the shop shows a bundle's three cards, each priced by its level; buying
@@ -147,7 +136,7 @@ public class EndJobsTests
 	[Fact]
 	public void TheShopSellsItsCardsAtTheirLevelsPriceRefusesWithoutGoldAndClosingGoesOn()
 	{
-		GameBoot.StartRun();
+		StartRun();
 		PickLandBefore(new ShopEncounter());
 		var folio = UnityEngine.Object.FindObjectOfType<ShopFolio>();
 		string screen = Screen();
@@ -162,22 +151,20 @@ public class EndJobsTests
 		int price = Stats.ShopGoldCostForCardLevel(cards[0].Level);
 		BattleApp.Instance.UpdateGold(price);
 
-		Commands.Run("tap ShopCard0");
-		Assert.Contains("ActionButton [button] \"" + Strings.ACTION_BUY + " / " + price + "$\"", Screen());
-		Commands.Run("click ActionButton");
+		Assert.Contains("ActionButton [button] \"" + Strings.ACTION_BUY + " / " + price + "$\"", Screen("tap ShopCard0"));
+		Run("click ActionButton");
 		Assert.Contains(cards[0], Session.Instance.Hero.Deck.Cards);
 		Assert.Equal(0, Session.Instance.Gold);
 		Assert.Contains("PlayerGoldText \"$0\"", Screen());
 
-		Assert.Contains(Strings.NOT_ENOUGH_GOLD, Commands.Run("tap ShopCard1"));
+		Assert.Contains(Strings.NOT_ENOUGH_GOLD, Run("tap ShopCard1"));
 		Assert.DoesNotContain("SelectCardDialog", Screen());
 		Assert.DoesNotContain(cards[1], Session.Instance.Hero.AllCards);
 
-		Commands.Run("click ShopFolio(Clone)/CloseButton");
-		screen = Screen();
+		screen = Screen("click ShopFolio(Clone)/CloseButton");
 		Assert.DoesNotContain("ShopFolio", screen);
 		Assert.Contains("@monster_encounter", screen);
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 
 	/// <summary>Job 3: the blacksmith's deck view prices each card that can still be upgraded; an
@@ -187,10 +174,9 @@ public class EndJobsTests
 	[Fact]
 	public void TheBlacksmithUpgradesForGoldTheFreeUpgradeOnceAndTheTempleRemovesForItsRisingPrice()
 	{
-		GameBoot.StartRun();
+		StartRun();
 		Hero hero = Session.Instance.Hero;
-		var krumit = AbilityFactory.AbilityWithName("Krumit");
-		krumit.Owner = hero;
+		var krumit = Card("Krumit", hero);
 		hero.Deck.AddCard(krumit);
 		var slashes = hero.AllCards.Where(card => card.Identifier == "Slash").ToList();
 		var block = hero.AllCards.First(card => card.Identifier == "Block");
@@ -209,7 +195,7 @@ public class EndJobsTests
 		{
 			TapCard(slashes[0]);
 			Assert.Contains("ActionButton [button] \"" + Strings.ACTION_UPGRADE + " / " + price + "$\"", Screen());
-			Commands.Run("click ActionButton");
+			Run("click ActionButton");
 		}
 		Assert.Equal(2, slashes[0].Level);
 		Assert.Equal(hero.AllCards.Count - 3, Count(Screen(), "price_sticker"));
@@ -217,28 +203,26 @@ public class EndJobsTests
 		Assert.Contains(Strings.NOT_ENOUGH_GOLD, TapCard(kick));
 		Assert.Equal(0, kick.Level);
 
-		Commands.Run("click #show_deck_view/CancelButton");
-		Assert.Contains("Title \"" + Strings.FREE_UPGRADE_TITLE + "\"", Screen());
+		Assert.Contains("Title \"" + Strings.FREE_UPGRADE_TITLE + "\"", Screen("click #show_deck_view/CancelButton"));
 		TapCard(block);
-		Commands.Run("click ActionButton");
+		Run("click ActionButton");
 		Assert.Equal(1, block.Level);
 		Assert.Equal(0, Session.Instance.Gold);
 
 		Assert.Contains("Title \"" + Strings.ACTION_DIALOG_TEMPLE_TITLE + "\"", Screen());
 		Assert.Contains("CostText \"0<size='60'>$</size>\"", Screen());
 		TapCard(kick);
-		Commands.Run("click ActionButton");
+		Run("click ActionButton");
 		Assert.DoesNotContain(kick, hero.AllCards);
 		Assert.Contains("CostText \"5<size='60'>$</size>\"", Screen());
 		Assert.Contains(Strings.NOT_ENOUGH_GOLD, TapCard(block));
 		BattleApp.Instance.UpdateGold(5);
 		TapCard(block);
-		Commands.Run("click ActionButton");
+		Run("click ActionButton");
 		Assert.DoesNotContain(block, hero.AllCards);
 		Assert.Equal(0, Session.Instance.Gold);
-		Commands.Run("click #show_deck_view/CancelButton");
-		Assert.Contains("@monster_encounter", Screen());
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Contains("@monster_encounter", Screen("click #show_deck_view/CancelButton"));
+		Assert.Empty(Exceptions);
 	}
 
 	/// <summary>Job 4: three taps open the treasure chest, which pays 5 gold; each of its three
@@ -247,14 +231,14 @@ public class EndJobsTests
 	[Fact]
 	public void TheChestOpensOnTheThirdTapPaysAndEachCardIsTakenOrLeftThenCoinsPayWhatTheCardSays()
 	{
-		GameBoot.StartRun();
+		StartRun();
 		var coins = new CoinEncounter();
 		Assert.Equal(string.Format(Strings.ENCOUNTER_COIN_ACTION, 4), coins.EncounterAction);
 		PickLandBefore(new TreasureEncounter(), coins);
-		GameBoot.Run("tap Shade(Clone)", "tap Shade(Clone)");
+		Run("tap Shade(Clone)", "tap Shade(Clone)");
 		Assert.Equal(0, Session.Instance.Gold);
 		Assert.DoesNotContain("TakeButton", Screen());
-		Commands.Run("tap Shade(Clone)");
+		Run("tap Shade(Clone)");
 		Assert.Equal(5, Session.Instance.Gold);
 
 		var deck = Session.Instance.Hero.AllCards.Select(card => card.Title).ToList();
@@ -263,12 +247,12 @@ public class EndJobsTests
 			string title = Regex.Match(Screen(), "layer_close\\n(?:.*\\n)*? *AbilityCard\\(Clone\\) \\[tap\\] \\[swipe\\]\\n *Title \"(.*)\"").Groups[1].Value;
 			if (button == "TakeButton")
 				deck.Add(title);
-			Commands.Run("click TreasureEncounterButtons(Clone)/" + button);
+			Run("click TreasureEncounterButtons(Clone)/" + button);
 			Assert.Equal(deck.OrderBy(t => t), Session.Instance.Hero.AllCards.Select(card => card.Title).OrderBy(t => t));
 		}
 		Assert.DoesNotContain("TreasureEncounterButtons", Screen());
 		Assert.Equal(9, Session.Instance.Gold);
 		Assert.Contains("@monster_encounter", Screen());
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 }

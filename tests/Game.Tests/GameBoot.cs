@@ -15,7 +15,7 @@ public static class GameBoot
 
 	public static IEnumerable<string> Exceptions => Log.Where(l => l.StartsWith("Exception"));
 
-	// Fresh engine, timeline, singletons and log; no scene yet.
+	// Fresh engine, timeline, singletons, game data and log; no scene yet.
 	public static void Reset(string path = null, int seed = 1)
 	{
 		DataPath = path ?? Directory.CreateTempSubdirectory().FullName;
@@ -25,6 +25,7 @@ public static class GameBoot
 		foreach (var type in typeof(Session).Assembly.GetTypes())
 			if (type.BaseType != null && type.BaseType.IsGenericType && type.BaseType.GetGenericTypeDefinition() == typeof(Singleton<>))
 				Forget(type);
+		typeof(GameData).GetField("_data", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		UnityEngine.Random.InitState(seed);
 		Session.Instance.Rng = new System.Random(seed);
 		Log.Clear();
@@ -41,11 +42,13 @@ public static class GameBoot
 		Commands.RunUntilIdle();
 	}
 
-	// Boots, then starts a run with the hero, the tutorial on or off, to the map.
-	public static string StartRun(string hero = "Warrior", bool tutorial = false, int seed = 1)
+	// Boots, then starts a run with the hero, the tutorial on or off and what `saved` sets in the
+	// saved data, to the map; returns the map's screen.
+	public static string StartRun(string hero = "Warrior", bool tutorial = false, int seed = 1, Action saved = null)
 	{
 		Boot(seed: seed);
 		PersistentData.Instance.IsTutorialFinished = !tutorial;
+		saved?.Invoke();
 		PersistentData.Instance.Save();
 		return Run("click StartButton", "tap " + hero, "click ConfirmButton", "screen");
 	}
@@ -58,5 +61,49 @@ public static class GameBoot
 	public static string Run(params string[] lines)
 	{
 		return string.Concat(lines.Select(Commands.Run));
+	}
+
+	// Runs the commands, then returns the screen.
+	public static string Screen(params string[] lines)
+	{
+		Run(lines);
+		return Commands.Run("screen");
+	}
+
+	// Settings, then 21 presses on its hidden spot, which shows the debug buttons.
+	public static void ShowDebugButtons()
+	{
+		Run(Enumerable.Repeat("tap DebugTrigger", 21).Prepend("click SettingsButton").ToArray());
+	}
+
+	// Opens the debug dialog, runs the commands in it and closes it.
+	public static void InDebugDialog(params string[] lines)
+	{
+		ShowDebugButtons();
+		Run(lines.Prepend("click DebugButton").Append("click DebugDialog(Clone)/CloseButton").ToArray());
+	}
+
+	// Taps through whatever the speech dialog says.
+	public static void DismissSpeech()
+	{
+		for (int i = 0; i < 20 && Screen().Contains("SpeechDialog"); i++)
+			Commands.Run("tap Shade");
+	}
+
+	// What persistentData.sav holds (read as the next launch would).
+	public static PersistentData Saved()
+	{
+		Forget(typeof(PersistentData));
+		PersistentData.Instance.Load();
+		return PersistentData.Instance;
+	}
+
+	// A card from the factory, of this owner and level.
+	public static AbilityData Card(string name, Unit owner, int level = 0)
+	{
+		AbilityData card = AbilityFactory.AbilityWithName(name);
+		card.Owner = owner;
+		card.Level = level;
+		return card;
 	}
 }

@@ -5,56 +5,28 @@ using System.Text.RegularExpressions;
 using Headless;
 using UnityEngine;
 using Xunit;
+using static GameBoot;
 
 // The jobs a player starts from the main menu (issue 11), each run from the first scene with the
 // commands a player types.
 [Collection("Game")]
 public class MenuJobsTests
 {
-	// What persistentData.sav holds (read as the next launch would).
-	static PersistentData Saved()
-	{
-		GameBoot.Forget(typeof(PersistentData));
-		PersistentData.Instance.Load();
-		return PersistentData.Instance;
-	}
-
-	static string Run(params string[] lines)
-	{
-		return GameBoot.Run(lines);
-	}
-
-	static string Screen()
-	{
-		return Commands.Run("screen");
-	}
-
-	// A new run with the tutorial behind the player, to the first monster (or into its battle).
-	static void StartRun(string hero, bool battle)
-	{
-		GameBoot.StartRun(hero);
-		Run("swipe @compass left");
-		if (battle)
-			Run("swipe @monster_encounter right");
-	}
-
-	// Settings, then 21 presses on its hidden spot, which shows the debug buttons.
-	static void ShowDebugButtons()
-	{
-		Run(Enumerable.Repeat("tap DebugTrigger", 21).Prepend("click SettingsButton").ToArray());
-	}
-
 	[Fact]
 	public void ChoosingAHeroShowsItsDialogAndConfirmStartsTheRunWithIt()
 	{
-		GameBoot.Boot();
-		Run("click StartButton", "tap Mage");
-		string dialog = Screen();
+		Boot();
+		Assert.Equal(Scenes.MAIN_MENU, Engine.ActiveScene);
+		string dialog = Screen("click StartButton");
+		Assert.DoesNotContain("StartButton", dialog);
+		foreach (var hero in new[] { "Warrior", "Mage", "Rogue", "Priest", "Necromancer" })
+			Assert.Contains(hero + " [tap]", dialog);
+
+		dialog = Screen("tap Mage");
 		Assert.Contains("Flavor \"A master of fire, ice and lightning spells.\"", dialog);
 		Assert.Equal(2, Regex.Matches(dialog, "UnlockAbilityRow").Count);
 
-		Run("click ConfirmHeroDialog(Clone)/CancelButton");
-		dialog = Screen();
+		dialog = Screen("click ConfirmHeroDialog(Clone)/CancelButton");
 		Assert.DoesNotContain("ConfirmHeroDialog", dialog);
 		Assert.Contains("Mage [tap]", dialog);
 
@@ -62,18 +34,19 @@ public class MenuJobsTests
 		Assert.Equal(Scenes.GAME_SCENE, Engine.ActiveScene);
 		Assert.Equal(HeroClass.rogue, Session.Instance.Hero.HeroClass);
 		Assert.Contains("Name \"Rogue\"", Screen());
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 
 	[Fact]
 	public void ContinueLoadsTheSavedRunAndNewErasesItOnConfirm()
 	{
-		StartRun("Rogue", false);
+		StartRun("Rogue");
+		Run("swipe @compass left");
 		BattleApp.Instance.UpdateGold(7);
 		Session.Instance.Save();
 		int encounters = Session.Instance.Encounters.Cards.Count;
 
-		GameBoot.Boot(GameBoot.DataPath);
+		Boot(DataPath);
 		Run("click StartButton", "click ContinueButton");
 		Assert.Equal(Scenes.GAME_SCENE, Engine.ActiveScene);
 		Assert.Equal(HeroClass.rogue, Session.Instance.Hero.HeroClass);
@@ -82,12 +55,11 @@ public class MenuJobsTests
 		string game = Screen();
 		Assert.Contains("Value \"7\"", game);
 		Assert.Contains("@monster_encounter", game);
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 
-		GameBoot.Boot(GameBoot.DataPath);
-		Run("click StartButton", "click StartNewButton");
-		Assert.Contains("ChooseHeroDialog", Screen());
-		string session = Path.Combine(GameBoot.DataPath, "session.sav");
+		Boot(DataPath);
+		Assert.Contains("ChooseHeroDialog", Screen("click StartButton", "click StartNewButton"));
+		string session = Path.Combine(DataPath, "session.sav");
 		Assert.True(File.Exists(session));
 		Run("tap Priest", "click ConfirmButton");
 		Assert.False(File.Exists(session));
@@ -97,7 +69,7 @@ public class MenuJobsTests
 	[Fact]
 	public void UnlockingACardNeedsGemsAndPutsItInTheClassStartingDeck()
 	{
-		GameBoot.Boot();
+		Boot();
 		Run("click StartButton", "tap Warrior", "click IconButton");
 		Assert.Contains("shown meanwhile: Text \"" + Strings.NOT_ENOUGH_GEMS + "\"", Run("click ActionButton"));
 		Assert.Equal(0, PersistentData.Instance.Gems);
@@ -105,8 +77,7 @@ public class MenuJobsTests
 		Assert.Contains("\"Unlock / 100 gems\"", Screen());
 
 		PersistentData.Instance.UpdateGems(150);
-		Run("click ActionButton");
-		string screen = Screen();
+		string screen = Screen("click ActionButton");
 		Assert.Contains("GemCount \"50\"", screen);
 		Assert.DoesNotContain("UnlockCardDialog", screen);
 		Assert.Equal(new[] { "IronSkin" }, Saved().UnlockedCards);
@@ -120,17 +91,15 @@ public class MenuJobsTests
 	[Fact]
 	public void TheShopShowsTheSelectedCardAndPurchaseUnlocksItForGems()
 	{
-		GameBoot.Boot();
+		Boot();
 		PersistentData.Instance.UpdateGems(150);
 		// The large preview is the dialog's own card, beside the small locked ones.
 		var preview = new Regex("\n  AbilityCard\\(Clone\\).*\n    Title \"(.*)\"");
-		Run("click ShopButton");
-		string shop = Screen();
+		string shop = Screen("click ShopButton");
 		Assert.Equal(10, Regex.Matches(shop, "LockedAbility").Count);
 		Assert.Equal("Trident", preview.Match(shop).Groups[1].Value);
 
-		Run("tap LockedAbility(Clone)/AbilityCard(Clone)", "click PurchaseButton");
-		shop = Screen();
+		shop = Screen("tap LockedAbility(Clone)/AbilityCard(Clone)", "click PurchaseButton");
 		Assert.Equal("Fear the Reaper", preview.Matches(shop).Single().Groups[1].Value);
 		Assert.Contains("PlayerGemsText \"50\"", shop);
 		Assert.Contains("GemCount \"50\"", shop);
@@ -143,14 +112,13 @@ public class MenuJobsTests
 	[Fact]
 	public void SettingsTogglesAreAppliedAndSavedAndQuitReturnsToTheMenu()
 	{
-		StartRun("Warrior", false);
-		Run("click SettingsButton", "toggle MusicToggle off", "toggle SoundToggle off", "toggle AmbientToggle off");
+		StartRun();
+		Run("swipe @compass left", "click SettingsButton", "toggle MusicToggle off", "toggle SoundToggle off", "toggle AmbientToggle off");
 		Assert.Equal(0f, SoundManager.Instance.MusicSource.volume);
 		Run("click QuitButton");
 		Assert.Equal(Scenes.MAIN_MENU, Engine.ActiveScene);
 
-		Run("click SettingsButton");
-		string settings = Screen();
+		string settings = Screen("click SettingsButton");
 		Assert.Contains("MusicToggle [toggle off]", settings);
 		Assert.DoesNotContain("QuitButton", settings);
 		Run("toggle MusicToggle on");
@@ -168,46 +136,42 @@ public class MenuJobsTests
 	[Fact]
 	public void ScoresListTheFinishedRunLocallyAndOnTheGlobalBoard()
 	{
-		StartRun("Warrior", true);
-		ShowDebugButtons();
-		Run("click DebugButton", "click Forfeit", "click DebugDialog(Clone)/CloseButton", "click DefeatScreen(Clone)/CloseButton");
+		StartRun();
+		Run("swipe @compass left", "swipe @monster_encounter right");
+		InDebugDialog("click Forfeit");
+		Run("click DefeatScreen(Clone)/CloseButton");
 		Assert.Equal(Scenes.MAIN_MENU, Engine.ActiveScene);
 
-		Run("click ScoresButton");
-		Assert.Matches("LocalScoreContainer\n +ScoreRowView\\(Clone\\)\n +Rank \"1\"\n +Username \"Warrior\"", Screen());
-		Run("click NextScoreButton");
-		string global = Screen();
+		Assert.Matches("LocalScoreContainer\n +ScoreRowView\\(Clone\\)\n +Rank \"1\"\n +Username \"Warrior\"", Screen("click ScoresButton"));
+		string global = Screen("click NextScoreButton");
 		Assert.Contains("SubtitleText \"Global\"", global);
 		Assert.Matches("GlobalStoreContainer\n +ScoreRowView\\(Clone\\)\n +Rank \"1\"\n +Username \"" + Social.localUser.userName + "\"", global);
 		Run("click CheevosButton");
-		Assert.Contains(GameBoot.Log, l => l.Contains("achievements UI"));
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Contains(Log, l => l.Contains("achievements UI"));
+		Assert.Empty(Exceptions);
 	}
 
 	[Fact]
 	public void CreditsShowTheTextAndTheLinksOpenTheirPages()
 	{
-		GameBoot.Boot();
-		Run("click CreditsButton");
-		Assert.Contains("CreditsText \"" + Strings.CREDITS_TESTERS + "\"", Screen());
+		Boot();
+		Assert.Contains("CreditsText \"" + Strings.CREDITS_TESTERS + "\"", Screen("click CreditsButton"));
 		Run("click ArtistTwitter", "click ProgrammerTwitter", "click SoundTwitter", "click PrivacyPolicy", "click EricTwitter", "click LorlanorTwitter");
 		Assert.Equal(new[] { "http://www.twitter.com/ExampleArtist", "http://www.twitter.com/ExampleStudio", "https://twitter.com/ExampleComposer",
 			"http://studio-site.example/privacy/", "https://twitter.com/example_studio", "https://twitter.com/example_artist" },
-			GameBoot.Log.Where(l => l.StartsWith("Log: OpenURL: ")).Select(l => l.Substring(14, l.IndexOf('\n') - 14)));
-		Run("click CreditsView(Clone)/CloseButton");
-		Assert.DoesNotContain("CreditsView", Screen());
+			Log.Where(l => l.StartsWith("Log: OpenURL: ")).Select(l => l.Substring(14, l.IndexOf('\n') - 14)));
+		Assert.DoesNotContain("CreditsView", Screen("click CreditsView(Clone)/CloseButton"));
 	}
 
 	[Fact]
 	public void SignInLoadsAchievementsAndAWinUnlocksThatClassDifficulty()
 	{
-		GameBoot.Boot(before: () => Social.ReportProgress("ANDROID_ACHIEVEMENT_ID_WIN_MAGE", 100, null));
+		Boot(before: () => Social.ReportProgress("ANDROID_ACHIEVEMENT_ID_WIN_MAGE", 100, null));
 		Assert.True(Social.localUser.authenticated);
 		Assert.Equal(0, PersistentData.Instance.MageDifficulty);
 		Assert.Equal(-1, PersistentData.Instance.WarriorDifficulty);
 
-		Run("click StartButton");
-		Assert.Contains("Title \"" + Strings.TUTORIAL_BOTTLECAP + "\"", Screen());
+		Assert.Contains("Title \"" + Strings.TUTORIAL_BOTTLECAP + "\"", Screen("click StartButton"));
 		var saved = Saved();
 		Assert.Equal((0, 0), (saved.MageDifficulty, saved.HighestDifficultyLevelFlourishSeen[HeroClass.mage]));
 	}
@@ -215,11 +179,11 @@ public class MenuJobsTests
 	[Fact]
 	public void TheDebugDialogEditsTheRunAndAnExceptionOpensTheConsole()
 	{
-		StartRun("Warrior", true);
+		StartRun();
+		Run("swipe @compass left", "swipe @monster_encounter right");
 		ShowDebugButtons();
 		Assert.Contains("ToggleLogButton [button]", Screen());
-		Run("click ToggleLogButton");
-		Assert.StartsWith("LogView \"", Screen());
+		Assert.StartsWith("LogView \"", Screen("click ToggleLogButton"));
 		Run("click DebugButton");
 
 		var session = Session.Instance;
@@ -249,7 +213,7 @@ public class MenuJobsTests
 		Run("click AddDevHealButton", "click AddDevKillButton", "click AddGemsButton");
 		Assert.Equal(hero.Hp.Max, hero.Hp.Current);
 		Assert.True(BattleApp.Instance.CurrentMonster.Hp.Current <= 0);
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 
 		Debug.LogException(new InvalidOperationException("test fault"));
 		Assert.Matches("DebugConsole\n +Stacktrace \"FATAL ERROR! .*test fault", Screen());

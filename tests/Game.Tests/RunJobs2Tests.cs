@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
+using static GameBoot;
 
 /// <summary>Jobs of a run, worked backward (issue 12, jobs 10 down): each starts a run with
 /// GameBoot.StartRun, plays it with the player's commands and reads the screen, Session or the
@@ -18,21 +19,13 @@ public class RunJobs2Tests
 		public override int Next(int minValue, int maxValue) { return maxValue - 1; }
 	}
 
-	static AbilityData Card(string name, Hero owner, int level = 0)
-	{
-		AbilityData card = AbilityFactory.AbilityWithName(name);
-		card.Owner = owner;
-		card.Level = level;
-		return card;
-	}
-
 	/// <summary>Job 10: Dig Treasure, and Mining Pick on a hit of 5 or more, can find the last
 	/// equipment of all.</summary>
 	[Fact]
 	public void DigTreasureAndMiningPickCanFindTheLastEquipment()
 	{
-		GameBoot.StartRun();
-		Commands.Run("swipe @compass left");
+		StartRun();
+		Run("swipe @compass left");
 		Hero hero = Session.Instance.Hero;
 		hero.Deck.Cards.Clear();
 		hero.Deck.Cards.AddRange(new[] { Card("DigTreasure", hero), Card("MiningPick", hero), Card("Slash", hero, 1) });
@@ -40,18 +33,17 @@ public class RunJobs2Tests
 		string last = GameData.Instance.AllEquipment.Last().Identifier;
 		Func<BaseEffect> found = () => hero.EffectsRef.FirstOrDefault(effect => effect.Ability != null && effect.Ability.Identifier == last);
 
-		Commands.Run("swipe @monster_encounter right");
-		Assert.Contains("Title \"" + Strings.CARD_DIG_TREASURE + "\"", Commands.Run("screen"));
-		Commands.Run("swipe AbilityCard(Clone) right");
+		Assert.Contains("Title \"" + Strings.CARD_DIG_TREASURE + "\"", Screen("swipe @monster_encounter right"));
+		Run("swipe AbilityCard(Clone) right");
 		Assert.NotNull(found());
 		hero.RemoveEffect(found());
 
-		Commands.Run("swipe AbilityCard(Clone) right");
+		Run("swipe AbilityCard(Clone) right");
 		Assert.Contains(hero.EffectsRef, effect => effect is MiningPick.Buff);
 		Assert.Null(found());
-		Commands.Run("swipe AbilityCard(Clone) right");
+		Run("swipe AbilityCard(Clone) right");
 		Assert.NotNull(found());
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 
 	/// <summary>Job 9: a mage's first run with the tutorial on shows each lesson once, in order,
@@ -59,30 +51,27 @@ public class RunJobs2Tests
 	[Fact]
 	public void TheTutorialShowsEachLessonOnceInOrderAndSavesItsCompletion()
 	{
-		var lessons = new List<string>();
-		Action<string> run = command =>
-		{
-			Commands.Run(command);
-			var title = Regex.Match(Commands.Run("screen"), "tutorialtooltip\\(Clone\\)\n *Title \"([^\"]*)\"");
-			if (title.Success && (lessons.Count == 0 || lessons[lessons.Count - 1] != title.Groups[1].Value))
-				lessons.Add(title.Groups[1].Value);
-		};
-		GameBoot.StartRun("Mage", tutorial: true);
+		StartRun("Mage", tutorial: true);
 		string taps(int n) => string.Join("|", Enumerable.Repeat("tap Shade", n));
 		string script = string.Join("|", "screen", taps(3), "swipe @compass left", taps(4), "swipe @monster_encounter right", taps(4),
 			"swipe AbilityCard(Clone) right", taps(4), "swipe AbilityCard(Clone) left", taps(5), "swipe AbilityCard(Clone) right",
 			"click ContinueButton", taps(6));
+		var lessons = new List<string>();
 		foreach (string command in script.Split('|'))
-			run(command);
+		{
+			var title = Regex.Match(Screen(command), "tutorialtooltip\\(Clone\\)\n *Title \"([^\"]*)\"");
+			if (title.Success && lessons.LastOrDefault() != title.Groups[1].Value)
+				lessons.Add(title.Groups[1].Value);
+		}
 
 		Assert.Equal(new[] { Strings.TUTORIAL_SELECT_BIOME_TITLE_NOSUB, Strings.TUTORIAL_FIRST_ENCOUNTER_TITLE_NOSUB, Strings.TUTORIAL_PLAYING_CARDS_TITLE_NOSUB,
 			Strings.TUTORIAL_SKIPPING_CARDS_TITLE_NOSUB, Strings.TUTORIAL_MANA_TITLE_NOSUB, Strings.TUTORIAL_FINAL_TITLE_NOSUB }, lessons);
-		Assert.Contains("@monster_encounter", Commands.Run("screen"));
-		PersistentData.Instance.Load();
+		Assert.Contains("@monster_encounter", Screen());
+		var saved = Saved();
 		Assert.Equal(new[] { "BiomeSelectionTutorial", "FirstEncounterTutorial", "PlayCardTutorial", "SkipCardTutorial", "ManaTutorial", "FinishBattleTutorial" },
-			PersistentData.Instance.CompletedTutorials);
-		Assert.True(PersistentData.Instance.IsTutorialFinished);
-		Assert.Empty(GameBoot.Exceptions);
+			saved.CompletedTutorials);
+		Assert.True(saved.IsTutorialFinished);
+		Assert.Empty(Exceptions);
 	}
 
 	/// <summary>Job 8: the encounters button tells how many encounters are left, a held buff stone
@@ -90,23 +79,21 @@ public class RunJobs2Tests
 	[Fact]
 	public void TheEncounterCountABuffStoneAndTheMinionHelpExplainThemselves()
 	{
-		GameBoot.StartRun("Necromancer");
-		Commands.Run("swipe @compass left");
+		StartRun("Necromancer");
+		Run("swipe @compass left");
 		string left = string.Format(Strings.ENCOUNTERS_REMAINING_TEXT, Session.Instance.Encounters.Cards.Count - 1);
-		Assert.Contains("shown meanwhile: Info \"" + left + "\"", Commands.Run("click CompassButton"));
+		Assert.Contains("shown meanwhile: Info \"" + left + "\"", Run("click CompassButton"));
 
 		Hero hero = Session.Instance.Hero;
 		hero.Deck.Cards.Clear();
 		hero.Deck.Cards.AddRange(new[] { Card("Block", hero), Card("Block", hero) });
-		Commands.Run("swipe @monster_encounter right");
-		Commands.Run("swipe AbilityCard(Clone) right");
+		Run("swipe @monster_encounter right", "swipe AbilityCard(Clone) right");
 		BaseEffect block = hero.EffectsRef.Single();
-		string held = Commands.Run("hold StoneView(Clone) 1");
+		string held = Run("hold StoneView(Clone) 1");
 		Assert.Contains("shown meanwhile: Title \"" + block.Name + "\"", held);
 		Assert.Contains("shown meanwhile: Info \"" + block.CustomDescription() + "\"", held);
 
-		Commands.Run("tap MinionHelp");
-		Assert.Contains("Title \"" + Strings.DIALOG_MINION_TITLE + "\"", Commands.Run("screen"));
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Contains("Title \"" + Strings.DIALOG_MINION_TITLE + "\"", Screen("tap MinionHelp"));
+		Assert.Empty(Exceptions);
 	}
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static GameBoot;
 
 /// <summary>Jobs of a run, worked forward (issue 12, jobs 1 up): a warrior's run (seed 1) started
 /// with GameBoot.StartRun, played with the player's commands, read off the screen, Session
@@ -10,23 +11,16 @@ using Xunit;
 [Collection("Game")]
 public class RunJobsTests
 {
-	static string Run(params string[] commands)
-	{
-		foreach (string command in commands)
-			Commands.Run(command);
-		return Commands.Run("screen");
-	}
-
 	/// <summary>Job 1: the map offers two lands; swiping the compass left picks the first, whose
 	/// encounter deck is built and shown with its art and colour.</summary>
 	[Fact]
 	public void SwipingTheCompassPicksABiomeAndBuildsItsFloor()
 	{
-		string map = GameBoot.StartRun();
+		string map = StartRun();
 		var offered = Regex.Matches(map, "LocationAnchors\\d\n *LocationView\\(Clone\\)\n *Name \"([^\"]*)\"").Select(m => m.Groups[1].Value).ToList();
 		Assert.Equal(2, offered.Count);
 
-		string floor = Run("swipe @compass left");
+		string floor = Screen("swipe @compass left");
 		Biome biome = Session.Instance.CurrentBiome;
 		Assert.Equal(offered[0], biome.Name);
 		Assert.DoesNotContain("MapView", floor);
@@ -35,7 +29,7 @@ public class RunJobsTests
 		var back = BattleApp.Instance.CurrentEncounterDeck.TopCard.GetComponent<SimpleIconCardView>();
 		Assert.Equal(Resources.Load<Sprite>(biome.SpriteName).name, back.BackIcon.sprite.name);
 		Assert.Equal(biome.OverlayColor, back.BackColorSplash.color);
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 
 	/// <summary>Job 2: the monster shows up at the encounter's level; fleeing heals as Actions.Flee
@@ -43,8 +37,8 @@ public class RunJobsTests
 	[Fact]
 	public void AMonsterCanBeFledOrFought()
 	{
-		GameBoot.StartRun();
-		string screen = Run("swipe @compass left");
+		StartRun();
+		string screen = Screen("swipe @compass left");
 		var encounter = (MonsterEncounter)BattleApp.Instance.CurrentEncounter;
 		Unit monster = BattleApp.Instance.CurrentMonster;
 		Assert.Contains(monster.Name + " [tap]", screen);
@@ -54,17 +48,17 @@ public class RunJobsTests
 		Hero hero = Session.Instance.Hero;
 		hero.Hp.Set(5);
 		int encounters = Session.Instance.Encounters.Cards.Count;
-		screen = Run("swipe @monster_encounter left");
+		screen = Screen("swipe @monster_encounter left");
 		Assert.Equal(5 + (int)(hero.Hp.Max * Stats.PERCENT_HEALTH_FOR_FLEE), hero.Hp.Current);
 		Assert.Contains("HealthText \"" + hero.Hp.Current + "/" + hero.Hp.Max + "\"", screen);
 		Assert.Equal(encounters - 1, Session.Instance.Encounters.Cards.Count);
 		Assert.NotSame(encounter, BattleApp.Instance.CurrentEncounter);
 
-		screen = Run("swipe @monster_encounter right");
+		screen = Screen("swipe @monster_encounter right");
 		Assert.Contains("@ability_deck_view", screen);
 		Assert.Matches("layer_close\n *AbilityCard\\(Clone\\)", screen);
 		Assert.Same(hero, BattleApp.Instance.CurrentPlayer);
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 
 	/// <summary>Jobs 3 and 4: the hero's swipes play (cost paid, damage on the monster's health,
@@ -74,13 +68,12 @@ public class RunJobsTests
 	[Fact]
 	public void ABattleTurnPlaysSkipsAndRefusesCardsThenRecapsAndContinues()
 	{
-		GameBoot.StartRun();
-		Run("swipe @compass left", "swipe @monster_encounter right");
+		StartRun();
 		Hero hero = Session.Instance.Hero;
-		Assert.Contains("Description \"Block the next 3 damage.\"", Commands.Run("screen"));
-		string screen = Run("swipe AbilityCard(Clone) right");
+		Assert.Contains("Description \"Block the next 3 damage.\"", Screen("swipe @compass left", "swipe @monster_encounter right"));
+		string screen = Screen("swipe AbilityCard(Clone) right");
 		Assert.Matches("Warrior \\[tap\\]\n.*\n.*\n *StaminaText \"6/8\"\n *StoneView\\(Clone\\) \\[tap\\]\n *Text \"3\"", screen);
-		screen = Run("swipe AbilityCard(Clone) right");
+		screen = Screen("swipe AbilityCard(Clone) right");
 		Assert.Contains("Name \"Harpy\"\n      HealthText \"1/5\"", screen);
 		Assert.Equal(3, hero.Stamina.Current);
 		Assert.Equal(Strings.CARD_KICK, hero.CurrentCard.Title);
@@ -88,23 +81,23 @@ public class RunJobsTests
 		Assert.Equal(Strings.CARD_KICK, hero.CurrentCard.Title);
 		Assert.Equal(3, hero.Stamina.Current);
 
-		screen = Run("swipe AbilityCard(Clone) left", "swipe AbilityCard(Clone) left");
+		Run("swipe AbilityCard(Clone) left", "swipe AbilityCard(Clone) left");
 		Assert.Equal(hero.Stamina.Max, hero.Stamina.Current);
 		var rows = GameObject.FindObjectOfType<TurnRecapDialog>().GetComponentsInChildren<RecapRow>();
 		Assert.Equal(new[] { "Block", "Slash", "Kick", "Slash" }, rows.Select(row => row.Title.text));
 		Assert.Equal(new[] { true, true, false, false }, rows.Select(row => row.PlayedArrow.activeSelf && !row.SkippedArrow.activeSelf));
 
-		screen = Run("click ContinueButton");
+		screen = Screen("click ContinueButton");
 		Assert.Same(BattleApp.Instance.CurrentMonster, BattleApp.Instance.CurrentPlayer);
 		Assert.Contains("Title \"Claw\"", screen);
 		Assert.Equal(8, hero.Hp.Current);
 		Assert.DoesNotContain("StoneView", screen);
 
-		screen = Run("click ContinueButton");
+		screen = Screen("click ContinueButton");
 		Assert.Same(hero, BattleApp.Instance.CurrentPlayer);
 		Assert.DoesNotContain("TurnRecapDialog", screen);
 		Assert.Matches("layer_close\n *AbilityCard\\(Clone\\)", screen);
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 
 	/// <summary>Jobs 5 and 6: a kill awards gold and experience, the monster leaves, Continue
@@ -113,10 +106,10 @@ public class RunJobsTests
 	[Fact]
 	public void KillsAwardGoldAndExperienceAndAFullBarLevelsTheHeroUp()
 	{
-		GameBoot.StartRun();
+		StartRun();
 		Run("swipe @compass left", "swipe @monster_encounter right");
 		Hero hero = Session.Instance.Hero;
-		string screen = Run("swipe AbilityCard(Clone) right", "swipe AbilityCard(Clone) right", "swipe AbilityCard(Clone) right",
+		string screen = Screen("swipe AbilityCard(Clone) right", "swipe AbilityCard(Clone) right", "swipe AbilityCard(Clone) right",
 			"swipe AbilityCard(Clone) left", "swipe AbilityCard(Clone) right");
 		Assert.Equal(Stats.GoldRewardForMonsterKill(0), Session.Instance.Gold);
 		Assert.Contains("GoldText \"2$\"", screen);
@@ -125,18 +118,18 @@ public class RunJobsTests
 
 		string save = Path.Combine(Application.persistentDataPath, "session.sav");
 		File.Delete(save);
-		screen = Run("click ContinueButton");
+		screen = Screen("click ContinueButton");
 		Assert.True(File.Exists(save));
 		Assert.Contains("XpText \"1 XP to next level\"", screen);
 		Assert.Equal(hero.AllCards.Count, hero.Deck.Cards.Count + hero.Discard.Cards.Count);
 		Assert.Empty(hero.Banished.Cards);
 		Assert.Contains("@monster_encounter", screen);
 
-		screen = Run("swipe @monster_encounter right", "swipe AbilityCard(Clone) right", "swipe AbilityCard(Clone) right",
+		screen = Screen("swipe @monster_encounter right", "swipe AbilityCard(Clone) right", "swipe AbilityCard(Clone) right",
 			"swipe AbilityCard(Clone) right", "click ContinueButton");
 		Assert.Equal(1, hero.Level);
 		Assert.Contains("ExplanationText \"2\"", screen);
-		screen = Run("click ChooseRewardButton");
+		screen = Screen("click ChooseRewardButton");
 		var options = Regex.Matches(screen, "SimpleIconCardView\\(Clone\\)\n *Title \"([^\"]*)\"\n *AbilityCard").Select(m => m.Groups[1].Value).ToList();
 		Assert.Equal(2, options.Count);
 		Run("swipe SimpleIconCardView(Clone) left");
@@ -147,7 +140,7 @@ public class RunJobsTests
 		Assert.Equal(4, Session.Instance.Gold);
 		Assert.Equal(1, Session.Instance.Hero.Level);
 		Assert.Equal(10, Session.Instance.Hero.AllCards.Count);
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 
 	/// <summary>Job 7: the deck button shows the hero's cards and gold, a tapped card its details;
@@ -155,20 +148,20 @@ public class RunJobsTests
 	[Fact]
 	public void TheDeckViewAndTheCharacterSheetShowCardsStatsAndBuffs()
 	{
-		GameBoot.StartRun();
-		string screen = Run("swipe @compass left", "click DeckButton");
+		StartRun();
+		string screen = Screen("swipe @compass left", "click DeckButton");
 		Assert.Contains("#show_deck_view", screen);
 		Assert.Contains("GoldText \"0$\"", screen);
 		Assert.Equal(Session.Instance.Hero.AllCards.Count, Regex.Matches(screen, "\n {8}AbilityCard\\(Clone\\)").Count);
-		screen = Run("tap ScrollContent/AbilityCard(Clone)");
+		screen = Screen("tap ScrollContent/AbilityCard(Clone)");
 		Assert.Matches("abilitytooltip\\(Clone\\)\n *Title \"Slash\"\n *Info \"Deal 4 damage.\"", screen);
 		Run("click CancelButton", "click CancelButton");
 		Assert.Equal(0, Camera.main.transform.position.y);
 
-		screen = Run("swipe @monster_encounter right", "swipe AbilityCard(Clone) right", "tap layer_foreground/Warrior");
+		screen = Screen("swipe @monster_encounter right", "swipe AbilityCard(Clone) right", "tap layer_foreground/Warrior");
 		Assert.Matches("#character_sheet\n.*\n *Title \"Warrior\"(\n.*)*Info \"Block 3: Block the next 3 damage.\"(\n.*)*HealthText \"10/10\"\n *StaminaText \"6/8\"", screen);
-		screen = Run("click CloseButton", "tap Harpy");
+		screen = Screen("click CloseButton", "tap Harpy");
 		Assert.Matches("#character_sheet\n.*\n *Title \"Harpy\"(\n.*)*HealthText \"5/5\"", screen);
-		Assert.Empty(GameBoot.Exceptions);
+		Assert.Empty(Exceptions);
 	}
 }

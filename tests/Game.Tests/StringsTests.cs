@@ -13,6 +13,7 @@ public class StringsTests
 	[Fact]
 	public void EveryKeyTheCodeUsesHasTextWithThePlaceholdersItsCallersPass()
 	{
+		GameBoot.Reset();
 		Strings.Render();
 
 		foreach (FieldInfo field in typeof(Strings).GetFields())

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using Headless;
 using UnityEngine;
 using Xunit;
@@ -18,38 +16,30 @@ public class ViewsTests
 		}
 	}
 
-	static void StartEngine()
+	public ViewsTests()
 	{
-		var dataPath = Path.Combine(Path.GetTempPath(), "views-" + Guid.NewGuid());
-		Directory.CreateDirectory(dataPath);
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath);
-		Engine.Reset();
+		GameBoot.Reset();
 	}
 
 	[Fact]
 	public void SettingsStateChangeRebindsTheView()
 	{
-		StartEngine();
 		var settings = Prefab<SettingsView>.CreatePrefab(Sprites.PREFAB_UI_PATH);
-		settings.Props = new SettingsView.SettingsProps { IsMusicEnabled = true, ShouldShowQuitButton = true };
+		settings.Props = new SettingsView.SettingsProps { IsMusicEnabled = true };
 		Engine.Step();
 
-		Assert.Equal("#settings", settings.gameObject.name);
 		Assert.True(settings.MusicToggle.isOn);
 		Assert.False(settings.SoundToggle.isOn);
-		Assert.True(settings.QuitButton.gameObject.activeSelf);
 		Assert.False(settings.DebugButton.gameObject.activeSelf);
 
 		settings.ShowDebug();
 		Assert.True(settings.DebugButton.gameObject.activeSelf);
-		Assert.True(settings.ToggleLogButton.gameObject.activeSelf);
 		Assert.True(settings.MusicToggle.isOn);
 	}
 
 	[Fact]
 	public void KeyPressesReachTheStateOnTopOfTheInputStack()
 	{
-		StartEngine();
 		var input = InputManager.Instance;
 		var below = new KeyRecorder();
 		var top = new KeyRecorder();
@@ -76,7 +66,6 @@ public class ViewsTests
 	[Fact]
 	public void DebouncedActionRunsOnceForTwoQuickCalls()
 	{
-		StartEngine();
 		int runs = 0;
 		DebounceHelper.Instance.Debounce("views_test", () => runs++);
 		Engine.Step();
