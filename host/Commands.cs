@@ -141,12 +141,18 @@ public static class Commands
 		}
 	}
 
-	// Enabled components of type T on active objects named NAME (or whose path ends in NAME).
+	// Enabled components of type T on active objects named NAME (or whose path ends in NAME);
+	// NAME#N takes the N-th such object in screen order (1-based), for same-named siblings.
 	static List<(T component, string path)> Find<T>(string name)
 	{
-		return Active().Where(a => a.path == name || a.path.EndsWith("/" + name))
-			.SelectMany(a => a.go.GetComponents<T>().Where(c => !(c is Behaviour b) || b.isActiveAndEnabled).Select(c => (c, a.path)))
-			.ToList();
+		int hash = name.LastIndexOf('#');
+		int n = hash > 0 && int.TryParse(name.Substring(hash + 1), out int index) ? index : 0;
+		if (n > 0)
+			name = name.Substring(0, hash);
+		var found = Active().Where(a => a.path == name || a.path.EndsWith("/" + name))
+			.Select(a => a.go.GetComponents<T>().Where(c => !(c is Behaviour b) || b.isActiveAndEnabled).Select(c => (c, a.path)).ToList())
+			.Where(components => components.Count > 0).ToList();
+		return n == 0 ? found.SelectMany(components => components).ToList() : n <= found.Count ? found[n - 1] : new List<(T, string)>();
 	}
 
 	static string ScreenTree()

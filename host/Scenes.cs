@@ -35,17 +35,16 @@ public static class HostScenes
 		// Added by the game (and null-checked) rather than carried by prefabs; the singletons make
 		// their own objects; the unit and deck views are made from their own prefabs and assigned
 		// (BattleApp.HeroView, ConfirmHeroDialog.SelectedHero, LockedAbility.AbilityIcon...); MainMenu
-		// finds the scene's scores view by name.
+		// finds the scene's scores view by name; the shop's purchase dialog is made on a tap
+		// (SelectCardDialog.Show), not carried by its prefab.
 		Engine.NeverAutoAdd(typeof(ChoiceView), typeof(ChoiceWidget), typeof(DraggableView), typeof(Rock), typeof(BubbleStream),
 			typeof(Float), typeof(Jitter), typeof(Pulse), typeof(Shake),
 			typeof(CoroutineHandler), typeof(ResourceCache), typeof(SoundManager), typeof(LogView),
-			typeof(UnitView), typeof(CardDeckView), typeof(EncounterDeckView), typeof(AbilityCard), typeof(ScoresView));
+			typeof(UnitView), typeof(CardDeckView), typeof(EncounterDeckView), typeof(AbilityCard), typeof(ScoresView), typeof(SelectCardDialog));
 
 		// The settings prefab's hidden spot that, pressed 21 times, shows the debug buttons.
 		Engine.SetPrefabParts(typeof(SettingsView), settings =>
 			Child(settings.gameObject, "DebugTrigger").AddComponent<DebugTrigger>().SettingsView = (SettingsView)settings);
-		// The shop's purchase dialog is made on a tap (SelectCardDialog.Show), not carried by its prefab.
-		Engine.NeverAutoAdd(typeof(SelectCardDialog));
 		// The game-over screens' animator starts in its entrance state (Unity plays the default state).
 		foreach (var screen in new[] { typeof(VictoryScreen), typeof(DefeatScreen) })
 			Engine.SetPrefabParts(screen, s => s.GetComponent<Animator>().Play("entrance"));
@@ -74,11 +73,6 @@ public static class HostScenes
 		// DecisionView stops its entrance at once; the game-over screens' entrance (their default
 		// state) ends in BaseGameOverScreen.OnAnimationComplete.
 		Engine.SetAnimatorEvents("entrance", (1f, "OnAnimationComplete"));
-		// Clips with no events: the code listens to none.
-		Engine.SetAnimatorEvents("chest_open");
-		Engine.SetAnimatorEvents("chest_close");
-		Engine.SetAnimatorEvents("encounters_button_animate_in");
-		Engine.SetAnimatorEvents("encounters_button_animate_out");
 	}
 
 	static GameObject Child(GameObject parent, string name)

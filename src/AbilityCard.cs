@@ -61,8 +61,13 @@ public class AbilityCard : CardView, IPointerClickHandler, IPointerDownHandler, 
     /// </summary>
     public void Attach(AbilityData data)
     {
+        if (Data != null)
+        {
+            Data.LevelUpdated -= Data_LevelUpdated;
+        }
         Data = data;
         data.View = this;
+        data.LevelUpdated += Data_LevelUpdated;
 
         Title.text = data.Title;
         Level.text = data.Level.ToRoman();
@@ -76,6 +81,23 @@ public class AbilityCard : CardView, IPointerClickHandler, IPointerDownHandler, 
         for (int i = 0; i < ChargeIcons.Length; i++)
         {
             ChargeIcons[i].gameObject.SetActive(spell != null && i < spell.Charges.Current);
+        }
+    }
+
+    /// <summary>
+    /// A card upgraded while it is shown (blacksmith, free upgrade) shows its new level and text.
+    /// </summary>
+    void Data_LevelUpdated()
+    {
+        Level.text = Data.Level.ToRoman();
+        Description.text = Data.Description;
+    }
+
+    void OnDestroy()
+    {
+        if (Data != null)
+        {
+            Data.LevelUpdated -= Data_LevelUpdated;
         }
     }
 

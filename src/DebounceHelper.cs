@@ -14,8 +14,7 @@ public class DebounceHelper : Singleton<DebounceHelper>
     public void Debounce(string key, Action action)
     {
         float last;
-        // A time later than now means the clock was reset since, so that run no longer counts.
-        if (_lastRun.TryGetValue(key, out last) && Time.time >= last && Time.time - last < DELAY)
+        if (_lastRun.TryGetValue(key, out last) && Time.time - last < DELAY)
         {
             return;
         }

@@ -8,14 +8,12 @@ using UnityEngine;
 public static class GameObjectExtensions
 {
 	public static void Parent(this GameObject gameObject, GameObject parent) { gameObject.transform.SetParent(parent.transform); }
-	public static void Parent(this GameObject gameObject, Component parent) { gameObject.transform.SetParent(parent.transform); }
 	public static void Parent(this Component component, GameObject parent) { component.transform.SetParent(parent.transform); }
 	public static void Parent(this Component component, Component parent) { component.transform.SetParent(parent.transform); }
 
 	public static float GetX(this GameObject gameObject) { return gameObject.transform.position.x; }
 	public static float GetY(this GameObject gameObject) { return gameObject.transform.position.y; }
 	public static float GetZ(this GameObject gameObject) { return gameObject.transform.position.z; }
-	public static float GetX(this Component component) { return component.transform.position.x; }
 	public static float GetY(this Component component) { return component.transform.position.y; }
 	public static float GetZ(this Component component) { return component.transform.position.z; }
 
@@ -55,14 +53,10 @@ public static class GameObjectExtensions
 		gameObject.transform.position = new Vector3(p.x, p.y, p.z - 1f);
 	}
 
-	public static void MoveAbovePosition(this GameObject gameObject, Component target) { gameObject.MoveAbovePosition(target.gameObject); }
 	public static void MoveAbovePosition(this Component component, GameObject target) { component.gameObject.MoveAbovePosition(target); }
-	public static void MoveAbovePosition(this Component component, Component target) { component.gameObject.MoveAbovePosition(target.gameObject); }
 
 	public static void MoveToPosition(this GameObject gameObject, GameObject target) { gameObject.transform.position = target.transform.position; }
-	public static void MoveToPosition(this GameObject gameObject, Component target) { gameObject.transform.position = target.transform.position; }
 	public static void MoveToPosition(this Component component, GameObject target) { component.transform.position = target.transform.position; }
-	public static void MoveToPosition(this Component component, Component target) { component.transform.position = target.transform.position; }
 
 	public static void MoveToPositionXY(this GameObject gameObject, GameObject target)
 	{

@@ -31,15 +31,8 @@ public class InputManager : Singleton<InputManager>
 		_states.Push(state);
 	}
 
-	/// <summary>
-	/// A pop on an empty stack does nothing, since SetState may already have cleared the state a
-	/// caller pushed.
-	/// </summary>
 	public void PopState()
 	{
-		if (_states.Count > 0)
-		{
-			_states.Pop();
-		}
+		_states.Pop();
 	}
 }

@@ -68,7 +68,7 @@ public class PlayCardTask : Task
 		card.NotifyPlayed();
 		Singleton<Session>.Instance.CurrentRecap.PlayedCard(card);
 
-		BattleApp.Instance.StartCoroutine(StartFinish(view));
+		BattleApp.Instance.StartCoroutine(StartFinish(this, view, _isAnimated));
 	}
 
 	void Refuse(AbilityData card, string reason)
@@ -83,7 +83,10 @@ public class PlayCardTask : Task
 		NotifyCompletion();
 	}
 
-	IEnumerator StartFinish(AbilityCard view)
+	/// <summary>
+	/// Ends a played or skipped card's task (SkipCardTask uses it too).
+	/// </summary>
+	public static IEnumerator StartFinish(Task task, AbilityCard view, bool isAnimated)
 	{
 		// Finish stops further swipes, then fades the card and destroys it.
 		if (view != null)
@@ -91,7 +94,7 @@ public class PlayCardTask : Task
 			view.GetComponent<ChoiceView>().Finish();
 		}
 
-		if (_isAnimated)
+		if (isAnimated)
 		{
 			yield return new WaitForSeconds(0.5f * Timeline.Instance.AnimationMultiplier);
 		}
@@ -99,6 +102,6 @@ public class PlayCardTask : Task
 		Singleton<TooltipManager>.Instance.Dismiss();
 		BattleApp.Instance.AfterPlayCard();
 
-		NotifyCompletion();
+		task.NotifyCompletion();
 	}
 }

@@ -12,9 +12,6 @@ public class SetupNewGameTask : Task
 
 	public override void Play()
 	{
-		// The tutorial flag and the unlocked difficulty are read from the player's saved data.
-		Singleton<PersistentData>.Instance.Load();
-
 		Session session = Singleton<Session>.Instance;
 
 		session.Reset();

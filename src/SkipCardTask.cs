@@ -1,6 +1,4 @@
-using System.Collections;
 using FMODUnity;
-using UnityEngine;
 
 /// <summary>
 /// Skips the current player's card: it goes to the discard pile and the player rests, regaining
@@ -45,24 +43,6 @@ public class SkipCardTask : Task
 
 		Singleton<Session>.Instance.CurrentRecap.SkipCard(card);
 
-		BattleApp.Instance.StartCoroutine(StartFinish(view));
-	}
-
-	IEnumerator StartFinish(AbilityCard view)
-	{
-		if (view != null)
-		{
-			view.GetComponent<ChoiceView>().Finish();
-		}
-
-		if (_isAnimated)
-		{
-			yield return new WaitForSeconds(0.5f * Timeline.Instance.AnimationMultiplier);
-		}
-
-		Singleton<TooltipManager>.Instance.Dismiss();
-		BattleApp.Instance.AfterPlayCard();
-
-		NotifyCompletion();
+		BattleApp.Instance.StartCoroutine(PlayCardTask.StartFinish(this, view, _isAnimated));
 	}
 }

@@ -2,8 +2,9 @@ using FMODUnity;
 using UnityEngine;
 
 /// <summary>
-/// Plays the music and the sound effects that are not FMOD events. It makes its own GameObject
-/// when first asked and lives across scene loads, so music already playing carries on.
+/// Plays the music and clip sound effects (an effect given by path goes to FMOD). It makes its
+/// own GameObject when first asked and lives across scene loads, so music already playing carries
+/// on.
 /// </summary>
 public class SoundManager : MonoBehaviour
 {

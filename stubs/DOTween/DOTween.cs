@@ -3,30 +3,20 @@
 // OnComplete once, on a later frame. A tween whose target is destroyed is killed silently.
 using System;
 using System.Collections.Generic;
-using DG.Tweening.Core;
 using UnityEngine;
 
 namespace DG.Tweening
 {
 	public delegate void TweenCallback();
 
-	public enum Ease
-	{
-		Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic,
-		InQuart, OutQuart, InOutQuart, InQuint, OutQuint, InOutQuint, InExpo, OutExpo, InOutExpo,
-		InCirc, OutCirc, InOutCirc, InElastic, OutElastic, InOutElastic, InBack, OutBack, InOutBack,
-		InBounce, OutBounce, InOutBounce
-	}
+	public enum Ease { Linear, InQuad, OutQuad, OutQuint, InBack, OutBack, OutBounce }
 
-	public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
-
-	public abstract class Tween : ABSSequentiable
+	public abstract class Tween
 	{
 		internal UnityEngine.Object target;
 		internal float duration;
 		internal float delay;
 		internal float elapsed;
-		internal Ease ease = Ease.OutQuad;
 		internal TweenCallback onComplete;
 		internal Func<Action<float>> begin;
 		internal Action<float> apply;
@@ -41,7 +31,6 @@ namespace DG.Tweening
 	{
 		public static T SetEase<T>(this T t, Ease ease) where T : Tween
 		{
-			t.ease = ease;
 			return t;
 		}
 
@@ -60,27 +49,9 @@ namespace DG.Tweening
 
 	public static class TweenExtensions
 	{
-		public static void Kill(this Tween t, bool complete = false)
+		public static void Kill(this Tween t)
 		{
-			Tweens.Kill(t, complete);
-		}
-
-		public static void Complete(this Tween t)
-		{
-			Tweens.Kill(t, true);
-		}
-
-		public static bool IsActive(this Tween t)
-		{
-			return t.active;
-		}
-	}
-
-	public static class DOTween
-	{
-		public static int TotalPlayingTweens()
-		{
-			return Tweens.all.Count;
+			Tweens.Kill(t, false);
 		}
 	}
 
@@ -96,12 +67,12 @@ namespace DG.Tweening
 			return Tweens.To(target, duration, () => { var a = target.localScale; return p => target.localScale = Vector3.LerpUnclamped(a, endValue, p); });
 		}
 
-		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
+		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
 		{
 			return Tweens.To(target, duration, () => { var a = target.position; return p => target.position = Vector3.LerpUnclamped(a, endValue, p); });
 		}
 
-		public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
+		public static Tweener DOMoveX(this Transform target, float endValue, float duration)
 		{
 			return Tweens.To(target, duration, () => { var a = target.position.x; return p => { var v = target.position; v.x = a + (endValue - a) * p; target.position = v; }; });
 		}
@@ -111,17 +82,17 @@ namespace DG.Tweening
 			return Tweens.To(target, duration, () => { var a = target.position.y; return p => { var v = target.position; v.y = a + (endValue - a) * p; target.position = v; }; });
 		}
 
-		public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
+		public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration)
 		{
 			return Tweens.To(target, duration, () => { var a = target.localPosition; return p => target.localPosition = Vector3.LerpUnclamped(a, endValue, p); });
 		}
 
-		public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
+		public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration)
 		{
 			return Tweens.To(target, duration, () => { var a = target.localPosition.x; return p => { var v = target.localPosition; v.x = a + (endValue - a) * p; target.localPosition = v; }; });
 		}
 
-		public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
+		public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
 		{
 			return Tweens.To(target, duration, () => { var a = target.localPosition.y; return p => { var v = target.localPosition; v.y = a + (endValue - a) * p; target.localPosition = v; }; });
 		}
@@ -131,7 +102,7 @@ namespace DG.Tweening
 			return Tweens.To(target, duration, () => { var a = target.localPosition.z; return p => { var v = target.localPosition; v.z = a + (endValue - a) * p; target.localPosition = v; }; });
 		}
 
-		public static Tweener DOBlendableLocalMoveBy(this Transform target, Vector3 byValue, float duration, bool snapping = false)
+		public static Tweener DOBlendableLocalMoveBy(this Transform target, Vector3 byValue, float duration)
 		{
 			return Tweens.To(target, duration, () =>
 			{
@@ -140,7 +111,7 @@ namespace DG.Tweening
 			});
 		}
 
-		public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+		public static Tweener DORotate(this Transform target, Vector3 endValue, float duration)
 		{
 			return DORotateQuaternion(target, Quaternion.Euler(endValue), duration);
 		}
@@ -150,13 +121,13 @@ namespace DG.Tweening
 			return Tweens.To(target, duration, () => { var a = target.rotation; return p => target.rotation = p >= 1 ? endValue : Quaternion.Lerp(a, endValue, p); });
 		}
 
-		public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+		public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration)
 		{
 			var end = Quaternion.Euler(endValue);
 			return Tweens.To(target, duration, () => { var a = target.localRotation; return p => target.localRotation = p >= 1 ? end : Quaternion.Lerp(a, end, p); });
 		}
 
-		public static Tweener DOShakePosition(this Transform target, float duration, float strength = 1, int vibrato = 10, float randomness = 90, bool snapping = false, bool fadeOut = true)
+		public static Tweener DOShakePosition(this Transform target, float duration, float strength, int vibrato, float randomness, bool fadeOut)
 		{
 			return Tweens.To(target, duration, () =>
 			{
@@ -164,7 +135,7 @@ namespace DG.Tweening
 				return p =>
 				{
 					float s = p >= 1 ? 0 : strength * (fadeOut ? 1 - p : 1);
-					float angle = p * vibrato * 2 * Mathf.PI;
+					float angle = p * vibrato * 2 * (float)Math.PI;
 					target.localPosition = a + new Vector3(Mathf.Sin(angle) * s, Mathf.Cos(angle) * s, 0);
 				};
 			});
@@ -175,7 +146,7 @@ namespace DG.Tweening
 			return Tweens.KillTarget(target, complete);
 		}
 
-		public static int DOComplete(this Component target, bool withCallbacks = false)
+		public static int DOComplete(this Component target)
 		{
 			return Tweens.KillTarget(target, true);
 		}
@@ -278,6 +249,7 @@ namespace DG.Tweening
 
 namespace DG.Tweening.Core
 {
+	// Placeholder: the game imports this namespace but uses nothing from it.
 	public abstract class ABSSequentiable
 	{
 	}
@@ -286,7 +258,9 @@ namespace DG.Tweening.Core
 namespace DG.Tweening.Core.Enums
 {
 	// Placeholder: the game imports this namespace but uses nothing from it.
-	public enum UpdateNotice { None, RewindStep }
+	public enum UpdateNotice
+	{
+	}
 }
 
 namespace DG.Tweening.Plugins.Core.PathCore

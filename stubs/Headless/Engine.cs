@@ -15,7 +15,7 @@ namespace Headless
 {
 	public static class Engine
 	{
-		public const float DeltaTime = 1f / 30f;
+		internal const float DeltaTime = 1f / 30f;
 		const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
 		internal static int frame;
@@ -36,11 +36,10 @@ namespace Headless
 		static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static Dictionary<string, Type> behaviourTypes;
-		static int assemblyCount;
 		static Camera camera;
 
 		internal static Vector3 mouse;
-		internal static bool mouseHeld, mouseDownNow, mouseUpNow;
+		internal static bool mouseDownNow, mouseUpNow;
 		internal static HashSet<KeyCode> keysNow = new HashSet<KeyCode>();
 		static bool mouseDownNext, mouseUpNext;
 		static HashSet<KeyCode> keysNext = new HashSet<KeyCode>();
@@ -70,7 +69,7 @@ namespace Headless
 		{
 			get
 			{
-				return coroutines.Count(c => !c.done) == 0 && Tweens.all.Count == 0 && animatorEvents.Count == 0
+				return coroutines.All(c => c.done) && Tweens.all.Count == 0 && animatorEvents.Count == 0
 					&& pendingScene == null && destroyQueue.Count == 0
 					&& !objects.Any(g => g.activeInHierarchy && g.components.Any(c => c.awoken && !c.started && (!(c is Behaviour b) || b.enabled)));
 			}
@@ -102,15 +101,7 @@ namespace Headless
 		/// inspector fields get placeholder children, and GetComponent adds what is missing.</summary>
 		public static GameObject Build(GameObject go)
 		{
-			deferDepth++;
-			try
-			{
-				MarkBuilt(go.transform);
-			}
-			finally
-			{
-				EndDefer();
-			}
+			Deferred(() => MarkBuilt(go.transform));
 			return go;
 		}
 
@@ -131,13 +122,11 @@ namespace Headless
 		public static void MouseDown()
 		{
 			mouseDownNext = true;
-			mouseHeld = true;
 		}
 
 		public static void MouseUp()
 		{
 			mouseUpNext = true;
-			mouseHeld = false;
 		}
 
 		public static void PressKey(KeyCode key)
@@ -171,7 +160,7 @@ namespace Headless
 					continue;
 				if (co.host == null || !co.host.gameObject.activeInHierarchy)
 					co.done = true;
-				else if (frame >= co.resumeFrame && clock >= co.resumeAt - 1e-6 && (co.waitFor == null || co.waitFor.done))
+				else if (frame >= co.resumeFrame && clock >= co.resumeAt - 1e-6)
 					Advance(co);
 			}
 			coroutines.RemoveAll(co => co.done);
@@ -182,13 +171,9 @@ namespace Headless
 				if (e.animator == null)
 					continue;
 				foreach (var c in e.animator.gameObject.components.ToArray())
-				{
-					var m = Method(c.GetType(), e.method, typeof(Object));
-					if (m != null)
-						Invoke(m, c);
-				}
+					Call(c, e.method);
 			}
-			FlushDestroys();
+			Drain(destroyQueue, DestroyNow);
 			if (pendingScene != null)
 			{
 				var name = pendingScene;
@@ -220,7 +205,7 @@ namespace Headless
 			frame = 0;
 			clock = 0;
 			mouse = Vector3.zero;
-			mouseHeld = mouseDownNow = mouseUpNow = mouseDownNext = mouseUpNext = false;
+			mouseDownNow = mouseUpNow = mouseDownNext = mouseUpNext = false;
 			keysNow = new HashSet<KeyCode>();
 			keysNext = new HashSet<KeyCode>();
 			UnityEngine.Random.InitState(0);
@@ -231,38 +216,36 @@ namespace Headless
 
 		internal static void RequestScene(string name)
 		{
+			if (Known(name))
+				pendingScene = name;
+		}
+
+		static bool Known(string name)
+		{
 			if (!scenes.ContainsKey(name))
-			{
 				Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
-				return;
-			}
-			pendingScene = name;
+			return scenes.ContainsKey(name);
 		}
 
 		static void LoadScene(string name)
 		{
-			if (!scenes.TryGetValue(name, out var build))
-			{
-				Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+			if (!Known(name))
 				return;
-			}
 			foreach (var t in roots.ToArray())
 				if (!t.gameObject.dontDestroy)
 					DestroyNow(t.gameObject);
 			ActiveScene = scenes.Keys.First(k => string.Equals(k, name, StringComparison.OrdinalIgnoreCase));
-			deferDepth++;
-			try
+			Deferred(() =>
 			{
-				build();
-			}
-			catch (Exception e)
-			{
-				Report(e);
-			}
-			finally
-			{
-				EndDefer();
-			}
+				try
+				{
+					scenes[name]();
+				}
+				catch (Exception e)
+				{
+					Report(e);
+				}
+			});
 		}
 
 		// ---- objects and components ----
@@ -289,18 +272,7 @@ namespace Headless
 
 		internal static GameObject Find(string name)
 		{
-			if (!name.Contains('/'))
-				return objects.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.name == name);
-			bool rooted = name.StartsWith("/");
-			var parts = name.TrimStart('/').Split(new[] { '/' }, 2);
-			foreach (var g in objects)
-				if (!g.destroyed && g.activeInHierarchy && g.name == parts[0] && (!rooted || g.transform.parent == null))
-				{
-					var t = parts.Length > 1 ? g.transform.Find(parts[1]) : g.transform;
-					if (t != null && t.gameObject.activeInHierarchy)
-						return t.gameObject;
-				}
-			return null;
+			return objects.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.name == name);
 		}
 
 		internal static Component AddComponent(GameObject go, Type type, bool fill)
@@ -311,18 +283,13 @@ namespace Headless
 			var comp = (Component)Activator.CreateInstance(type, true);
 			comp.gameObject = go;
 			go.components.Add(comp);
-			deferDepth++;
-			try
+			Deferred(() =>
 			{
 				if (fill)
 					Fill(comp, 0);
 				if (go.registered)
 					pendingAwake.Add(comp);
-			}
-			finally
-			{
-				EndDefer();
-			}
+			});
 			return comp;
 		}
 
@@ -338,16 +305,31 @@ namespace Headless
 			return neverAutoAdd.Any(t => t.IsAssignableFrom(type));
 		}
 
-		static void EndDefer()
+		// Runs work with Awake held back, then (outermost only) wakes all it added: as in Unity, a
+		// scene's or a prefab's Awakes come after all of its objects exist.
+		static void Deferred(Action work)
 		{
-			if (--deferDepth > 0)
-				return;
-			while (pendingAwake.Count > 0)
+			deferDepth++;
+			try
 			{
-				var list = pendingAwake.ToArray();
-				pendingAwake.Clear();
-				foreach (var c in list)
-					Awake(c);
+				work();
+			}
+			finally
+			{
+				if (--deferDepth == 0)
+					Drain(pendingAwake, Awake);
+			}
+		}
+
+		// Handles a queue until it stays empty (handling may queue more).
+		static void Drain<T>(List<T> queue, Action<T> handle)
+		{
+			while (queue.Count > 0)
+			{
+				var list = queue.ToArray();
+				queue.Clear();
+				foreach (var item in list)
+					handle(item);
 			}
 		}
 
@@ -364,11 +346,7 @@ namespace Headless
 			if (!go.registered)
 				return;
 			if (go.activeInHierarchy)
-			{
-				deferDepth++;
-				Collect(go.transform, pendingAwake);
-				EndDefer();
-			}
+				Deferred(() => Collect(go.transform, pendingAwake));
 			else
 				foreach (var co in coroutines)
 					if (co.host == null || !co.host.gameObject.activeInHierarchy)
@@ -441,15 +419,14 @@ namespace Headless
 
 		// ---- Instantiate ----
 
-		internal static Object Instantiate(Object original, Transform parent, bool worldPositionStays, (Vector3 position, Quaternion rotation)? pose)
+		internal static Object Instantiate(Object original)
 		{
 			var source = original as GameObject ?? (original as Component)?.gameObject;
 			if (source == null)
 				return original;
-			deferDepth++;
-			try
+			var map = new Dictionary<Object, Object>();
+			Deferred(() =>
 			{
-				var map = new Dictionary<Object, Object>();
 				GameObject clone;
 				if (source.prefabPath != null)
 				{
@@ -466,24 +443,13 @@ namespace Headless
 							CopyFields(c, (Component)pair.Value, map);
 				}
 				clone.name = source.name + "(Clone)";
-				if (parent != null)
-					clone.transform.SetParent(parent, worldPositionStays);
-				if (pose != null)
-				{
-					clone.transform.position = pose.Value.position;
-					clone.transform.rotation = pose.Value.rotation;
-				}
-				return map.TryGetValue(original, out var result) ? result : clone;
-			}
-			finally
-			{
-				EndDefer();
-			}
+			});
+			return map[original];
 		}
 
 		static GameObject Clone(GameObject source, Dictionary<Object, Object> map)
 		{
-			var go = new GameObject(source.name) { built = source.built, tag = source.tag, layer = source.layer };
+			var go = new GameObject(source.name) { built = source.built, tag = source.tag };
 			map[source] = go;
 			var t = (RectTransform)go.transform;
 			var s = (RectTransform)source.transform;
@@ -544,17 +510,6 @@ namespace Headless
 				destroyQueue.Add(obj);
 		}
 
-		static void FlushDestroys()
-		{
-			while (destroyQueue.Count > 0)
-			{
-				var list = destroyQueue.ToArray();
-				destroyQueue.Clear();
-				foreach (var o in list)
-					DestroyNow(o);
-			}
-		}
-
 		static void DestroyNow(Object o)
 		{
 			if (o.destroyed)
@@ -588,24 +543,19 @@ namespace Headless
 
 		// ---- magic methods ----
 
-		static MethodInfo Method(Type type, string name, Type stop)
-		{
-			if (methods.TryGetValue((type, name), out var m))
-				return m;
-			for (var k = type; m == null && k != null && k != stop; k = k.BaseType)
-				m = k.GetMethod(name, Members, null, Type.EmptyTypes, null);
-			return methods[(type, name)] = m;
-		}
-
+		// Calls a parameterless method of the component's class or a base class below Component,
+		// public or not, as Unity calls magic methods and animation events.
 		static void Call(Component c, string name)
 		{
-			var m = Method(c.GetType(), name, typeof(Component));
-			if (m != null)
-				Invoke(m, c);
-		}
-
-		static void Invoke(MethodInfo m, Component c)
-		{
+			var type = c.GetType();
+			if (!methods.TryGetValue((type, name), out var m))
+			{
+				for (var k = type; m == null && k != typeof(Component); k = k.BaseType)
+					m = k.GetMethod(name, Members, null, Type.EmptyTypes, null);
+				methods[(type, name)] = m;
+			}
+			if (m == null)
+				return;
 			try
 			{
 				if (m.Invoke(c, null) is IEnumerator e && c is MonoBehaviour mb)
@@ -633,10 +583,10 @@ namespace Headless
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour host, IEnumerator routine, Coroutine coroutine)
+		internal static void StopCoroutine(MonoBehaviour host, IEnumerator routine)
 		{
 			foreach (var co in coroutines)
-				if (co.host == host && (routine == null || co.root == routine) && (coroutine == null || co == coroutine))
+				if (co.host == host && co.root == routine)
 					co.done = true;
 		}
 
@@ -675,7 +625,6 @@ namespace Headless
 				}
 				co.resumeFrame = frame + 1;
 				co.resumeAt = e.Current is WaitForSeconds w ? clock + w.seconds : 0;
-				co.waitFor = e.Current as Coroutine;
 				return;
 			}
 		}
@@ -758,45 +707,29 @@ namespace Headless
 			var go = new GameObject(type?.Name ?? segment, live) { built = true };
 			if (type != null)
 			{
-				deferDepth++;
-				try
+				Deferred(() =>
 				{
 					var comp = AddComponent(go, type, true);
 					if (live && prefabParts.TryGetValue(type, out var parts))
 						parts(comp);
-				}
-				finally
-				{
-					EndDefer();
-				}
+				});
 			}
 			return go;
 		}
 
+		// The game's MonoBehaviours, from the loaded assemblies built against these stand-ins (the
+		// first call comes from game code, so the game's assembly is loaded by then).
 		static Type BehaviourType(string lowerName)
 		{
-			var loaded = AppDomain.CurrentDomain.GetAssemblies();
-			if (behaviourTypes == null || loaded.Length != assemblyCount)
+			if (behaviourTypes == null)
 			{
-				assemblyCount = loaded.Length;
+				var stubs = typeof(Engine).Assembly.GetName().Name;
 				behaviourTypes = new Dictionary<string, Type>();
-				foreach (var a in loaded)
-				{
-					if (a == typeof(Engine).Assembly || a.IsDynamic)
-						continue;
-					Type[] types;
-					try
-					{
-						types = a.GetTypes();
-					}
-					catch (ReflectionTypeLoadException e)
-					{
-						types = e.Types.Where(t => t != null).ToArray();
-					}
-					foreach (var t in types)
-						if (typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
-							behaviourTypes.TryAdd(t.Name.ToLowerInvariant(), t);
-				}
+				foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+					if (a.GetReferencedAssemblies().Any(r => r.Name == stubs))
+						foreach (var t in a.GetTypes())
+							if (typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
+								behaviourTypes.TryAdd(t.Name.ToLowerInvariant(), t);
 			}
 			return behaviourTypes.TryGetValue(lowerName, out var found) ? found : null;
 		}

@@ -9,7 +9,7 @@ namespace Spine
 {
 	public class EventData
 	{
-		public string Name { get; set; }
+		public string Name { get; }
 	}
 
 	public class Event
@@ -50,8 +50,5 @@ namespace Spine.Unity
 	[AttributeUsage(AttributeTargets.Field)]
 	public class SpineEvent : Attribute
 	{
-		public SpineEvent(string startsWith = "", string dataField = "", bool includeNone = true, bool fallbackToTextField = false)
-		{
-		}
 	}
 }

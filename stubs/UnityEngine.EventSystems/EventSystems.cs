@@ -5,7 +5,7 @@ namespace UnityEngine.EventSystems
 {
 	public abstract class UIBehaviour : MonoBehaviour
 	{
-		public virtual bool IsActive()
+		public bool IsActive()
 		{
 			return isActiveAndEnabled;
 		}
@@ -13,14 +13,13 @@ namespace UnityEngine.EventSystems
 
 	public class EventSystem : UIBehaviour
 	{
-		public static EventSystem current { get; set; }
+		public static EventSystem current { get; private set; }
 
-		GameObject _selected;
-		public GameObject currentSelectedGameObject { get { return _selected; } }
+		public GameObject currentSelectedGameObject { get; private set; }
 
 		public void SetSelectedGameObject(GameObject selected)
 		{
-			_selected = selected;
+			currentSelectedGameObject = selected;
 		}
 
 		void Awake()

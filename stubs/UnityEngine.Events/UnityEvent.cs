@@ -7,17 +7,12 @@ namespace UnityEngine.Events
 	public delegate void UnityAction();
 	public delegate void UnityAction<T0>(T0 arg0);
 
-	public abstract class UnityEventBase
-	{
-		public abstract void RemoveAllListeners();
-	}
-
-	public class UnityEvent : UnityEventBase
+	public class UnityEvent
 	{
 		readonly List<UnityAction> _listeners = new List<UnityAction>();
 
 		public void AddListener(UnityAction call) { _listeners.Add(call); }
-		public override void RemoveAllListeners() { _listeners.Clear(); }
+		public void RemoveAllListeners() { _listeners.Clear(); }
 
 		// Calls a snapshot, so listeners may add or remove listeners meanwhile.
 		public void Invoke()
@@ -27,12 +22,12 @@ namespace UnityEngine.Events
 		}
 	}
 
-	public abstract class UnityEvent<T0> : UnityEventBase
+	public abstract class UnityEvent<T0>
 	{
 		readonly List<UnityAction<T0>> _listeners = new List<UnityAction<T0>>();
 
 		public void AddListener(UnityAction<T0> call) { _listeners.Add(call); }
-		public override void RemoveAllListeners() { _listeners.Clear(); }
+		public void RemoveAllListeners() { _listeners.Clear(); }
 
 		public void Invoke(T0 arg0)
 		{

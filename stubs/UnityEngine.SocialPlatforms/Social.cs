@@ -44,20 +44,10 @@ namespace UnityEngine.SocialPlatforms
 
 namespace UnityEngine.SocialPlatforms.Impl
 {
-	public class UserProfile : IUserProfile
+	public class LocalUser : ILocalUser
 	{
-		public string userName { get; protected set; }
-		public string id { get; protected set; }
-	}
-
-	public class LocalUser : UserProfile, ILocalUser
-	{
-		public LocalUser()
-		{
-			userName = Environment.UserName;
-			id = "local:" + Environment.UserName;
-		}
-
+		public string userName { get; } = Environment.UserName;
+		public string id { get; } = "local:" + Environment.UserName;
 		public bool authenticated { get; internal set; }
 
 		public void Authenticate(Action<bool> callback)

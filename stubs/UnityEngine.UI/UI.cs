@@ -9,14 +9,12 @@ namespace UnityEngine.UI
 {
 	public abstract class Graphic : UIBehaviour
 	{
-		Color _color = Color.white;
-		public virtual Color color { get { return _color; } set { _color = value; } }
+		public Color color { get; set; } = Color.white;
 	}
 
 	public class Text : Graphic
 	{
-		string _text = "";
-		public virtual string text { get { return _text; } set { _text = value; } }
+		public string text { get; set; } = "";
 	}
 
 	public class Image : Graphic
@@ -28,6 +26,15 @@ namespace UnityEngine.UI
 	public class Selectable : UIBehaviour
 	{
 		public bool interactable { get; set; } = true;
+
+		// Keeps a new value and raises the control's onValueChanged with it.
+		protected static void Change<T>(ref T field, T value, UnityEvent<T> changed)
+		{
+			if (EqualityComparer<T>.Default.Equals(field, value))
+				return;
+			field = value;
+			changed.Invoke(value);
+		}
 	}
 
 	public class Button : Selectable
@@ -36,7 +43,7 @@ namespace UnityEngine.UI
 		{
 		}
 
-		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+		public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
 	}
 
 	public class Toggle : Selectable
@@ -45,20 +52,10 @@ namespace UnityEngine.UI
 		{
 		}
 
-		public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+		public ToggleEvent onValueChanged { get; } = new ToggleEvent();
 
 		bool _isOn;
-		public bool isOn
-		{
-			get { return _isOn; }
-			set
-			{
-				if (_isOn == value)
-					return;
-				_isOn = value;
-				onValueChanged.Invoke(value);
-			}
-		}
+		public bool isOn { get { return _isOn; } set { Change(ref _isOn, value, onValueChanged); } }
 	}
 
 	public class Dropdown : Selectable
@@ -66,28 +63,18 @@ namespace UnityEngine.UI
 		public class OptionData
 		{
 			public OptionData(string text) { this.text = text; }
-			public string text { get; set; }
+			public string text { get; }
 		}
 
 		public class DropdownEvent : UnityEvent<int>
 		{
 		}
 
-		public List<OptionData> options { get; set; } = new List<OptionData>();
-		public DropdownEvent onValueChanged { get; set; } = new DropdownEvent();
+		public List<OptionData> options { get; } = new List<OptionData>();
+		public DropdownEvent onValueChanged { get; } = new DropdownEvent();
 
 		int _value;
-		public int value
-		{
-			get { return _value; }
-			set
-			{
-				if (_value == value)
-					return;
-				_value = value;
-				onValueChanged.Invoke(value);
-			}
-		}
+		public int value { get { return _value; } set { Change(ref _value, value, onValueChanged); } }
 
 		public void AddOptions(List<string> options)
 		{
@@ -108,27 +95,17 @@ namespace UnityEngine.UI
 		{
 		}
 
-		public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
+		public OnChangeEvent onValueChanged { get; } = new OnChangeEvent();
 
 		string _text = "";
-		public string text
-		{
-			get { return _text; }
-			set
-			{
-				if (_text == value)
-					return;
-				_text = value;
-				onValueChanged.Invoke(value);
-			}
-		}
+		public string text { get { return _text; } set { Change(ref _text, value, onValueChanged); } }
 	}
 
 	public class ScrollRect : UIBehaviour
 	{
 		// Wired in the prefab in Unity; the engine gives built objects a child for it.
-		[SerializeField] RectTransform Content;
-		public RectTransform content { get { return Content; } set { Content = value; } }
+		[SerializeField] RectTransform Content = null;
+		public RectTransform content { get { return Content; } }
 	}
 
 	public class GridLayoutGroup : UIBehaviour

@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Headless;
 
 namespace UnityEngine
@@ -46,11 +47,6 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
-		public override string ToString()
-		{
-			return name + " (" + GetType().FullName + ")";
-		}
-
 		public static void Destroy(Object obj)
 		{
 			Engine.QueueDestroy(obj);
@@ -66,27 +62,7 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			return (T)Engine.Instantiate(original, null, false, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return (T)Engine.Instantiate(original, parent, false, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			return (T)Engine.Instantiate(original, parent, worldPositionStays, null);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			return (T)Engine.Instantiate(original, null, false, (position, rotation));
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			return (T)Engine.Instantiate(original, parent, false, (position, rotation));
+			return (T)Engine.Instantiate(original);
 		}
 
 		public static T FindObjectOfType<T>() where T : Object
@@ -120,7 +96,7 @@ namespace UnityEngine
 		public GameObject(string name, params Type[] components) : this(name, true)
 		{
 			foreach (var t in components)
-				AddComponent(t);
+				Engine.AddComponent(this, t, false);
 		}
 
 		internal GameObject(string name, bool live)
@@ -138,7 +114,6 @@ namespace UnityEngine
 		public Transform transform { get; }
 		public GameObject gameObject { get { return this; } }
 		public string tag { get; set; } = "Untagged";
-		public int layer { get; set; }
 		public bool activeSelf { get { return _active; } }
 
 		public bool activeInHierarchy
@@ -154,19 +129,9 @@ namespace UnityEngine
 			Engine.ActiveChanged(this);
 		}
 
-		public bool CompareTag(string tag)
-		{
-			return this.tag == tag;
-		}
-
 		public T AddComponent<T>() where T : Component
 		{
-			return (T)AddComponent(typeof(T));
-		}
-
-		public Component AddComponent(Type componentType)
-		{
-			return Engine.AddComponent(this, componentType, false);
+			return (T)Engine.AddComponent(this, typeof(T), false);
 		}
 
 		public T GetComponent<T>()
@@ -212,29 +177,25 @@ namespace UnityEngine
 
 		public T[] GetComponents<T>()
 		{
+			return components.OfType<T>().ToArray();
+		}
+
+		public T[] GetComponentsInChildren<T>()
+		{
 			var list = new List<T>();
-			foreach (var c in components)
-				if (c is T t)
-					list.Add(t);
+			Collect(transform, list);
 			return list.ToArray();
 		}
 
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		static void Collect<T>(Transform t, List<T> list)
 		{
-			var list = new List<T>();
-			Collect(transform, list, includeInactive);
-			return list.ToArray();
-		}
-
-		static void Collect<T>(Transform t, List<T> list, bool includeInactive)
-		{
-			if (!includeInactive && !t.gameObject.activeInHierarchy)
+			if (!t.gameObject.activeInHierarchy)
 				return;
 			foreach (var c in t.gameObject.components)
 				if (c is T found)
 					list.Add(found);
 			foreach (var child in t.children)
-				Collect(child, list, includeInactive);
+				Collect(child, list);
 		}
 
 		public static GameObject Find(string name)
@@ -251,21 +212,10 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-
-		public bool CompareTag(string tag)
-		{
-			return gameObject.tag == tag;
-		}
 
 		public T GetComponent<T>()
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
 		}
 
 		public T GetComponentInChildren<T>()
@@ -273,19 +223,9 @@ namespace UnityEngine
 			return gameObject.GetComponentInChildren<T>();
 		}
 
-		public T GetComponentInParent<T>()
+		public T[] GetComponentsInChildren<T>()
 		{
-			return gameObject.GetComponentInParent<T>();
-		}
-
-		public T[] GetComponents<T>()
-		{
-			return gameObject.GetComponents<T>();
-		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-		{
-			return gameObject.GetComponentsInChildren<T>(includeInactive);
+			return gameObject.GetComponentsInChildren<T>();
 		}
 	}
 
@@ -304,17 +244,7 @@ namespace UnityEngine
 
 		public void StopCoroutine(IEnumerator routine)
 		{
-			Engine.StopCoroutines(this, routine, null);
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			Engine.StopCoroutines(this, null, routine);
-		}
-
-		public void StopAllCoroutines()
-		{
-			Engine.StopCoroutines(this, null, null);
+			Engine.StopCoroutine(this, routine);
 		}
 
 		public static void print(object message)

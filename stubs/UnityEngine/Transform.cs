@@ -48,11 +48,7 @@ namespace UnityEngine
 			return new Vector3(s.x == 0 ? v.x : v.x / s.x, s.y == 0 ? v.y : v.y / s.y, s.z == 0 ? v.z : v.z / s.z);
 		}
 
-		public Transform parent
-		{
-			get { return _parent; }
-			set { SetParent(value); }
-		}
+		public Transform parent { get { return _parent; } }
 
 		public Transform root
 		{
@@ -114,7 +110,7 @@ namespace UnityEngine
 		{
 			var list = Siblings;
 			list.Remove(this);
-			list.Insert(Mathf.Clamp(index, 0, list.Count), this);
+			list.Insert(System.Math.Clamp(index, 0, list.Count), this);
 		}
 
 		public void SetAsLastSibling()
@@ -125,14 +121,6 @@ namespace UnityEngine
 		public void SetAsFirstSibling()
 		{
 			SetSiblingIndex(0);
-		}
-
-		public bool IsChildOf(Transform p)
-		{
-			for (var t = this; t != null; t = t._parent)
-				if (t == p)
-					return true;
-			return false;
 		}
 
 		public IEnumerator GetEnumerator()
@@ -146,10 +134,5 @@ namespace UnityEngine
 	{
 		public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
 		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-		public Vector2 anchoredPosition
-		{
-			get { return localPosition; }
-			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-		}
 	}
 }

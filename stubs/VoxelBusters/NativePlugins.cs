@@ -6,7 +6,6 @@ namespace VoxelBusters.NativePlugins
 {
 	public enum eShareResult
 	{
-		CLOSED
 	}
 
 	public static class Sharing
