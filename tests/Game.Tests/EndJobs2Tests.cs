@@ -131,8 +131,10 @@ public class EndJobs2Tests
 		string screen = Screen("swipe layer_close/AbilityCard(Clone) right");
 		Assert.Contains("HealthText \"" + genie.Hp.Current + "/" + genie.Hp.Max + "\"", screen);
 		Assert.True(genie.Hp.Current < genie.Hp.Max);
-		InDebugDialog("click AddDevKillButton");
+		string killed = InDebugDialog("click AddDevKillButton") + Screen();
 		Assert.Equal(1, Session.Instance.BossesDefeated);
+		// A boss gives twice the experience of a monster of its level, and the bubble says so.
+		Assert.Contains("\"+" + (genie.Level + 1) * 2 + " XP\"", killed);
 		string[] achievements = null;
 		Social.LoadAchievements(loaded => achievements = loaded.Select(a => a.id).ToArray());
 		Commands.RunUntilIdle();

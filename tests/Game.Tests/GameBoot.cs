@@ -76,11 +76,11 @@ public static class GameBoot
 		Run(Enumerable.Repeat("tap DebugTrigger", 21).Prepend("click SettingsButton").ToArray());
 	}
 
-	// Opens the debug dialog, runs the commands in it and closes it.
-	public static void InDebugDialog(params string[] lines)
+	// Opens the debug dialog, runs the commands in it and closes it; returns what they printed.
+	public static string InDebugDialog(params string[] lines)
 	{
 		ShowDebugButtons();
-		Run(lines.Prepend("click DebugButton").Append("click DebugDialog(Clone)/CloseButton").ToArray());
+		return Run(lines.Prepend("click DebugButton").Append("click DebugDialog(Clone)/CloseButton").ToArray());
 	}
 
 	// Taps through whatever the speech dialog says.
