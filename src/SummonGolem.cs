@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -12,27 +11,7 @@ public class SummonGolem : BaseEffect
 
 	public override void Apply()
 	{
-		for (int i = 0; i < _numberOfGolems[Ability.Level]; i++)
-		{
-			CoroutineHandler.Instance.StartCoroutine(AddGolemWithDelay(0.2f * i, Ability.Level));
-		}
-	}
-
-	private IEnumerator AddGolemWithDelay(float delay, int level)
-	{
-		yield return new WaitForSeconds(delay);
-
-		AbilityData golem = AbilityFactory.AbilityWithName("Golem");
-		golem.Level = level;
-
-		BattleApp.Instance.CurrentTarget.Deck.InsertCard(0, golem);
-		BattleApp.Instance.CurrentTarget.Deck.Shuffle();
-
-		MinionOverlayView.Instance.Sync();
-
-		Timeline.Instance.QueueAction(new AddSingleCardIntoDeckTask(
-			BattleApp.Instance.CurrentCardAnchor.gameObject,
-			BattleApp.Instance.CurrentTarget.View.gameObject, golem).SetChannel(Guid.NewGuid().ToString()));
+		SummonSkeleton.Summon("Golem", _numberOfGolems[Ability.Level], Ability.Level);
 	}
 
 	public override string DescriptionForLevel(int level)

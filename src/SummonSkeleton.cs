@@ -12,27 +12,36 @@ public class SummonSkeleton : BaseEffect
 
 	public override void Apply()
 	{
-		for (int i = 0; i < _numberOfSkeletons[Ability.Level]; i++)
+		Summon("Skeleton", _numberOfSkeletons[Ability.Level], Ability.Level);
+	}
+
+	/// <summary>
+	/// Puts count minions of the given level into the target's deck, 0.2 s apart; SummonGolem and
+	/// SummonWraith summon through it too.
+	/// </summary>
+	public static void Summon(string minion, int count, int level)
+	{
+		for (int i = 0; i < count; i++)
 		{
-			CoroutineHandler.Instance.StartCoroutine(AddSkeletonWithDelay(0.2f * i, Ability.Level));
+			CoroutineHandler.Instance.StartCoroutine(AddMinionWithDelay(0.2f * i, minion, level));
 		}
 	}
 
-	private IEnumerator AddSkeletonWithDelay(float delay, int level)
+	static IEnumerator AddMinionWithDelay(float delay, string minion, int level)
 	{
 		yield return new WaitForSeconds(delay);
 
-		AbilityData skeleton = AbilityFactory.AbilityWithName("Skeleton");
-		skeleton.Level = level;
+		AbilityData card = AbilityFactory.AbilityWithName(minion);
+		card.Level = level;
 
-		BattleApp.Instance.CurrentTarget.Deck.InsertCard(0, skeleton);
+		BattleApp.Instance.CurrentTarget.Deck.InsertCard(0, card);
 		BattleApp.Instance.CurrentTarget.Deck.Shuffle();
 
 		MinionOverlayView.Instance.Sync();
 
 		Timeline.Instance.QueueAction(new AddSingleCardIntoDeckTask(
 			BattleApp.Instance.CurrentCardAnchor.gameObject,
-			BattleApp.Instance.CurrentTarget.View.gameObject, skeleton).SetChannel(Guid.NewGuid().ToString()));
+			BattleApp.Instance.CurrentTarget.View.gameObject, card).SetChannel(Guid.NewGuid().ToString()));
 	}
 
 	public override string DescriptionForLevel(int level)

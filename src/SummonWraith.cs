@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -12,27 +11,7 @@ public class SummonWraith : BaseEffect
 
 	public override void Apply()
 	{
-		for (int i = 0; i < _numberOfWraiths[Ability.Level]; i++)
-		{
-			CoroutineHandler.Instance.StartCoroutine(AddWraithWithDelay(0.2f * i, Ability.Level));
-		}
-	}
-
-	private IEnumerator AddWraithWithDelay(float delay, int level)
-	{
-		yield return new WaitForSeconds(delay);
-
-		AbilityData wraith = AbilityFactory.AbilityWithName("Wraith");
-		wraith.Level = level;
-
-		BattleApp.Instance.CurrentTarget.Deck.InsertCard(0, wraith);
-		BattleApp.Instance.CurrentTarget.Deck.Shuffle();
-
-		MinionOverlayView.Instance.Sync();
-
-		Timeline.Instance.QueueAction(new AddSingleCardIntoDeckTask(
-			BattleApp.Instance.CurrentCardAnchor.gameObject,
-			BattleApp.Instance.CurrentTarget.View.gameObject, wraith).SetChannel(Guid.NewGuid().ToString()));
+		SummonSkeleton.Summon("Wraith", _numberOfWraiths[Ability.Level], Ability.Level);
 	}
 
 	public override string DescriptionForLevel(int level)
