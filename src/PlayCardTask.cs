@@ -100,7 +100,9 @@ public class PlayCardTask : Task
 		}
 
 		Singleton<TooltipManager>.Instance.Dismiss();
-		BattleApp.Instance.AfterPlayCard();
+		// The card's damage waits on the timeline behind this task; the turn goes on once it has
+		// resolved, so AfterPlayCard sees a death it caused.
+		Timeline.Instance.QueueAction(new Task().SetAction(after => { BattleApp.Instance.AfterPlayCard(); after.NotifyCompletion(); }));
 
 		task.NotifyCompletion();
 	}

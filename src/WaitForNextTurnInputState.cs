@@ -8,7 +8,7 @@ public class WaitForNextTurnInputState : InputState {
 	{
 		if (key == KeyCode.D)
 		{
-			BattleApp.Instance.PlayInitiatedMoveToNextTurn();
+			Singleton<NextTurnManager>.Instance.Continue();
 		}
 	}
 }

@@ -85,14 +85,12 @@ public class EndJobs2Tests
 			string.Join(",", s.Encounters.Cards.Select(card => card.GetType().Name)));
 	}
 
-	/// <summary>Job 10: quitting after a battle (a card still drawn when the monster died) and
-	/// continuing from the menu restores the hero, deck, gold, floor and remaining encounters.</summary>
+	/// <summary>Job 10: quitting after a battle and continuing from the menu restores the hero, deck, gold, floor and remaining encounters.</summary>
 	[Fact]
 	public void QuittingAfterABattleAndContinuingRestoresTheRun()
 	{
 		StartOnLand(2);
 		Fight();
-		Assert.NotNull(Session.Instance.Hero.CurrentCard);
 		Run("click TurnRecapDialog(Clone)/ContinueButton");
 		string before = Snapshot();
 		Assert.Equal(1, Session.Instance.MonstersDefeated);

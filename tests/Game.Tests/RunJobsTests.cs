@@ -100,6 +100,47 @@ public class RunJobsTests
 		Assert.Empty(Exceptions);
 	}
 
+	/// <summary>Job 4 (issue 16): killed by the monster's last action of its turn, the hero gets one
+	/// defeat screen and no recap; the run saves one local score and closing adds its gems once.</summary>
+	[Fact]
+	public void AHeroKilledByTheMonstersLastActionGetsOneDefeatScreenAndOneScore()
+	{
+		StartRun();
+		Run("swipe @compass left", "swipe @monster_encounter right");
+		while (!Screen().Contains("ContinueButton"))
+			Run("swipe AbilityCard(Clone) left");
+		// The harpy's turn is Claw (1 damage), then Slash (4), which kills.
+		Session.Instance.Hero.Hp.Set(4);
+		Session.Instance.Gold = 9;
+		string screen = Screen("click ContinueButton");
+		Assert.Equal(0, Session.Instance.Hero.Hp.Current);
+		Assert.Single(Regex.Matches(screen, "DefeatScreen\\(Clone\\)"));
+		Assert.DoesNotContain("TurnRecapDialog", screen);
+		Assert.Single(PersistentData.Instance.LocalScores);
+		Run("click DefeatScreen(Clone)/CloseButton");
+		Assert.Equal(3, PersistentData.Instance.Gems);
+		Assert.Empty(Exceptions);
+	}
+
+	/// <summary>Job 4 (issue 16): key D on the hero's recap does what its Continue does: the recap
+	/// goes and the monster's turn is played to its own recap.</summary>
+	[Fact]
+	public void KeyDOnTheRecapContinuesToTheNextTurnsRecap()
+	{
+		StartRun();
+		Run("swipe @compass left", "swipe @monster_encounter right");
+		while (!Screen().Contains("ContinueButton"))
+			Run("swipe AbilityCard(Clone) left");
+		Assert.IsType<WaitForNextTurnInputState>(InputManager.Instance.State);
+
+		string screen = Screen("key D");
+		Assert.Same(BattleApp.Instance.CurrentMonster, BattleApp.Instance.CurrentPlayer);
+		Assert.Single(Regex.Matches(screen, "TurnRecapDialog"));
+		var rows = GameObject.FindObjectOfType<TurnRecapDialog>().GetComponentsInChildren<RecapRow>();
+		Assert.Equal(new[] { "Claw", "Slash" }, rows.Select(row => row.Title.text));
+		Assert.Empty(Exceptions);
+	}
+
 	/// <summary>Jobs 5 and 6: a kill awards gold and experience, the monster leaves, Continue
 	/// resets the piles, saves the run and begins the next encounter; the second kill fills the
 	/// bar: the level-up dialog shows and the reward (at level 1, two cards) joins the deck.</summary>
@@ -132,9 +173,10 @@ public class RunJobsTests
 		screen = Screen("click ChooseRewardButton");
 		var options = Regex.Matches(screen, "SimpleIconCardView\\(Clone\\)\n *Title \"([^\"]*)\"\n *AbilityCard").Select(m => m.Groups[1].Value).ToList();
 		Assert.Equal(2, options.Count);
+		int chosen = hero.AllCards.Count(card => card.Title == options[0]);
 		Run("swipe SimpleIconCardView(Clone) left");
 		Assert.Equal(10, hero.AllCards.Count);
-		Assert.Equal(options[0], hero.AllCards.Last().Title);
+		Assert.Equal(chosen + 1, hero.AllCards.Count(card => card.Title == options[0]));
 
 		Session.Instance.Load();
 		Assert.Equal(4, Session.Instance.Gold);

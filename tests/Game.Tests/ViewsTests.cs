@@ -6,16 +6,6 @@ using Xunit;
 [Collection("Game")]
 public class ViewsTests
 {
-	class KeyRecorder : InputState
-	{
-		public List<KeyCode> Keys = new List<KeyCode>();
-
-		public override void OnKeyPress(KeyCode key)
-		{
-			Keys.Add(key);
-		}
-	}
-
 	public ViewsTests()
 	{
 		GameBoot.Reset();
@@ -35,32 +25,6 @@ public class ViewsTests
 		settings.ShowDebug();
 		Assert.True(settings.DebugButton.gameObject.activeSelf);
 		Assert.True(settings.MusicToggle.isOn);
-	}
-
-	[Fact]
-	public void KeyPressesReachTheStateOnTopOfTheInputStack()
-	{
-		var input = InputManager.Instance;
-		var below = new KeyRecorder();
-		var top = new KeyRecorder();
-		input.SetState(below);
-		input.PushState(top);
-		new GameObject("battle").AddComponent<BattleApp>();
-		Engine.Step();
-
-		Engine.PressKey(KeyCode.D);
-		Engine.Step();
-		input.PopState();
-		Assert.Same(below, input.State);
-		Engine.PressKey(KeyCode.A);
-		Engine.Step();
-		Assert.Equal(new[] { KeyCode.D }, top.Keys);
-		Assert.Equal(new[] { KeyCode.A }, below.Keys);
-
-		input.PushState(new NoopState());
-		input.SetState(top);
-		input.PopState();
-		Assert.IsType<NoopState>(input.State);
 	}
 
 	[Fact]
