@@ -204,6 +204,8 @@ public static class Commands
 		var (button, path) = found.Last();
 		if (!button.interactable)
 			return path + " is not interactable";
+		if (Behind(button.gameObject, path) is string behind)
+			return behind;
 		Focus(button.gameObject);
 		return "clicked " + path + Try(() => button.onClick.Invoke());
 	}
@@ -217,6 +219,8 @@ public static class Commands
 		string path = found.Last().path;
 		// One object only: siblings of the same name share its path.
 		var target = found.Last().component.gameObject;
+		if (Behind(target, path) is string behind)
+			return behind;
 		var handlers = found.Where(f => f.component.gameObject == target).Select(f => f.component).ToList();
 		var data = new PointerEventData();
 		Engine.SetMouse(handlers[0].transform.position);
@@ -244,6 +248,8 @@ public static class Commands
 			return "no active object " + name + " that can be swiped";
 		string path = found.Last().path;
 		var target = ((Component)found.Last().component).gameObject;
+		if (Behind(target, path) is string behind)
+			return behind;
 		var handlers = found.Where(f => ((Component)f.component).gameObject == target).Select(f => f.component).ToList();
 		var data = new PointerEventData();
 		var start = ((Component)handlers[0]).transform.position;
@@ -261,6 +267,24 @@ public static class Commands
 		Engine.MouseUp();
 		errors += Try(() => handlers.OfType<IEndDragHandler>().ToList().ForEach(h => h.OnEndDrag(data)));
 		return "swiped " + path + (direction > 0 ? " right" : " left") + errors;
+	}
+
+	// An active Shade's full-screen image takes the pointer, as in Unity: an object drawn before
+	// it (earlier in screen order) and outside its dialog (the shade's parent) is behind it.
+	static string Behind(GameObject target, string path)
+	{
+		var active = Active().ToList();
+		var shade = active.Skip(active.FindIndex(a => a.go == target) + 1)
+			.FirstOrDefault(a => a.go.GetComponents<Shade>().Any(s => s.isActiveAndEnabled) && !Under(target.transform, a.go.transform.parent));
+		return shade.go == null ? null : path + " is behind " + shade.path;
+	}
+
+	static bool Under(Transform t, Transform parent)
+	{
+		for (; t != null; t = t.parent)
+			if (t == parent)
+				return true;
+		return false;
 	}
 
 	static string SetToggle(string name, bool on)

@@ -54,6 +54,13 @@ public static class HostScenes
 		// The minion overlay carries its help spot (ShowMinionOverlayHelp: a tap shows the minion speech).
 		Engine.SetPrefabParts(typeof(MinionOverlayView), overlay =>
 			Child(overlay.gameObject, "MinionHelp").AddComponent<ShowMinionOverlayHelp>());
+		// The lich's doom tracker holds its row of token images, one for each Doom in the lich's
+		// deck (monster_cards.txt): 2.
+		Engine.SetPrefabParts(typeof(DoomTracker), tracker =>
+		{
+			for (int i = 0; i < 2; i++)
+				Child(((DoomTracker)tracker).DoomTokenContainer, "DoomToken").AddComponent<Image>();
+		});
 		// The buff stone carries the hold-for-tooltip script on its icon and number, with its own
 		// buff/debuff sticker (StoneView.Show attaches the effect).
 		Engine.SetPrefabParts(typeof(StoneView), stone =>

@@ -141,6 +141,30 @@ public class EndJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
+	/// <summary>Job 7 (issue 17): in the final battle the lich's Doom lights a token of its tracker
+	/// each time, and Ritual deals 6 plus 4 a lit token.</summary>
+	[Fact]
+	public void TheLichsDoomLightsItsTokensAndRitualDealsFourMoreForEach()
+	{
+		StartRun();
+		Session.Instance.Encounters.InsertCard(0, new FinalBossEncounter { MonsterName = "lich" });
+		Run("swipe @compass left");
+		DismissSpeech();
+		while (!Screen().Contains("ContinueButton"))
+			Run("swipe layer_close/AbilityCard(Clone) left");
+		Hero hero = Session.Instance.Hero;
+		hero.Hp.BonusMax = 40;
+		hero.Hp.Set(50);
+		Monster lich = BattleApp.Instance.CurrentMonster;
+		lich.Deck.Cards.InsertRange(0, new[] { Card("Doom", lich), Card("Doom", lich), Card("Ritual", lich) });
+
+		Assert.Contains("shown meanwhile: Text \"-14 HP\"", Run("click ContinueButton"));
+		Assert.Equal(2, DoomTracker.Instance.TokenCount);
+		var tokens = DoomTracker.Instance.DoomTokenContainer.GetComponentsInChildren<UnityEngine.UI.Image>();
+		Assert.Equal(new[] { 1f, 1f }, tokens.Select(token => token.color.a));
+		Assert.Empty(Exceptions);
+	}
+
 	/// <summary>Job 6: with the warrior's demon mode unlocked up to level 3, the demon mode event's
 	/// right choice leads to the difficulty choice, which offers levels 0 to 3, shows each one's
 	/// score multiplier, and keeps the chosen level for the run (in the saved run too).</summary>
@@ -158,6 +182,7 @@ public class EndJobs2Tests
 		Assert.Contains("DifficultySelectionView(Clone)", view);
 		Assert.Contains("ChallengeButtons3 [button]", view);
 		Assert.DoesNotContain("ChallengeButtons4", view);
+		DismissSpeech();
 		string[] multipliers = { "1.2", "1.4", "1.6", "1.8" };
 		for (int level = 3; level >= 0; level--)
 			Assert.Contains("ScoreMultiplier \"Score x" + multipliers[level] + "\"", Screen("click ChallengeButtons" + level));

@@ -50,7 +50,12 @@ public static class GameBoot
 		PersistentData.Instance.IsTutorialFinished = !tutorial;
 		saved?.Invoke();
 		PersistentData.Instance.Save();
-		return Run("click StartButton", "tap " + hero, "click ConfirmButton", "screen");
+		foreach (string command in new[] { "click StartButton", "tap " + hero })
+		{
+			Run(command);
+			DismissSpeech();
+		}
+		return Screen("click ConfirmButton");
 	}
 
 	public static void Forget(Type singleton)

@@ -82,6 +82,7 @@ public class MenuJobsTests
 		Assert.DoesNotContain("UnlockCardDialog", screen);
 		Assert.Equal(new[] { "IronSkin" }, Saved().UnlockedCards);
 
+		DismissSpeech();
 		Run("click ConfirmButton");
 		var deck = Session.Instance.Hero.AllCards;
 		Assert.Single(deck, c => c.Identifier == "IronSkin");

@@ -74,6 +74,33 @@ public class RunJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
+	/// <summary>Job 9 (issue 17): in the warrior's first battle, a swipe on the next card while the
+	/// "Skipping Cards" lesson still talks is refused, as the card lies behind the speech's shade;
+	/// once the lesson asks for the skip, the swipe skips the card and completes the lesson.</summary>
+	[Fact]
+	public void ASwipeBehindTheLessonsShadeIsRefusedAndTheLessonThenTakesTheSkip()
+	{
+		StartRun(tutorial: true);
+		foreach (string command in new[] { "swipe @compass left", "swipe @monster_encounter right" })
+		{
+			DismissSpeech();
+			Run(command);
+		}
+		DismissSpeech();
+		Assert.Contains("Info \"" + Strings.TUTORIAL_SKIPPING_CARDS_TEXT_NOSUB0 + "\"", Screen("swipe AbilityCard(Clone) right"));
+		Assert.Equal("layer_root/layer_close/AbilityCard(Clone) is behind layer_root/layer_overlay/SpeechDialog(Clone)/Shade\n",
+			Run("swipe AbilityCard(Clone) left"));
+		Assert.Empty(Session.Instance.CurrentRecap.Skipped);
+
+		while (!Screen().Contains("Info \"" + Strings.TUTORIAL_SKIPPING_CARDS_TEXT_NOSUB4 + "\""))
+			Run("tap Shade");
+		Run("swipe AbilityCard(Clone) left");
+		Assert.Single(Session.Instance.CurrentRecap.Skipped);
+		Assert.DoesNotContain("SpeechDialog", Screen());
+		Assert.Contains("SkipCardTutorial", Saved().CompletedTutorials);
+		Assert.Empty(Exceptions);
+	}
+
 	/// <summary>Job 8: the encounters button tells how many encounters are left, a held buff stone
 	/// shows its tooltip until released, and the necromancer's minion help answers.</summary>
 	[Fact]
