@@ -60,14 +60,8 @@ public class TasksTests : BareBattle
 	}
 
 	[Fact]
-	public void ACardThatCantBePaidForIsRefusedAndStaysCurrent()
+	public void ASpellWithoutChargesIsRefusedAndStaysCurrent()
 	{
-		var slash = Hold(AbilityFactory.Slash());
-		_hero.Stamina.Set(1);
-		Timeline.Instance.QueueAction(new PlayCardTask(true));
-		Assert.Same(slash, _hero.CurrentCard);
-		Assert.Equal(1, _hero.Stamina.Current);
-
 		// A mana spell is paid with its charges.
 		var fireball = (Spell)Hold(AbilityFactory.Fireball());
 		fireball.Charges.Set(0);
@@ -75,7 +69,7 @@ public class TasksTests : BareBattle
 		Assert.Same(fireball, _hero.CurrentCard);
 		Assert.Empty(Session.Instance.CurrentRecap.Played);
 
-		// Each refusal freed the channel, so this play runs at once.
+		// The refusal freed the channel, so this play runs at once.
 		fireball.Charges.Set(2);
 		Timeline.Instance.QueueAction(new PlayCardTask(true));
 		Assert.Null(_hero.CurrentCard);

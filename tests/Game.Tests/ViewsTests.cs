@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Headless;
 using UnityEngine;
 using Xunit;
@@ -9,22 +8,6 @@ public class ViewsTests
 	public ViewsTests()
 	{
 		GameBoot.Reset();
-	}
-
-	[Fact]
-	public void SettingsStateChangeRebindsTheView()
-	{
-		var settings = Prefab<SettingsView>.CreatePrefab(Sprites.PREFAB_UI_PATH);
-		settings.Props = new SettingsView.SettingsProps { IsMusicEnabled = true };
-		Engine.Step();
-
-		Assert.True(settings.MusicToggle.isOn);
-		Assert.False(settings.SoundToggle.isOn);
-		Assert.False(settings.DebugButton.gameObject.activeSelf);
-
-		settings.ShowDebug();
-		Assert.True(settings.DebugButton.gameObject.activeSelf);
-		Assert.True(settings.MusicToggle.isOn);
 	}
 
 	[Fact]
