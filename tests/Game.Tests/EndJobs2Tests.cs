@@ -85,7 +85,8 @@ public class EndJobs2Tests
 			string.Join(",", s.Encounters.Cards.Select(card => card.GetType().Name)));
 	}
 
-	/// <summary>Job 10: quitting after a battle and continuing from the menu restores the hero, deck, gold, floor and remaining encounters.</summary>
+	/// <summary>Job 10: quitting after a battle and continuing from the menu restores the hero,
+	/// deck, gold, floor and remaining encounters.</summary>
 	[Fact]
 	public void QuittingAfterABattleAndContinuingRestoresTheRun()
 	{
@@ -150,8 +151,7 @@ public class EndJobs2Tests
 		Session.Instance.Encounters.InsertCard(0, new FinalBossEncounter { MonsterName = "lich" });
 		Run("swipe @compass left");
 		DismissSpeech();
-		while (!Screen().Contains("ContinueButton"))
-			Run("swipe layer_close/AbilityCard(Clone) left");
+		SkipTurn();
 		Hero hero = Session.Instance.Hero;
 		hero.Hp.BonusMax = 40;
 		hero.Hp.Set(50);

@@ -58,6 +58,13 @@ public static class GameBoot
 		return Screen("click ConfirmButton");
 	}
 
+	// Skips the hero's cards until the turn's recap offers Continue.
+	public static void SkipTurn()
+	{
+		while (!Screen().Contains("ContinueButton"))
+			Run("swipe layer_close/AbilityCard(Clone) left");
+	}
+
 	public static void Forget(Type singleton)
 	{
 		typeof(Singleton<>).MakeGenericType(singleton).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);

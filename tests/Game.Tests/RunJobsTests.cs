@@ -107,8 +107,7 @@ public class RunJobsTests
 	{
 		StartRun();
 		Run("swipe @compass left", "swipe @monster_encounter right");
-		while (!Screen().Contains("ContinueButton"))
-			Run("swipe AbilityCard(Clone) left");
+		SkipTurn();
 		// The harpy's turn is Claw (1 damage), then Slash (4), which kills.
 		Session.Instance.Hero.Hp.Set(4);
 		Session.Instance.Gold = 9;
@@ -129,8 +128,7 @@ public class RunJobsTests
 	{
 		StartRun();
 		Run("swipe @compass left", "swipe @monster_encounter right");
-		while (!Screen().Contains("ContinueButton"))
-			Run("swipe AbilityCard(Clone) left");
+		SkipTurn();
 		Assert.IsType<WaitForNextTurnInputState>(InputManager.Instance.State);
 
 		string screen = Screen("key D");
