@@ -2379,7 +2379,7 @@ public class AbilityFactory
 		ability.Sprite = Sprites.CARD_RECKLESS_STRIKE;
 		ability.Title = Strings.CARD_GIFT_OF_THE_DESERT;
 		ability.SplashColor = Colors.ABILITY_OFFENSE;
-		ability.Description = Strings.CARD_GIFT_OF_THE_DESERT;
+		ability.Description = Strings.CARD_GIFT_OF_THE_DESERT_DESCRIPTION;
 		ability.Cost = 4;
 		ability.DamageType = DamageType.None;
 		return ability;

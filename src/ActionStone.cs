@@ -8,7 +8,7 @@ public class ActionStone : MonoBehaviour {
         Sprites.UI_SPRITE_PATH + "buff_stone2",
         Sprites.UI_SPRITE_PATH + "buff_stone3",
         Sprites.UI_SPRITE_PATH + "debuff_stone1",
-        Sprites.UI_SPRITE_PATH + "debuff_stone1"
+        Sprites.UI_SPRITE_PATH + "debuff_stone2"
     };
     void Start() {
         StoneImage.sprite = ResourceCache.Instance.GetSprite(_stoneImages[Random.Range(0, _stoneImages.Length)]);

@@ -317,6 +317,12 @@ public class BattleApp : MonoBehaviour {
     CurrentEncounterDeck.gameObject.transform.position = CurrentEncounterAnchor.transform.position;
     Timeline.Instance.QueueAction(new DropObjectIntoPositionTask(CurrentEncounterDeck.gameObject, true, 0.5f, "drop deck").SetChannel("dropdeck"));
 
+    if (Instance.CurrentPlayer.CurrentCard != null) {
+      GameObject.Destroy(CurrentPlayer.CurrentCard.View.gameObject);
+      CurrentPlayer.Discard.AddCard(CurrentPlayer.CurrentCard);
+    }
+    Session.Instance.Hero.CurrentCard = null;
+
     // Banished and discarded cards are returned to the deck, and both piles are emptied before the
     // shuffle. The next battle then starts with every card.
     Session.Instance.Hero.Deck.AddCards(Session.Instance.Hero.Banished.Cards);
@@ -340,12 +346,6 @@ public class BattleApp : MonoBehaviour {
     if (BattleFinished != null) {
       BattleFinished();
     }
-
-    if (Instance.CurrentPlayer.CurrentCard != null) {
-      GameObject.Destroy(CurrentPlayer.CurrentCard.View.gameObject);
-      CurrentPlayer.Discard.AddCard(CurrentPlayer.CurrentCard);
-    }
-    Session.Instance.Hero.CurrentCard = null;
 
     Session.Instance.Hero.AllCards.ForEach((AbilityData card) => {
       card.Effect.OnAfterBattle();
@@ -597,8 +597,6 @@ public class BattleApp : MonoBehaviour {
       Singleton<TutorialManager>.Instance.NotifyBattleStarted();
     }
 
-    Singleton<TutorialManager>.Instance.NotifyBattleStarted();
-
     SkipStack.EmptyStack();
     PlayStack.EmptyStack();
 
@@ -708,6 +706,8 @@ public class BattleApp : MonoBehaviour {
   /// </summary>
   void OnDestroy () {
     TavernAmbience.stop(FMOD.Studio.STOP_MODE.IMMEDIATE);
+    TavernAmbience.release();
+    Application.logMessageReceived -= Application_logMessageReceived;
   }
 
   public GameObject DebugConsole;

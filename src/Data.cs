@@ -211,9 +211,8 @@ public class Data : Singleton<Data>
 		catch( Exception )
 		{
 			BattleApp.Instance.ShowDebugError( "monster with ID " + id + " not found" );
-			// The fallback is the stored skeleton itself, not a copy, with no cards added and no
-			// level-up.
-			return _monsterData[ "skeleton" ];
+			// The fallback is a copy of the stored skeleton, with no cards added and no level-up.
+			return _monsterData[ "skeleton" ].Copy();
 		}
 
 		List<AbilityGenerator[]> abilities = _monsterToCardDataMap[ id ];
@@ -348,8 +347,8 @@ public class Data : Singleton<Data>
 	{
 		Deck<AbilityData> deck = DeckForAbilityList( _heroToStarterAbilitiesMap[ classId ], owner );
 
-		// Each unlocked card replaces one level-0 Slash. First() throws if none are left, and the
-		// added card keeps default level and owner.
+		// Each unlocked card replaces one level-0 Slash and belongs to the owner. First() throws if
+		// none are left, and the added card keeps the default level.
 		foreach( string unlockableCard in GameData.Instance.UnlockableCardsForClass[ classId ] )
 		{
 			if( PersistentData.Instance.UnlockedCards.Contains( unlockableCard ) )
@@ -359,7 +358,9 @@ public class Data : Singleton<Data>
 				).First();
 
 				deck.RemoveCard( cardToRemove );
-				deck.AddCard( AbilityFactory.AbilityWithName( unlockableCard ) );
+				AbilityData addedCard = AbilityFactory.AbilityWithName( unlockableCard );
+				addedCard.Owner = owner;
+				deck.AddCard( addedCard );
 			}
 		}
 

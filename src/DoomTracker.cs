@@ -78,6 +78,10 @@ public class DoomTracker : MonoBehaviour {
     return instance;
   }
 
+  void OnDestroy() {
+    DoomEvent.release();
+  }
+
   public void Hide() {
     // Slides 500 units left; the object is not destroyed or deactivated.
     transform.DOMoveX(gameObject.transform.position.x - 500f, 0.3f).OnComplete(() => {});

@@ -40,9 +40,9 @@ public class ForsakenBuff : BaseEffect
 
     public override void OnHealed()
     {
-        // Each heal spends one charge. At 0 the view is hidden, but the effect itself stays
-        // attached.
-        Duration--;
+        // Each heal spends one charge, down to 0. At 0 the view is hidden, but the effect itself
+        // stays attached.
+        Duration = Math.Max(0, Duration - 1);
         if (Duration == 0 && View != null)
         {
             View.gameObject.SetActive(false);

@@ -66,6 +66,8 @@ public class Monster : Unit
         m.IsExtraHealth = this.IsExtraHealth;
         m.StartingBuffs.AddRange(this.StartingBuffs);
         m.IsDemon = this.IsDemon;
+        m.Resistance = this.Resistance;
+        m.Weakness = this.Weakness;
 
         return m;
     }

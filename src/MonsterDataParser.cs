@@ -60,6 +60,7 @@ public class MonsterDataParser
             monster.IsExtraStrong = line[EXTRA_HP].Equals("1");
             monster.IsDemon = isDemon;
             monster.SpriteName = Sprites.CHARACTER_UI_PATH + id;
+            ProcessResistances(monster, resistance, weakness);
             ProcessStartingBuffs(monster, buffList);
             ProcessBiomes(id, monster, biomes);
             // Add throws on a duplicate id, and that stops the load.

@@ -149,10 +149,16 @@ public class PersistentData : Singleton<PersistentData> {
 			BinaryFormatter formatter = new BinaryFormatter();
 			formatter.Binder = new SaveDataBinder();
 			FileStream saveFile = File.Open(FilePath, FileMode.Open);
-            // Replaces the singleton instance, so this object's fields are not the loaded ones;
-            // later steps must go through _instance.
-            _instance = (PersistentData)formatter.Deserialize(saveFile);
-			saveFile.Close();
+			try
+			{
+				// Replaces the singleton instance, so this object's fields are not the loaded ones;
+				// later steps must go through _instance.
+				_instance = (PersistentData)formatter.Deserialize(saveFile);
+			}
+			finally
+			{
+				saveFile.Close();
+			}
 		}
         
 		else

@@ -245,9 +245,8 @@ public class Sprites {
     /// field, or that name a field that is not a string (such as the arrays), return null.
     /// </summary>
     public static string SpriteById(string id) {
-        // ToUpper uses the current culture. Under some cultures the letter i does not become "I",
-        // so an id containing "i" may fail to match.
-        id = id.ToUpper();
+        // The invariant culture turns the letter i into "I" under every current culture.
+        id = id.ToUpperInvariant();
         Type spriteType = typeof(Sprites);
         // GetField with no binding flags matches public fields only and is case-sensitive, which
         // is why the id is upper-cased first.

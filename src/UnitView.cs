@@ -68,11 +68,13 @@ public class UnitView : CardView, IPointerClickHandler {
     public void Attach(Unit data) {
         Data = data;
         data.View = this;
-        // Removing first keeps a repeated Attach from subscribing EffectApplied twice.
+        // Removing first keeps a repeated Attach from subscribing its handlers twice.
         Data.EffectApplied -= Data_EffectApplied;
         data.EffectApplied += Data_EffectApplied;
 
+        data.Hp.Updated -= Hp_Updated;
         data.Hp.Updated += Hp_Updated;
+        data.Stamina.Updated -= Stamina_Updated;
         data.Stamina.Updated += Stamina_Updated;
         StaminaText.text = Data.Stamina.Current + "/" + Data.Stamina.Max;
         HealthText.text = Data.Hp.Current + "/" + Data.Hp.Max;
@@ -101,6 +103,7 @@ public class UnitView : CardView, IPointerClickHandler {
         Data.EffectApplied -= Data_EffectApplied;
         Data.Hp.Updated -= Hp_Updated;
         Data.Stamina.Updated -= Stamina_Updated;
+        Data.Deck.CardAdded -= Deck_CardAdded;
     }
 
     private void Data_EffectApplied(BaseEffect effect) {

@@ -87,6 +87,13 @@ public class CoreModelTests
 	}
 
 	[Fact]
+	public void CopiedMonsterKeepsItsResistanceAndWeakness()
+	{
+		var copy = new Monster { Id = "witch", Resistance = DamageType.Fire, Weakness = DamageType.Light }.Copy();
+		Assert.Equal((DamageType.Fire, DamageType.Light), (copy.Resistance, copy.Weakness));
+	}
+
+	[Fact]
 	public void SessionWithHeroAndDecksSavesAndLoadsBack()
 	{
 		Session session = Session.Instance;

@@ -101,6 +101,20 @@ public class EffectsTests : BareBattle
 	}
 
 	[Fact]
+	public void ForsakenBlocksAHealForEachChargeAlsoWhenStackedAfterItsLastOne()
+	{
+		Play("ShadowPact", 0);
+		Actions.Heal(_monster, 3);
+		Assert.Equal(95, _monster.Hp.Current);
+		Actions.Heal(_monster, 3);
+		Assert.Equal(98, _monster.Hp.Current);
+
+		Play("ShadowPact", 0);
+		Actions.Heal(_monster, 3);
+		Assert.Equal(93, _monster.Hp.Current);
+	}
+
+	[Fact]
 	public void EveryFactoryMethodBuildsThroughAbilityWithName()
 	{
 		var names = typeof(AbilityFactory).GetMethods(BindingFlags.Public | BindingFlags.Static)

@@ -85,7 +85,7 @@ public class MenuJobsTests
 		DismissSpeech();
 		Run("click ConfirmButton");
 		var deck = Session.Instance.Hero.AllCards;
-		Assert.Single(deck, c => c.Identifier == "IronSkin");
+		Assert.Same(Session.Instance.Hero, deck.Single(c => c.Identifier == "IronSkin").Owner);
 		Assert.Equal(5, deck.Count(c => c.Title == Strings.CARD_SLASH && c.Level == 0));
 	}
 

@@ -183,6 +183,25 @@ public class RunJobsTests
 		Assert.Empty(Exceptions);
 	}
 
+	/// <summary>Job 5: a kill while the hero holds a card (the debug kill) puts that card back in
+	/// the deck with the others, for the save and the next battle.</summary>
+	[Fact]
+	public void AKillWhileTheHeroHoldsACardKeepsItInTheDeck()
+	{
+		StartRun();
+		Run("swipe @compass left", "swipe @monster_encounter right");
+		Hero hero = Session.Instance.Hero;
+		AbilityData held = hero.CurrentCard;
+		InDebugDialog("click AddDevKillButton");
+		Run("click ContinueButton");
+		Assert.Null(hero.CurrentCard);
+		Assert.Contains(held, hero.Deck.Cards);
+		Assert.Empty(hero.Discard.Cards);
+		Session.Instance.Load();
+		Assert.Empty(Session.Instance.Hero.Discard.Cards);
+		Assert.Empty(Exceptions);
+	}
+
 	/// <summary>Job 7: the deck button shows the hero's cards and gold, a tapped card its details;
 	/// tapping the hero or the monster shows its stats and buffs.</summary>
 	[Fact]

@@ -3,11 +3,17 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
-public class ViewsTests
+public class ViewsTests : BareBattle
 {
-	public ViewsTests()
+	[Fact]
+	public void ADestroyedUnitViewNoLongerShowsItsUnitsChanges()
 	{
-		GameBoot.Reset();
+		Step(1);
+		Object.Destroy(_hero.View.gameObject);
+		Step(1);
+		_hero.Hp.Set(3);
+		_hero.Deck.AddCard(AbilityFactory.Slash());
+		Assert.Equal("100/100", _hero.View.HealthText.text);
 	}
 
 	[Fact]
