@@ -23,9 +23,11 @@ public class BottomBarManager : Singleton<BottomBarManager> {
     }
     void DismissBottomBar() {
         // Queued on the Timeline so the dismiss runs in order with the other UI tasks; the task
-        // completes at once, without waiting for the slide.
+        // completes at once, without waiting for the slide (or for a bar, if none is current).
         System.Action<Task> action = (Task t) => {
-            DismissBottomBarImmediately();
+            if (_current != null) {
+                DismissBottomBarImmediately();
+            }
             t.NotifyCompletion();
         };
         Timeline.Instance.QueueAction(new Task { Action = action });
@@ -59,12 +61,14 @@ public class BottomBarManager : Singleton<BottomBarManager> {
     }
     public void AnimateDismiss() {
         System.Action<Task> action = (Task t) => {
-            // With no current bar the task never reports completion.
+            // With no current bar the task completes at once.
             if (_current != null) {
                 _current.gameObject.transform.DOLocalMoveY(_current.GetY() - 1000, 0.15f).OnComplete(() => {
                     GameObject.Destroy(_current.gameObject);
                     t.NotifyCompletion();
                 });
+            } else {
+                t.NotifyCompletion();
             }
         };
         Timeline.Instance.QueueAction(new Task { Action = action });

@@ -29,8 +29,8 @@ public class Float : MonoBehaviour {
   }
 
   void Update() {
-    // Motion runs only while IsStopped is true.
-    if (!IsStopped) return;
+    // Motion runs until IsStopped is set.
+    if (IsStopped) return;
 
     float dz = ZAmount * _zDirection * Time.deltaTime;
     // On reaching either limit the total resets to 0 while direction flips, so each swing travels

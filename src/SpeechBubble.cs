@@ -40,17 +40,23 @@ public class SpeechBubble : MonoBehaviour
     void Start()
     {
         // Content is reparented to the anchor both now and after the bounce ends, so it ends up at
-        // the anchor even if it moves during the intro.
-        Content.transform.SetParent(ContentAnchor.gameObject.transform);
-        Content.transform.localPosition = Vector3.zero;
+        // the anchor even if it moves during the intro. A bubble without content only bounces.
+        if (Content != null)
+        {
+            Content.transform.SetParent(ContentAnchor.gameObject.transform);
+            Content.transform.localPosition = Vector3.zero;
+        }
 
         gameObject.transform.localScale = Vector3.zero;
         gameObject.transform.DOScale(new Vector3(1f, 1f, 1f), 0.35f)
             .SetEase(Ease.OutBounce)
             .OnComplete(() =>
         {
-            Content.transform.SetParent(ContentAnchor.gameObject.transform);
-            Content.transform.localPosition = Vector3.zero;
+            if (Content != null)
+            {
+                Content.transform.SetParent(ContentAnchor.gameObject.transform);
+                Content.transform.localPosition = Vector3.zero;
+            }
         });
 
         // Only positive durations schedule the outro. The default -1 and 0 keep the bubble until
@@ -70,7 +76,7 @@ public class SpeechBubble : MonoBehaviour
 
 	/// <summary>
 	/// Content is placed under the bubble right away and moved to the anchor in Start. A null
-	/// content is allowed here, but Start dereferences Content.
+	/// content is allowed, and then the bubble shows empty.
 	/// </summary>
 	public static SpeechBubble Show(GameObject content, float duration = -1f)
 	{

@@ -34,6 +34,14 @@ public class Timeline
 
 	public void ClearQueue()
 	{
+		// A playing task is unhooked, so its later completion starts nothing.
+		foreach (var queue in _channelToActionMap.Values)
+		{
+			if (queue.Count > 0)
+			{
+				queue.Peek().Completed -= ActionCompleted;
+			}
+		}
 		_channelToActionMap.Clear();
 	}
 

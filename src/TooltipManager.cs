@@ -19,6 +19,7 @@ public class TooltipManager : Singleton<TooltipManager>
     private string _title;
     private string _message;
     private Func<string, string, string, TooltipView> _currentGenerator;
+    private IEnumerator _startShow;
 
     /// <summary>
     /// Refuses while a delayed show is pending, or while the same title and message are already on
@@ -56,15 +57,18 @@ public class TooltipManager : Singleton<TooltipManager>
     public void TimedShow(string title, string message, float duration)
     {
         Show(title, message, true);
-        // The timer is not tied to this tooltip, so it may dismiss a different tooltip shown
+        // The timer is tied to the tooltip on screen now, so it leaves a different tooltip shown
         // before it runs out.
-        CoroutineHandler.Instance.StartCoroutine(DismissAfterTime(duration));
+        CoroutineHandler.Instance.StartCoroutine(DismissAfterTime(duration, _currentTooltip));
     }
 
-    private IEnumerator DismissAfterTime(float duration)
+    private IEnumerator DismissAfterTime(float duration, TooltipView tooltip)
     {
         yield return new WaitForSeconds(duration);
-        Dismiss();
+        if (tooltip != null && tooltip == _currentTooltip)
+        {
+            Dismiss();
+        }
     }
 
     public void Show(string title, string message, bool immediately = false, Func<string, string, string, TooltipView> tooltipGenerator = null, string sprite = null)
@@ -88,9 +92,8 @@ public class TooltipManager : Singleton<TooltipManager>
         _sprite = sprite;
         _currentGenerator = tooltipGenerator;
 
-        // Set in both paths; only StartShow clears it after showing, so after an immediate show
-        // further Show calls are refused until Dismiss runs.
-        _isPreparingToShow = true;
+        // Set only for a delayed show; StartShow clears it after showing.
+        _isPreparingToShow = !immediately;
 
         if (immediately)
         {
@@ -100,7 +103,8 @@ public class TooltipManager : Singleton<TooltipManager>
         else
         {
             Debug.Log("show tooltip immediately");
-            CoroutineHandler.Instance.StartCoroutine(StartShow());
+            _startShow = StartShow();
+            CoroutineHandler.Instance.StartCoroutine(_startShow);
         }
     }
 
@@ -121,10 +125,12 @@ public class TooltipManager : Singleton<TooltipManager>
     public void Dismiss()
     {
         MonoBehaviour.print("attempting to dismiss");
-        // Clearing this flag is what cancels a pending show; StopCoroutine is given a new
-        // enumerator, not the running one.
+        // Clearing this flag and stopping the running StartShow cancel a pending show.
         _isPreparingToShow = false;
-        CoroutineHandler.Instance.StopCoroutine(StartShow());
+        if (_startShow != null)
+        {
+            CoroutineHandler.Instance.StopCoroutine(_startShow);
+        }
         if (_currentTooltip != null)
         {
             Debug.Log("dismissing existing tooltip");

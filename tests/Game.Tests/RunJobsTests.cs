@@ -44,6 +44,10 @@ public class RunJobsTests
 		Assert.Contains(monster.Name + " [tap]", screen);
 		Assert.Equal(encounter.MonsterLevel, monster.Level);
 		Assert.Contains((encounter.MonsterLevel + 1).ToString(), encounter.RightText);
+		// On its card the monster floats, rocking as time passes.
+		Quaternion rock = monster.View.transform.localRotation;
+		Run("wait 0.5");
+		Assert.NotEqual(rock, monster.View.transform.localRotation);
 
 		Hero hero = Session.Instance.Hero;
 		hero.Hp.Set(5);

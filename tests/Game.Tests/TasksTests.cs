@@ -110,4 +110,22 @@ public class TasksTests : BareBattle
 		Step(6);
 		Assert.Equal(new[] { "other", "main" }, log);
 	}
+
+	[Fact]
+	public void NeitherABarDismissWithNoBarNorAClearedQueueStallsOrDoublesTheChannel()
+	{
+		var log = new List<string>();
+		BottomBarManager.Instance.AnimateDismiss();
+		Timeline.Instance.QueueAction(new Task { Action = t => { log.Add("after dismiss"); t.NotifyCompletion(); } });
+		Assert.Equal(new[] { "after dismiss" }, log);
+
+		// A task still playing when the queue is cleared starts nothing when it completes.
+		var playing = new Task { Action = t => { } };
+		Timeline.Instance.QueueAction(playing);
+		Timeline.Instance.ClearQueue();
+		Timeline.Instance.QueueAction(new Task { Action = t => log.Add("new") });
+		Timeline.Instance.QueueAction(new Task { Action = t => log.Add("next") });
+		playing.NotifyCompletion();
+		Assert.Equal(new[] { "after dismiss", "new" }, log);
+	}
 }

@@ -26,4 +26,52 @@ public class ViewsTests
 		DebounceHelper.Instance.Debounce("views_test", () => runs++);
 		Assert.Equal(2, runs);
 	}
+
+	static void Step(int frames)
+	{
+		for (int i = 0; i < frames; i++)
+		{
+			Engine.Step();
+		}
+	}
+
+	[Fact]
+	public void ABubbleWithoutContentBouncesInAndGoesAfterItsDuration()
+	{
+		var bubble = SpeechBubble.Show(null, 2f);
+		Step(30);
+		Assert.Equal(Vector3.one, bubble.transform.localScale);
+		Step(45);
+		Assert.True(bubble == null);
+		Assert.Empty(GameBoot.Exceptions);
+	}
+
+	[Fact]
+	public void ATooltipGivesWayToTheNextAndADismissCancelsAPendingOne()
+	{
+		new GameObject("layer_overlay");
+		var tooltips = TooltipManager.Instance;
+		tooltips.Show("Fight", "now", true);
+		tooltips.Show("Flee", "now", true);
+		Assert.Equal("Flee", tooltips.CurrentTooltip.Title.text);
+
+		// Dismissed within its 0.1 s delay, a pending tooltip never shows; the next waits its own delay.
+		tooltips.Show("Shop", "later");
+		Step(2);
+		tooltips.Dismiss();
+		tooltips.Show("Rest", "later");
+		Step(2);
+		Assert.Null(tooltips.CurrentTooltip);
+		Step(2);
+		Assert.Equal("Rest", tooltips.CurrentTooltip.Title.text);
+
+		// After an immediate show, the earlier pending tooltip does not come up as well.
+		tooltips.Dismiss();
+		tooltips.Show("Shop", "later");
+		tooltips.Dismiss();
+		tooltips.Show("Camp", "now", true);
+		var shown = tooltips.CurrentTooltip;
+		Step(6);
+		Assert.Same(shown, tooltips.CurrentTooltip);
+	}
 }
