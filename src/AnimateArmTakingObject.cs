@@ -35,14 +35,14 @@ public class AnimateArmTakingObject : Task
         _arm.PlayGrabAnimation();
         _arm.MoveToTarget(_objectToTake, () =>
         {
-            // The object may be destroyed while the arm travels. Then the arm is removed and the
-            // task completes early.
-            DestroyArmAndFinishIfObjectIsNull();
+            // The object may be destroyed while the arm travels. Then the arm is removed, the
+            // task completes early and the grab stops there.
+            if (DestroyArmAndFinishIfObjectIsNull()) return;
 
             _arm.transform.DOScale(1, 0.2f)
             .OnComplete(() =>
             {
-                DestroyArmAndFinishIfObjectIsNull();
+                if (DestroyArmAndFinishIfObjectIsNull()) return;
                 _arm.GrabObject(_objectToTake);
                 Dismiss(_arm);
             });
@@ -55,13 +55,15 @@ public class AnimateArmTakingObject : Task
         NotifyCompletion();
     }
 
-    void DestroyArmAndFinishIfObjectIsNull()
+    bool DestroyArmAndFinishIfObjectIsNull()
     {
         if (_objectToTake == null)
         {
             MonoBehaviour.Destroy(_arm.gameObject);
             NotifyCompletion();
+            return true;
         }
+        return false;
     }
 
     private void Dismiss(Arm arm)

@@ -62,14 +62,14 @@ public class Arm : MonoBehaviour {
     }
     public void Spread() {
         // These tweens take zero time, so the spread snaps at once whatever the multiplier.
-        Claws[0].transform.DOLocalRotate(new Vector3(Claws[0].transform.localRotation.x, Claws[0].transform.localRotation.y, Claws[0].transform.localRotation.z + 35), 0 * Timeline.Instance.AnimationMultiplier);
-        Claws[2].transform.DOLocalRotate(new Vector3(Claws[2].transform.localRotation.x, Claws[2].transform.localRotation.y, Claws[2].transform.localRotation.z - 5), 0 * Timeline.Instance.AnimationMultiplier);
-        Thumb.transform.DOLocalRotate(new Vector3(Thumb.transform.localRotation.x, Thumb.transform.localRotation.y, Thumb.transform.localRotation.z - 35), 0 * Timeline.Instance.AnimationMultiplier);
+        Claws[0].transform.DOLocalRotate(new Vector3(Claws[0].transform.localEulerAngles.x, Claws[0].transform.localEulerAngles.y, Claws[0].transform.localEulerAngles.z + 35), 0 * Timeline.Instance.AnimationMultiplier);
+        Claws[2].transform.DOLocalRotate(new Vector3(Claws[2].transform.localEulerAngles.x, Claws[2].transform.localEulerAngles.y, Claws[2].transform.localEulerAngles.z - 5), 0 * Timeline.Instance.AnimationMultiplier);
+        Thumb.transform.DOLocalRotate(new Vector3(Thumb.transform.localEulerAngles.x, Thumb.transform.localEulerAngles.y, Thumb.transform.localEulerAngles.z - 35), 0 * Timeline.Instance.AnimationMultiplier);
     }
     public void Clasp() {
-        Claws[0].transform.DOLocalRotate(new Vector3(Claws[0].transform.localRotation.x, Claws[0].transform.localRotation.y, 12), GRASP_TIME * Timeline.Instance.AnimationMultiplier);
-        Claws[2].transform.DOLocalRotate(new Vector3(Claws[2].transform.localRotation.x, Claws[2].transform.localRotation.y, Claws[2].transform.localRotation.z + 15), GRASP_TIME * Timeline.Instance.AnimationMultiplier);
-        Thumb.transform.DOLocalRotate(new Vector3(Thumb.transform.localRotation.x, Thumb.transform.localRotation.y, -15), GRASP_TIME * Timeline.Instance.AnimationMultiplier);
+        Claws[0].transform.DOLocalRotate(new Vector3(Claws[0].transform.localEulerAngles.x, Claws[0].transform.localEulerAngles.y, 12), GRASP_TIME * Timeline.Instance.AnimationMultiplier);
+        Claws[2].transform.DOLocalRotate(new Vector3(Claws[2].transform.localEulerAngles.x, Claws[2].transform.localEulerAngles.y, Claws[2].transform.localEulerAngles.z + 15), GRASP_TIME * Timeline.Instance.AnimationMultiplier);
+        Thumb.transform.DOLocalRotate(new Vector3(Thumb.transform.localEulerAngles.x, Thumb.transform.localEulerAngles.y, -15), GRASP_TIME * Timeline.Instance.AnimationMultiplier);
     }
     /// <summary>
     /// A null target destroys the arm at once, and onComplete never runs.

@@ -113,8 +113,9 @@ public class CoinStack : MonoBehaviour {
         float randX = UnityEngine.Random.Range(0, 10);
         float randY = UnityEngine.Random.Range(0, 5);
 
-        // Height is the stack offset plus 20 units for each coin already on it.
-        var yPos = gameObject.GetY() + (_currentStack * DISTANCE_BETWEEN_STACK) + (COIN_HEIGHT * (CoinCount % MAX_COIN_STACK_HEIGHT));
+        // Height is the stack offset plus 20 units for each coin already on it (the last stack
+        // also takes the thirtieth coin on top).
+        var yPos = gameObject.GetY() + (_currentStack * DISTANCE_BETWEEN_STACK) + (COIN_HEIGHT * (CoinCount - _currentStack * MAX_COIN_STACK_HEIGHT));
         coin.gameObject.transform.DOMove(new Vector3(gameObject.GetX() + randX, yPos + randY, coin.GetZ()), animationTime);
     }
 

@@ -27,9 +27,10 @@ public class GemCounter : MonoBehaviour {
 
 
   public static GemCounter Show() {
-    // An existing counter is only brought to the front; a new counter is still created.
+    // An existing counter is only brought to the front and returned; no second one is created.
     if (Instance != null) {
       Instance.gameObject.transform.SetAsLastSibling();
+      return Instance;
     }
 
     var instance = Prefab<GemCounter>.CreatePrefab(Sprites.PREFAB_UI_PATH);

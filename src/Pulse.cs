@@ -32,10 +32,12 @@ public class Pulse : MonoBehaviour
     }
 
     /// <summary>
-    /// Restores the original scale so removing the pulse leaves no leftover size change.
+    /// Restores the original scale so removing the pulse leaves no leftover size change; a pulse
+    /// removed before its Start has nothing to restore.
     /// </summary>
     private void OnDestroy()
     {
+        if (_tween == null) return;
         gameObject.transform.localScale = _startingScale;
         _tween.Kill();
     }

@@ -31,7 +31,8 @@ public class Shade : MonoBehaviour, IPointerClickHandler {
     public void FadeIn() {
         this.gameObject.SetActive(true);
         // Reset to transparent before fading so a second FadeIn starts from zero rather than the
-        // current alpha.
+        // current alpha; a running fade-out is killed so it cannot hide the shade afterwards.
+        this.gameObject.GetComponent<CanvasGroup>().DOKill();
         this.gameObject.GetComponent<CanvasGroup>().alpha = 0;
         this.gameObject.GetComponent<CanvasGroup>().DOFade(1, 0.5f).OnComplete(() => {
 

@@ -29,11 +29,11 @@ public class Shake : MonoBehaviour {
             Destroy(this);
         } else {
             
-            // Evaluates to 0 or 1, never -1, so offsets only push right and up, from 0 to 9 units.
-            int coinflipX = (-1 * Random.Range(0, 2)) * -1;
+            // Evaluates to -1 or 1, so offsets push either way, from 0 to 9 units.
+            int coinflipX = Random.Range(0, 2) * 2 - 1;
             float xOffset = Random.Range(0, 10) * coinflipX;
 
-            int coinflipY = (-1 * Random.Range(0, 2)) * -1;
+            int coinflipY = Random.Range(0, 2) * 2 - 1;
             float yOffset = Random.Range(0, 10) * coinflipY;
 
             this.gameObject.transform.position = new Vector3(_original.x + xOffset, _original.y + yOffset, _original.z);

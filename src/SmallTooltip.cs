@@ -6,8 +6,8 @@ public class SmallTooltip : MonoBehaviour
     public UnityEngine.UI.Text Info;
 
     /// <summary>
-    /// Starts at zero scale and grows to full size in 0.2s. Dismiss only shrinks it back and never
-    /// destroys it.
+    /// Starts at zero scale and grows to full size in 0.2s. Dismiss shrinks it back, then destroys
+    /// it.
     /// </summary>
     public static SmallTooltip Show(string info)
     {
@@ -25,6 +25,7 @@ public class SmallTooltip : MonoBehaviour
     public void Dismiss()
     {
         gameObject.transform.DOScale(new Vector3(0f, 0f, 0f), 0.2f)
-            .SetEase(Ease.InQuad);
+            .SetEase(Ease.InQuad)
+            .OnComplete(() => Destroy(gameObject));
     }
 }

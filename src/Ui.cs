@@ -343,8 +343,9 @@ public class Ui : MonoBehaviour {
             return;
         }
 
-        // Index one before the sibling, so it sits ahead of it in hierarchy order.
-        gameObjectToMove.transform.SetSiblingIndex(sibling.GetSiblingIndex() - 1);
+        // Just ahead of the sibling in hierarchy order: its index once this object is taken out.
+        int index = sibling.GetSiblingIndex();
+        gameObjectToMove.transform.SetSiblingIndex(gameObjectToMove.transform.GetSiblingIndex() < index ? index - 1 : index);
     }
 
     /// <summary>

@@ -85,6 +85,18 @@ namespace UnityEngine
 			return Euler(euler.x, euler.y, euler.z);
 		}
 
+		// Euler's inverse, each angle in [0, 360) as Unity gives them.
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				float ex = Mathf.Rad2Deg * (float)Math.Asin(Mathf.Clamp(2 * (w * x - y * z), -1, 1));
+				float ey = Mathf.Rad2Deg * (float)Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y));
+				float ez = Mathf.Rad2Deg * (float)Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
+				return new Vector3((ex + 360) % 360, (ey + 360) % 360, (ez + 360) % 360);
+			}
+		}
+
 		public static Quaternion Inverse(Quaternion q)
 		{
 			return new Quaternion(-q.x, -q.y, -q.z, q.w);
