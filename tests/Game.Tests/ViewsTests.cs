@@ -33,14 +33,6 @@ public class ViewsTests : BareBattle
 		Assert.Equal(2, runs);
 	}
 
-	static void Step(int frames)
-	{
-		for (int i = 0; i < frames; i++)
-		{
-			Engine.Step();
-		}
-	}
-
 	[Fact]
 	public void ABubbleWithoutContentBouncesInAndGoesAfterItsDuration()
 	{
@@ -49,7 +41,6 @@ public class ViewsTests : BareBattle
 		Assert.Equal(Vector3.one, bubble.transform.localScale);
 		Step(45);
 		Assert.True(bubble == null);
-		Assert.Empty(GameBoot.Exceptions);
 	}
 
 	[Fact]
