@@ -12,6 +12,8 @@ public class BiomeSelectionTutorial : TutorialModule
   {
     base.ClearListeners();
     Singleton<TutorialManager>.Instance.BiomeSelectionStarted -= Instance_BiomeSelectionStarted;
+    Singleton<SpeechManager>.Instance.MessageShown -= Instance_MessageShown;
+    Singleton<TutorialManager>.Instance.CompassSelectionMade -= Instance_CompassSelectionMade;
   }
 
   private void Instance_BiomeSelectionStarted()
@@ -51,7 +53,7 @@ public class BiomeSelectionTutorial : TutorialModule
     Singleton<TutorialManager>.Instance.NotifyModuleCompleted(this);
 
     // Only the trigger is removed. The compass and MessageShown handlers stay attached so the
-    // final message can still be dismissed.
+    // final message can still be dismissed; ClearListeners removes them once the speech is done.
     Singleton<TutorialManager>.Instance.BiomeSelectionStarted -= Instance_BiomeSelectionStarted;
   }
 

@@ -19,6 +19,7 @@ public class CardActionController : BaseCardActionHandler<SelectCardDialog, Abil
     {
         var selectCardDialog = SelectCardDialog.Show(_actionButtonText);
 		selectCardDialog.Data = _selectedCard.Data;
+        _selectCardDialog = selectCardDialog;
         return selectCardDialog;
     }
 

@@ -111,14 +111,14 @@ public class ChoiceView : MonoBehaviour, IDragHandler, IEndDragHandler
     {
         if (direction < 0)
         {
-            this.gameObject.transform.position -= new Vector3(StartPosition.x - MAX_DISTANCE, 0, 0);
-            this.gameObject.transform.rotation = Quaternion.Euler(0, 0, StartPosition.x - MAX_DISTANCE / 10);
+            this.gameObject.transform.position -= new Vector3(MAX_DISTANCE, 0, 0);
+            this.gameObject.transform.rotation = Quaternion.Euler(0, 0, MAX_DISTANCE / 10);
             Finish();
         }
         else if (direction > 0)
         {
-            this.gameObject.transform.position += new Vector3(StartPosition.x + MAX_DISTANCE, 0, 0);
-            this.gameObject.transform.rotation = Quaternion.Euler(0, 0, StartPosition.x + MAX_DISTANCE / 10);
+            this.gameObject.transform.position += new Vector3(MAX_DISTANCE, 0, 0);
+            this.gameObject.transform.rotation = Quaternion.Euler(0, 0, -MAX_DISTANCE / 10);
             Finish();
         }
     }
@@ -131,12 +131,11 @@ public class ChoiceView : MonoBehaviour, IDragHandler, IEndDragHandler
             Vector3 offsetPos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, this.gameObject.transform.position.y, -150));
             float left = Mathf.Clamp(offsetPos.x, StartPosition.x - MAX_DISTANCE, StartPosition.x + MAX_DISTANCE);
 
-            // These clamps use 0 as the limit, which is a world x rather than an offset from
-            // StartPosition.
+            // A disabled side stops the card at its start position.
             if (IsLeftSwipeDisabled)
-                left = Mathf.Clamp(left, 0, StartPosition.x + MAX_DISTANCE);
+                left = Mathf.Clamp(left, StartPosition.x, StartPosition.x + MAX_DISTANCE);
             else if (IsRightSwipeDisabled)
-                left = Mathf.Clamp(left, StartPosition.x - MAX_DISTANCE, 0);
+                left = Mathf.Clamp(left, StartPosition.x - MAX_DISTANCE, StartPosition.x);
 
             this.gameObject.transform.position = new Vector3(left, this.gameObject.transform.position.y, this.gameObject.transform.position.z);
             float positionDifference = this.gameObject.transform.position.x - StartPosition.x;

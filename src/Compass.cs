@@ -29,6 +29,9 @@ public class Compass : MonoBehaviour, IDragHandler, IEndDragHandler, IChoiceSele
     }
    
     public void OnEndDrag(PointerEventData eventData) {        
+        if(_isFinished) {
+            return;
+        }
         // Uses only the pointer's x; y is kept at the compass's own height.
         Vector3 mousePos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, gameObject.transform.position.y, -150f));
         float xPos = Mathf.Clamp(mousePos.x, gameObject.GetX() - MAX_DISTANCE, gameObject.GetX() + MAX_DISTANCE);

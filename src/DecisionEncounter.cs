@@ -52,12 +52,13 @@ public class DecisionEncounter : EncounterCard
 
     public override void SetupView()
     {
-        // Defaults to the first valid quest; a non-empty Id overrides it. ValidQuests must return
-        // at least one entry even when Id is set.
-        DecisionData decision = DecisionLookup.ValidQuests()[0];
-        decision = DecisionLookup.LookupByName(decision.Id);
-
-        if (!String.IsNullOrEmpty(Id)) {
+        // Defaults to the first valid quest; a non-empty Id overrides it, and then ValidQuests is
+        // not read, so it may be empty.
+        DecisionData decision;
+        if (String.IsNullOrEmpty(Id)) {
+            decision = DecisionLookup.ValidQuests()[0];
+            decision = DecisionLookup.LookupByName(decision.Id);
+        } else {
             decision = DecisionLookup.LookupByName(Id);
         }
 

@@ -334,9 +334,8 @@ public class DecisionLookup {
          },
          RightAction = view => {
 
-            // Takes whatever card is first at the moment of choosing, which need not be the card
-            // shown on the event.
-            AbilityData removedCard = Singleton<Session>.Instance.Hero.Deck.Cards [0];
+            // Takes the card shown on the event, the first when the event was built.
+            AbilityData removedCard = origCard;
             Singleton<Session>.Instance.Hero.Deck.RemoveCard (removedCard);
 
             AbilityData card = Procedural.GenerateTreasure ();
@@ -478,7 +477,7 @@ public class DecisionLookup {
          },
          RightAction = view => {
             // Costs 10% of max HP, truncated to an int. A max of 47 gives 4.7, which loses 4.
-            float hpLost = Singleton<Session>.Instance.Hero.Hp.Max * 0.1f;
+            int hpLost = (int)(Singleton<Session>.Instance.Hero.Hp.Max * 0.1f);
             int staminaGain = 2;
 
             // Stamina, its bonus and health are changed together, so the level-up bonuses stay in

@@ -23,7 +23,8 @@ public class DecisionState
     }
 
     /// <summary>
-    /// Card is shared with the copy, not duplicated.
+    /// Card is shared with the copy, not duplicated. ShowDismissCardAnimation is not carried over:
+    /// each state that sets it finishes the card again when rendered.
     /// </summary>
     public DecisionState Copy()
     {
@@ -35,6 +36,7 @@ public class DecisionState
             RightTooltipText = RightTooltipText,
             Card = Card,
             IsShowingTooltip = IsShowingTooltip,
+            ChooseCardDirectionGradient = ChooseCardDirectionGradient,
             SelectedDirection = SelectedDirection,
             IsDismissed = IsDismissed
         };

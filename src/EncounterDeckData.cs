@@ -147,8 +147,6 @@ public class FreeUpgradeEncounter : ChooseFromDeckBaseEncounter {
 	}
 
 	protected override void DeckView_CardTapped (AbilityCard card) {
-		_showDeckView.IsScrollEnabled = false;
-
 		if (!card.Data.CanBeUpgraded) {
 			RuntimeManager.PlayOneShot(Sounds.ERROR);
 			Ui.ShowSct(card.gameObject, Colors.REJECT, Strings.CANT_UPGRADE);
@@ -166,6 +164,8 @@ public class FreeUpgradeEncounter : ChooseFromDeckBaseEncounter {
 			return;
 		}
 
+		// Scrolling stays off while a card is selected; a refused card leaves it on.
+		_showDeckView.IsScrollEnabled = false;
 		_selectedCard = card;
 
 		_actionController.Select(card, 0, card.gameObject.transform.position, _showDeckView.gameObject);

@@ -22,6 +22,11 @@ public class EncountersRemainingButton : MonoBehaviour {
     Sync();
   }
 
+  void OnDestroy() {
+    Singleton<Session>.Instance.Encounters.CardDrawn -= Encounters_CardDrawn;
+    _scarySound.release();
+  }
+
   private void Encounters_CardDrawn(EncounterCard card) {
     Sync();
   }

@@ -7,8 +7,8 @@ using DG.Tweening;
 using FMODUnity;
 
 /// <summary>
-/// Lazily created, persistent deck viewer that reuses a fixed pool of card views and shows the
-/// hero's cards in rows of three.
+/// Lazily created, persistent deck viewer that reuses a pool of card views and shows the hero's
+/// cards in rows of three.
 /// </summary>
 public class ShowDeckView : MonoBehaviour {
 
@@ -122,9 +122,10 @@ public class ShowDeckView : MonoBehaviour {
 
         // Bind data 
         int didx = 0;
-        // The pool holds 50 views, so a hero with more than 50 cards would index past the end of
-        // _views.
+        // The pool grows by 50 views whenever the hero has more cards than it holds.
         foreach (AbilityData data in BattleApp.Instance.HeroView.Data.AllCards) {
+            if (didx == _views.Count)
+                RenderCards();
             _views[didx].Attach(data);
             _views[didx].gameObject.SetActive(true);
             didx++;
@@ -153,11 +154,12 @@ public class ShowDeckView : MonoBehaviour {
 
     public void RenderCards() {
 
-        int cardCount = 0;
+        // New views go on from the last row of the pool.
+        int cardCount = _views.Count;
         float startingXPosition = CardAnchor.GetX();
-        float startingYPosition = CardAnchor.GetY();
+        float startingYPosition = CardAnchor.GetY() - cardCount / CARDS_PER_ROW * ROW_SPACING;
 
-        // Pool of 50 placeholder attack cards; Bind attaches real data and hides the rest.
+        // Adds 50 placeholder attack cards to the pool; Bind attaches real data and hides the rest.
         for (int i = 0; i < 50; ++i) {
             var data = AbilityFactory.Attack();
 

@@ -90,8 +90,7 @@ public class TreasureEncounter : EncounterCard
             var dust = DustExplosion.Show();
             dust.gameObject.transform.SetParent(_chest.gameObject.transform);
             dust.gameObject.transform.SetAsLastSibling();
-            _chest.gameObject.AddComponent<Shake>();
-            _chest.gameObject.GetComponent<Shake>().Duration = 0.2f; // seconds
+            _chest.gameObject.AddComponent<Shake>().Duration = 0.2f; // seconds
             RuntimeManager.PlayOneShot(Sounds.CHEST_OPEN, Vector3.zero);
             _chest.Open();
 
@@ -104,8 +103,7 @@ public class TreasureEncounter : EncounterCard
             var dust = DustExplosion.Show();
             dust.gameObject.transform.SetParent(_chest.gameObject.transform);
             dust.gameObject.transform.SetAsLastSibling();
-            _chest.gameObject.AddComponent<Shake>();
-            _chest.gameObject.GetComponent<Shake>().Duration = 0.2f; // seconds
+            _chest.gameObject.AddComponent<Shake>().Duration = 0.2f; // seconds
 
             if (_tapCount == 1)
             {

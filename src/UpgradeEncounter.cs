@@ -90,10 +90,6 @@ public class UpgradeEncounter : EncounterCard
 
     void DeckView_CardTapped (AbilityCard card)
     {
-        // Scrolling stays off while a card is selected; every successful path turns it back on
-        // through the cancel or action handler.
-        _showDeckView.IsScrollEnabled = false;
-
         if (!(card.Data.CanBeUpgraded))
         {
             RuntimeManager.PlayOneShot(Sounds.ERROR, new Vector3());
@@ -118,6 +114,9 @@ public class UpgradeEncounter : EncounterCard
             return;
         }
 
+        // Scrolling stays off while a card is selected, until the cancel or action handler turns
+        // it back on; a refused card leaves it on.
+        _showDeckView.IsScrollEnabled = false;
         _actionController.UpdateActionButtonText(Strings.ACTION_UPGRADE + "\n" + Stats.GoldCostForCardLevel(card.Data.Level) + "$");
         _selectedCard = card;
         _actionController.Select(card, 0, card.gameObject.transform.position, _showDeckView.gameObject);

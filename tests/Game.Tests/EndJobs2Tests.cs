@@ -196,6 +196,18 @@ public class EndJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
+	/// <summary>Job 5 (issue 23): a side quest put in by name shows even when no other is left to
+	/// offer.</summary>
+	[Fact]
+	public void ASideQuestPutInByNameShowsWhenNoneIsLeftToOffer()
+	{
+		StartOnLand();
+		Session.Instance.PotentialSideQuests.Clear();
+		Session.Instance.Encounters.InsertCard(0, new DecisionEncounter("Irradiation"));
+		Assert.Contains("Story \"<b>" + Strings.IRRADIATION_TITLE + "</b>", Screen("swipe @monster_encounter left"));
+		Assert.Empty(Exceptions);
+	}
+
 	/// <summary>Job 5: each side quest shows its story and card, and each swipe does what its text
 	/// says (both sides of every quest, the two follow-ups included; the XP choices level up).</summary>
 	[Fact]

@@ -169,8 +169,8 @@ public class EndJobsTests
 
 	/// <summary>Job 3: the blacksmith's deck view prices each card that can still be upgraded; an
 	/// upgrade raises the card's level and takes its price, again and again, and is refused for a
-	/// card that can't be upgraded, one at level 2, or without the gold. The free upgrade raises
-	/// one card for nothing and ends. The temple removes cards for its rising price (0, then 5).</summary>
+	/// card that can't be upgraded, one at level 2, or without the gold, scrolling left on (issue
+	/// 23). The free upgrade refuses the same way, raises one card for nothing and ends. The temple removes cards for its rising price (0, then 5).</summary>
 	[Fact]
 	public void TheBlacksmithUpgradesForGoldTheFreeUpgradeOnceAndTheTempleRemovesForItsRisingPrice()
 	{
@@ -191,6 +191,7 @@ public class EndJobsTests
 		Assert.Contains(Strings.CANT_UPGRADE, TapCard(krumit));
 		Assert.Contains(Strings.CARD_LEVEL_MAXED, TapCard(slashes[1]));
 		Assert.DoesNotContain("SelectCardDialog", Screen());
+		Assert.True(ShowDeckView.Instance.IsScrollEnabled);
 		foreach (int price in new[] { 10, 15 })
 		{
 			TapCard(slashes[0]);
@@ -202,8 +203,11 @@ public class EndJobsTests
 		Assert.Equal(0, Session.Instance.Gold);
 		Assert.Contains(Strings.NOT_ENOUGH_GOLD, TapCard(kick));
 		Assert.Equal(0, kick.Level);
+		Assert.True(ShowDeckView.Instance.IsScrollEnabled);
 
 		Assert.Contains("Title \"" + Strings.FREE_UPGRADE_TITLE + "\"", Screen("click #show_deck_view/CancelButton"));
+		Assert.Contains(Strings.CANT_UPGRADE, TapCard(krumit));
+		Assert.True(ShowDeckView.Instance.IsScrollEnabled);
 		TapCard(block);
 		Run("click ActionButton");
 		Assert.Equal(1, block.Level);

@@ -123,4 +123,19 @@ public class RunJobs2Tests
 		Assert.Contains("Title \"" + Strings.DIALOG_MINION_TITLE + "\"", Screen("tap MinionHelp"));
 		Assert.Empty(Exceptions);
 	}
+
+	/// <summary>Job 8 (issue 23): the encounters button, gone with the game scene on quitting, no
+	/// longer follows the run's encounter deck.</summary>
+	[Fact]
+	public void TheEncounterCountGoneWithItsSceneNoLongerFollowsTheDeck()
+	{
+		StartRun();
+		Run("swipe @compass left");
+		EncountersRemainingButton button = BattleApp.Instance.EncountersButton;
+		string count = button.EncountersRemainingText.text;
+		Run("click SettingsButton", "click QuitButton");
+		Session.Instance.Encounters.DrawCard();
+		Assert.Equal(count, button.EncountersRemainingText.text);
+		Assert.Empty(Exceptions);
+	}
 }

@@ -204,4 +204,16 @@ public class RunJobsTests
 		Assert.Matches("#character_sheet\n.*\n *Title \"Harpy\"(\n.*)*HealthText \"5/5\"", screen);
 		Assert.Empty(Exceptions);
 	}
+
+	/// <summary>Job 7 (issue 23): the deck view shows a deck of more than fifty cards whole.</summary>
+	[Fact]
+	public void TheDeckViewShowsADeckOfMoreThanFiftyCards()
+	{
+		StartRun();
+		Hero hero = Session.Instance.Hero;
+		hero.Deck.AddCards(Enumerable.Range(0, 50).Select(i => Card("Kick", hero)).ToList());
+		string screen = Screen("swipe @compass left", "click DeckButton");
+		Assert.Equal(hero.AllCards.Count, Regex.Matches(screen, "\n {8}AbilityCard\\(Clone\\)").Count);
+		Assert.Empty(Exceptions);
+	}
 }
