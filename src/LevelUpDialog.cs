@@ -14,6 +14,7 @@ public class LevelUpDialog : MonoBehaviour
     public Text ExplanationText;
     public Button ChooseRewardButton;
     private TwoChoiceView ChoiceAnchors;
+    private bool _isChosen;
 
     void Start()
     {
@@ -31,6 +32,10 @@ public class LevelUpDialog : MonoBehaviour
 
     private void OnChooseRewardClick()
     {
+        // The button stays up while the dialog slides away; a press meanwhile starts no second
+        // reward.
+        if (_isChosen) return;
+        _isChosen = true;
         new LevelUpRewardEncounter().Begin() ;
         Dismiss();
     }

@@ -25,10 +25,11 @@ public class SelectAHeroDialog : MonoBehaviour
     private HeroSelectionPortrait _selectedPortrait;
     private bool _isDismissed;
     private bool _isContinuing;
+    private float _polaroidX;
 
     /// <summary>
     /// Buttons play their click on every press; the flags only keep Dismiss and Continue from
-    /// running twice.
+    /// running twice, and Continue waits until a hero is chosen (the reveal picks the default).
     /// </summary>
     void Start()
     {
@@ -46,7 +47,7 @@ public class SelectAHeroDialog : MonoBehaviour
         {
             FMODUnity.RuntimeManager.PlayOneShot(Sounds.BUTTON_CLICK);
 
-            if (!_isContinuing)
+            if (!_isContinuing && _selectedHero != null)
             {
                 _isContinuing = true;
                 Continue();
@@ -75,6 +76,8 @@ public class SelectAHeroDialog : MonoBehaviour
         Ui.MoveToModal(gameObject, 0);
         // Starts 1000 units above and bounces down to y 0 over half a second.
         this.gameObject.transform.position = new Vector3(0, 1000, Ui.MODAL_LEVEL);
+        // The polaroid's resting x, read before any slide can move it.
+        _polaroidX = Polaroid.gameObject.transform.position.x;
 		this.gameObject.transform.DOMoveY(0, 0.5f).SetEase(Ease.OutBounce);
 
 		// Wait so the dust appears about when the bounce first lands.
@@ -114,6 +117,9 @@ public class SelectAHeroDialog : MonoBehaviour
             newPortrait.Clicked += Portrait_Clicked;
             _portraits.Add(newPortrait);
         }
+
+        // A hero picked during the reveal stays picked.
+        if (_selectedHero != null) yield break;
 
         //Show default hero
         _selectedHero = HeroFactory.CreateHero(EnumUtil.GetValues<HeroClass>().ToList()[0]);
@@ -169,9 +175,15 @@ public class SelectAHeroDialog : MonoBehaviour
         portrait.IsSelected = true;
         HeroName.text = string.Format(Strings.THE_BLANK, hero.Name);
         InfoText.text = hero.Description;
+        // The previous hero's cards make way for the selected hero's.
+        foreach (var lockedAbility in GetComponentsInChildren<LockedAbility>())
+        {
+            Destroy(lockedAbility.gameObject);
+        }
+        ShowUnlockableCardsForSelectedHero();
 
         // Slide the current image off screen
-        var desiredX = Polaroid.gameObject.transform.position.x;
+        var desiredX = _polaroidX;
         var offscreenX = desiredX + 1000;
         FMODUnity.RuntimeManager.PlayOneShot(Sounds.WOOSH);
         // The sprite swap waits for OnComplete, so the new portrait is only loaded and shown once

@@ -36,6 +36,7 @@ public class SelectAndConfirmDialog : MonoBehaviour
 
     public AbilityData SelectedCard;
     public CardConfirmationController ConfirmationController;
+    private bool _isDismissed;
 
     void Start()
     {
@@ -228,10 +229,15 @@ public class SelectAndConfirmDialog : MonoBehaviour
 
     /// <summary>
     /// Destroy, app notification, Dismissed event and input-state pop all wait until the slide-out
-    /// ends.
+    /// ends; a second call during the slide-out does nothing.
     /// </summary>
     public void Dismiss()
     {
+        if (_isDismissed)
+        {
+            return;
+        }
+        _isDismissed = true;
         Background.transform.DOMoveY(-1000, 0.3f).OnComplete(() =>
         {
             Destroy(this.gameObject);

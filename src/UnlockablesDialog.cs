@@ -77,11 +77,18 @@ public class UnlockablesDialog : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlocks the row, subtracts GEM_UNLOCK_COST and saves the identifier. The gem total is not
-    /// checked here.
+    /// Unlocks the row, subtracts GEM_UNLOCK_COST and saves the identifier. With fewer gems than
+    /// that, an error sound and a rejection message play and nothing is spent.
     /// </summary>
     private void PurchasedSelected()
     {
+        if (Singleton<PersistentData>.Instance.Gems < Data.GEM_UNLOCK_COST)
+        {
+            RuntimeManager.PlayOneShot(Sounds.ERROR);
+            Ui.ShowSct(gameObject, Colors.REJECT, Strings.NOT_ENOUGH_GEMS);
+            return;
+        }
+
         var lockedAbility = _selectedLockedAbility.gameObject.transform.parent.GetComponent<LockedAbility>();
 
         lockedAbility.Unlock(false);

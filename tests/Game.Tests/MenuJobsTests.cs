@@ -38,6 +38,41 @@ public class MenuJobsTests
 	}
 
 	[Fact]
+	public void TheHeroPickerShowsThePickedHerosCardsAndContinuesOnceItHasAHero()
+	{
+		Boot();
+		var dialog = SelectAHeroDialog.Create();
+		dialog.Show();
+		Engine.Step();
+		// Continue pressed during the drop-in, before the default hero is chosen.
+		dialog.ContinueButton.onClick.Invoke();
+		// The mage picked while the later portraits still appear.
+		while (dialog.GetComponentsInChildren<HeroSelectionPortrait>().Length < 3)
+			Engine.Step();
+		dialog.GetComponentsInChildren<HeroSelectionPortrait>()[1].OnPointerClick(null);
+		Commands.RunUntilIdle();
+		Assert.Equal(Scenes.MAIN_MENU, Engine.ActiveScene);
+		var mageCards = HeroFactory.CreateHero(HeroClass.mage).UnlockableCards;
+		Assert.Equal(mageCards, dialog.GetComponentsInChildren<LockedAbility>().Select(l => l.Data.Identifier));
+
+		// A second portrait picked while the polaroid still slides for the first.
+		float x = dialog.Polaroid.transform.position.x;
+		var portraits = dialog.GetComponentsInChildren<HeroSelectionPortrait>();
+		portraits[2].OnPointerClick(null);
+		for (int i = 0; i < 3; i++)
+			Engine.Step();
+		portraits[1].OnPointerClick(null);
+		Commands.RunUntilIdle();
+		Assert.Equal(x, dialog.Polaroid.transform.position.x);
+		Assert.Equal(mageCards, dialog.GetComponentsInChildren<LockedAbility>().Select(l => l.Data.Identifier));
+
+		Run("click SelectAHeroDialog(Clone)/ContinueButton");
+		Assert.Equal(Scenes.GAME_SCENE, Engine.ActiveScene);
+		Assert.Equal(HeroClass.mage, Session.Instance.Hero.HeroClass);
+		Assert.Empty(Exceptions);
+	}
+
+	[Fact]
 	public void ContinueLoadsTheSavedRunAndNewErasesItOnConfirm()
 	{
 		StartRun("Rogue");
@@ -93,13 +128,16 @@ public class MenuJobsTests
 	public void TheShopShowsTheSelectedCardAndPurchaseUnlocksItForGems()
 	{
 		Boot();
-		PersistentData.Instance.UpdateGems(150);
 		// The large preview is the dialog's own card, beside the small locked ones.
 		var preview = new Regex("\n  AbilityCard\\(Clone\\).*\n    Title \"(.*)\"");
 		string shop = Screen("click ShopButton");
 		Assert.Equal(10, Regex.Matches(shop, "LockedAbility").Count);
 		Assert.Equal("Trident", preview.Match(shop).Groups[1].Value);
+		Assert.Contains("shown meanwhile: Text \"" + Strings.NOT_ENOUGH_GEMS + "\"", Run("click PurchaseButton"));
+		Assert.Contains("PlayerGemsText \"0\"", Screen());
+		Assert.Empty(PersistentData.Instance.UnlockedCards);
 
+		PersistentData.Instance.UpdateGems(150);
 		shop = Screen("tap LockedAbility(Clone)/AbilityCard(Clone)", "click PurchaseButton");
 		Assert.Equal("Fear the Reaper", preview.Matches(shop).Single().Groups[1].Value);
 		Assert.Contains("PlayerGemsText \"50\"", shop);

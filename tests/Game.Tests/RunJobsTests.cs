@@ -168,6 +168,8 @@ public class RunJobsTests
 			"swipe AbilityCard(Clone) right", "click ContinueButton");
 		Assert.Equal(1, hero.Level);
 		Assert.Contains("ExplanationText \"2\"", screen);
+		// Pressed twice: the second press lands while the dialog slides away.
+		UnityEngine.Object.FindObjectOfType<LevelUpDialog>().ChooseRewardButton.onClick.Invoke();
 		screen = Screen("click ChooseRewardButton");
 		var options = Regex.Matches(screen, "SimpleIconCardView\\(Clone\\)\n *Title \"([^\"]*)\"\n *AbilityCard").Select(m => m.Groups[1].Value).ToList();
 		Assert.Equal(2, options.Count);

@@ -26,4 +26,21 @@ public class ViewsTests
 		DebounceHelper.Instance.Debounce("views_test", () => runs++);
 		Assert.Equal(2, runs);
 	}
+
+	[Fact]
+	public void ASelectAndConfirmDialogClosedTwiceWhileItSlidesOutClosesOnce()
+	{
+		GameBoot.StartRun();
+		InputState state = InputManager.Instance.State;
+		var dialog = SelectAndConfirmDialog.Show(new ShopController());
+		int dismissed = 0;
+		dialog.Dismissed += () => dismissed++;
+		Commands.RunUntilIdle();
+		dialog.CloseButton.onClick.Invoke();
+		dialog.CloseButton.onClick.Invoke();
+		Commands.RunUntilIdle();
+		Assert.Equal(1, dismissed);
+		Assert.Same(state, InputManager.Instance.State);
+		Assert.Empty(GameBoot.Exceptions);
+	}
 }
