@@ -109,6 +109,8 @@ public class BaseGameOverScreen : MonoBehaviour {
         if (_gemCollectingSound != null) {
             if (_gemCollectingSound != null) _gemCollectingSound.stop(FMOD.Studio.STOP_MODE.IMMEDIATE);
             if (_deckReshuffleSound != null) _deckReshuffleSound.stop(FMOD.Studio.STOP_MODE.IMMEDIATE);
+            if (_gemCollectingSound != null) _gemCollectingSound.release();
+            if (_deckReshuffleSound != null) _deckReshuffleSound.release();
         }
     }
 }

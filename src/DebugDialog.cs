@@ -217,6 +217,8 @@ public class DebugDialog : MonoBehaviour
     /// </summary>
     private void AddCardToPlayer(Unit player)
     {
+        // A filter that matches no ability leaves no option to add.
+        if (CardSelector.options.Count == 0) return;
         var selectedIndex = CardSelector.value;
         var selectedName = CardSelector.options[selectedIndex].text;
         var abilityData = AbilityFactory.AbilityWithName(selectedName);

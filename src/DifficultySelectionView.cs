@@ -116,7 +116,7 @@ public class DifficultySelectionView : MonoBehaviour {
     }
 
     for (int i = selectedIndex + 1; i < 5; i++) {
-      if (ChallengeText[i].color.a == 1f) {
+      if (ChallengeText[i].color.a > 0f) {
         ChallengeText[i].DOFade(0f, 0.5f);
       }
     }

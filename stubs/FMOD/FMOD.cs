@@ -27,6 +27,7 @@ namespace FMOD.Studio
 	{
 		public RESULT start() { return RESULT.OK; }
 		public RESULT stop(STOP_MODE mode) { return RESULT.OK; }
+		public RESULT release() { return RESULT.OK; }
 
 		public RESULT getParameter(string name, out ParameterInstance instance)
 		{
