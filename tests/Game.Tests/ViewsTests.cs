@@ -73,7 +73,7 @@ public class ViewsTests : BareBattle
 		Assert.Same(shown, tooltips.CurrentTooltip);
 	}
 
-	/// <summary>the monster's shown swipe moves its card the full distance to that side
+	/// <summary>The monster's shown swipe moves its card the full distance to that side
 	/// and tilts it as a drag there does, wherever the card starts.</summary>
 	[Fact]
 	public void AShownSwipeMovesTheCardTheFullDistanceAndTiltsItThatWay()
@@ -90,7 +90,7 @@ public class ViewsTests : BareBattle
 		}
 	}
 
-	/// <summary>a compass let go past the threshold selects once; finished, it takes no
+	/// <summary>A compass let go past the threshold selects once; finished, it takes no
 	/// further selection.</summary>
 	[Fact]
 	public void AFinishedCompassIgnoresALaterSwipe()
@@ -104,5 +104,22 @@ public class ViewsTests : BareBattle
 		compass.OnDrag(new PointerEventData());
 		compass.OnEndDrag(new PointerEventData());
 		Assert.Equal(1, swipes);
+	}
+
+	[Fact]
+	public void ASelectAndConfirmDialogClosedTwiceWhileItSlidesOutClosesOnce()
+	{
+		GameBoot.StartRun();
+		InputState state = InputManager.Instance.State;
+		var dialog = SelectAndConfirmDialog.Show(new ShopController());
+		int dismissed = 0;
+		dialog.Dismissed += () => dismissed++;
+		Commands.RunUntilIdle();
+		dialog.CloseButton.onClick.Invoke();
+		dialog.CloseButton.onClick.Invoke();
+		Commands.RunUntilIdle();
+		Assert.Equal(1, dismissed);
+		Assert.Same(state, InputManager.Instance.State);
+		Assert.Empty(GameBoot.Exceptions);
 	}
 }
