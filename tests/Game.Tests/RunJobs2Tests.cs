@@ -138,4 +138,23 @@ public class RunJobs2Tests
 		Assert.Equal(count, button.EncountersRemainingText.text);
 		Assert.Empty(Exceptions);
 	}
+
+	/// <summary>A select-and-confirm dialog closed twice while it slides out closes once and pops
+	/// only its own input state.</summary>
+	[Fact]
+	public void ASelectAndConfirmDialogClosedTwiceWhileItSlidesOutClosesOnce()
+	{
+		StartRun();
+		InputState state = InputManager.Instance.State;
+		var dialog = SelectAndConfirmDialog.Show(new ShopController());
+		int dismissed = 0;
+		dialog.Dismissed += () => dismissed++;
+		Commands.RunUntilIdle();
+		dialog.CloseButton.onClick.Invoke();
+		dialog.CloseButton.onClick.Invoke();
+		Commands.RunUntilIdle();
+		Assert.Equal(1, dismissed);
+		Assert.Same(state, InputManager.Instance.State);
+		Assert.Empty(Exceptions);
+	}
 }

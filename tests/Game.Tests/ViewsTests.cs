@@ -47,7 +47,6 @@ public class ViewsTests : BareBattle
 	[Fact]
 	public void ATooltipGivesWayToTheNextAndADismissCancelsAPendingOne()
 	{
-		new GameObject("layer_overlay");
 		var tooltips = TooltipManager.Instance;
 		tooltips.Show("Fight", "now", true);
 		tooltips.Show("Flee", "now", true);
@@ -104,22 +103,5 @@ public class ViewsTests : BareBattle
 		compass.OnDrag(new PointerEventData());
 		compass.OnEndDrag(new PointerEventData());
 		Assert.Equal(1, swipes);
-	}
-
-	[Fact]
-	public void ASelectAndConfirmDialogClosedTwiceWhileItSlidesOutClosesOnce()
-	{
-		GameBoot.StartRun();
-		InputState state = InputManager.Instance.State;
-		var dialog = SelectAndConfirmDialog.Show(new ShopController());
-		int dismissed = 0;
-		dialog.Dismissed += () => dismissed++;
-		Commands.RunUntilIdle();
-		dialog.CloseButton.onClick.Invoke();
-		dialog.CloseButton.onClick.Invoke();
-		Commands.RunUntilIdle();
-		Assert.Equal(1, dismissed);
-		Assert.Same(state, InputManager.Instance.State);
-		Assert.Empty(GameBoot.Exceptions);
 	}
 }
