@@ -7,8 +7,8 @@ using UnityEngine;
 using Xunit;
 using static GameBoot;
 
-/// <summary>Jobs of the other encounters and of the run's end, worked backward (issue 13, jobs 10
-/// down): each boots the host's scenes, plays with the player's commands and reads the screen,
+/// <summary>Jobs of the other encounters and of the run's end:
+/// each boots the host's scenes, plays with the player's commands and reads the screen,
 /// Session or the saves.</summary>
 [Collection("Game")]
 public class EndJobs2Tests
@@ -85,7 +85,7 @@ public class EndJobs2Tests
 			string.Join(",", s.Encounters.Cards.Select(card => card.GetType().Name)));
 	}
 
-	/// <summary>Job 10: quitting after a battle and continuing from the menu restores the hero,
+	/// <summary>Quitting after a battle and continuing from the menu restores the hero,
 	/// deck, gold, floor and remaining encounters.</summary>
 	[Fact]
 	public void QuittingAfterABattleAndContinuingRestoresTheRun()
@@ -107,9 +107,9 @@ public class EndJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 7: a floor's boss tells its story, one line a tap, and is fought like a
+	/// <summary>A floor's boss tells its story, one line a tap, and is fought like a
 	/// monster; killed (the debug dialog's dev kill), it reports its achievement and the run goes
-	/// on. (The final boss's defeat leading to victory: EndJobsTests, job 8.)</summary>
+	/// on. (The final boss's defeat leading to victory: EndJobsTests.)</summary>
 	[Fact]
 	public void ABossTellsItsStoryIsFoughtAndReportsItsAchievement()
 	{
@@ -142,7 +142,7 @@ public class EndJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 7 (issue 17): in the final battle the lich's Doom lights a token of its tracker
+	/// <summary>In the final battle the lich's Doom lights a token of its tracker
 	/// each time, and Ritual deals 6 plus 4 a lit token.</summary>
 	[Fact]
 	public void TheLichsDoomLightsItsTokensAndRitualDealsFourMoreForEach()
@@ -165,7 +165,7 @@ public class EndJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 6: with the warrior's demon mode unlocked up to level 3, the demon mode event's
+	/// <summary>With the warrior's demon mode unlocked up to level 3, the demon mode event's
 	/// right choice leads to the difficulty choice, which offers levels 0 to 3, shows each one's
 	/// score multiplier, and keeps the chosen level for the run (in the saved run too).</summary>
 	[Fact]
@@ -196,7 +196,7 @@ public class EndJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 5: a side quest put in by name shows even when no other is left to
+	/// <summary>A side quest put in by name shows even when no other is left to
 	/// offer.</summary>
 	[Fact]
 	public void ASideQuestPutInByNameShowsWhenNoneIsLeftToOffer()
@@ -208,7 +208,7 @@ public class EndJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 5: each side quest shows its story and card, and each swipe does what its text
+	/// <summary>Each side quest shows its story and card, and each swipe does what its text
 	/// says (both sides of every quest, the two follow-ups included; the XP choices level up).</summary>
 	[Fact]
 	public void EachSideQuestShowsItsStoryAndEachSwipeDoesWhatItsTextSays()

@@ -5,7 +5,7 @@ using Headless;
 using Xunit;
 using static GameBoot;
 
-/// <summary>Jobs of the other encounters and of the run's end (issue 13), worked forward: each
+/// <summary>Jobs of the other encounters and of the run's end: each
 /// starts a run (GameBoot), puts its encounters first as the debug dialog's "add an
 /// encounter" does, picks the first land and plays it with the player's commands.</summary>
 [Collection("Game")]
@@ -50,7 +50,7 @@ public class EndJobsTests
 		return output;
 	}
 
-	/// <summary>Jobs 8 and 9: a forfeited battle leads to the defeat screen, whose share button
+	/// <summary>A forfeited battle leads to the defeat screen, whose share button
 	/// hands its message to the share stand-in; in the next run the lich killed (at difficulty 1)
 	/// says its dying words and leads through the victory beer to the victory screen. Each shows
 	/// the gems earned with the multiplier and the deck, saves one local score and erases the run;
@@ -104,7 +104,7 @@ public class EndJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 1: a boon shows its two offers, an impossible one replaced (the shop without
+	/// <summary>A boon shows its two offers, an impossible one replaced (the shop without
 	/// gold by the temple, the potion at full health by the temple); swiping picks one, which
 	/// begins: the potion heals fully and refills spell charges, training gives 2 XP on floor 0.</summary>
 	[Fact]
@@ -130,7 +130,7 @@ public class EndJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 2: the shop shows a bundle's three cards, each priced by its level; buying
+	/// <summary>The shop shows a bundle's three cards, each priced by its level; buying
 	/// one takes its price and puts the card in the deck; without the gold a card is refused;
 	/// closing the shop finishes the encounter and the next one begins.</summary>
 	[Fact]
@@ -167,7 +167,7 @@ public class EndJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 3: the blacksmith's deck view prices each card that can still be upgraded; an
+	/// <summary>The blacksmith's deck view prices each card that can still be upgraded; an
 	/// upgrade raises the card's level and takes its price, again and again, and is refused for a
 	/// card that can't be upgraded, one at level 2, or without the gold, scrolling left on. The
 	/// free upgrade refuses the same way, raises one card for nothing and ends. The temple removes
@@ -230,7 +230,7 @@ public class EndJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 4: three taps open the treasure chest, which pays 5 gold; each of its three
+	/// <summary>Three taps open the treasure chest, which pays 5 gold; each of its three
 	/// cards is taken into the deck or left; then the chest closes and the next encounter, coins,
 	/// pays the 4 gold its card tells on floor 0.</summary>
 	[Fact]

@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using static GameBoot;
 
-// The jobs a player starts from the main menu (issue 11), each run from the first scene with the
+// The jobs a player starts from the main menu, each run from the first scene with the
 // commands a player types.
 [Collection("Game")]
 public class MenuJobsTests

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static GameBoot;
 
-/// <summary>Jobs of a run, worked backward (issue 12, jobs 10 down): each starts a run with
+/// <summary>Jobs of a run: each starts a run with
 /// GameBoot.StartRun, plays it with the player's commands and reads the screen, Session or the
 /// saves.</summary>
 [Collection("Game")]
@@ -19,7 +19,7 @@ public class RunJobs2Tests
 		public override int Next(int minValue, int maxValue) { return maxValue - 1; }
 	}
 
-	/// <summary>Job 10: Dig Treasure, and Mining Pick on a hit of 5 or more, can find the last
+	/// <summary>Dig Treasure, and Mining Pick on a hit of 5 or more, can find the last
 	/// equipment of all.</summary>
 	[Fact]
 	public void DigTreasureAndMiningPickCanFindTheLastEquipment()
@@ -46,7 +46,7 @@ public class RunJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 9: a mage's first run with the tutorial on shows each lesson once, in order,
+	/// <summary>A mage's first run with the tutorial on shows each lesson once, in order,
 	/// and saves each as completed once; the tutorial is then finished.</summary>
 	[Fact]
 	public void TheTutorialShowsEachLessonOnceInOrderAndSavesItsCompletion()
@@ -74,7 +74,7 @@ public class RunJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 9 (issue 17): in the warrior's first battle, a swipe on the next card while the
+	/// <summary>In the warrior's first battle, a swipe on the next card while the
 	/// "Skipping Cards" lesson still talks is refused, as the card lies behind the speech's shade;
 	/// once the lesson asks for the skip, the swipe skips the card and completes the lesson.</summary>
 	[Fact]
@@ -101,7 +101,7 @@ public class RunJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 8: the encounters button tells how many encounters are left, a held buff stone
+	/// <summary>The encounters button tells how many encounters are left, a held buff stone
 	/// shows its tooltip until released, and the necromancer's minion help answers.</summary>
 	[Fact]
 	public void TheEncounterCountABuffStoneAndTheMinionHelpExplainThemselves()
@@ -124,7 +124,7 @@ public class RunJobs2Tests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 8: the encounters button, gone with the game scene on quitting, no
+	/// <summary>The encounters button, gone with the game scene on quitting, no
 	/// longer follows the run's encounter deck.</summary>
 	[Fact]
 	public void TheEncounterCountGoneWithItsSceneNoLongerFollowsTheDeck()

@@ -5,13 +5,13 @@ using UnityEngine;
 using Xunit;
 using static GameBoot;
 
-/// <summary>Jobs of a run, worked forward (issue 12, jobs 1 up): a warrior's run (seed 1) started
+/// <summary>Jobs of a run: a warrior's run (seed 1) started
 /// with GameBoot.StartRun, played with the player's commands, read off the screen, Session
 /// or the saves.</summary>
 [Collection("Game")]
 public class RunJobsTests
 {
-	/// <summary>Job 1: the map offers two lands; swiping the compass left picks the first, whose
+	/// <summary>The map offers two lands; swiping the compass left picks the first, whose
 	/// encounter deck is built and shown with its art and colour.</summary>
 	[Fact]
 	public void SwipingTheCompassPicksABiomeAndBuildsItsFloor()
@@ -32,7 +32,7 @@ public class RunJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 2: the monster shows up at the encounter's level; fleeing heals as Actions.Flee
+	/// <summary>The monster shows up at the encounter's level; fleeing heals as Actions.Flee
 	/// says and the next encounter begins; fighting starts the battle with the hero's first card.</summary>
 	[Fact]
 	public void AMonsterCanBeFledOrFought()
@@ -65,7 +65,7 @@ public class RunJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Jobs 3 and 4: the hero's swipes play (cost paid, damage on the monster's health,
+	/// <summary>The hero's swipes play (cost paid, damage on the monster's health,
 	/// a block stone) or skip cards, an unaffordable card is refused; when the actions run out the
 	/// recap marks the played and skipped cards, Continue gives the monster its turn, which it
 	/// plays by itself against the hero, and the next Continue the hero's.</summary>
@@ -104,7 +104,7 @@ public class RunJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 4 (issue 16): killed by the monster's last action of its turn, the hero gets one
+	/// <summary>Killed by the monster's last action of its turn, the hero gets one
 	/// defeat screen and no recap; the run saves one local score and closing adds its gems once.</summary>
 	[Fact]
 	public void AHeroKilledByTheMonstersLastActionGetsOneDefeatScreenAndOneScore()
@@ -125,7 +125,7 @@ public class RunJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 4 (issue 16): key D on the hero's recap does what its Continue does: the recap
+	/// <summary>Key D on the hero's recap does what its Continue does: the recap
 	/// goes and the monster's turn is played to its own recap.</summary>
 	[Fact]
 	public void KeyDOnTheRecapContinuesToTheNextTurnsRecap()
@@ -143,7 +143,7 @@ public class RunJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Jobs 5 and 6: a kill awards gold and experience, the monster leaves, Continue
+	/// <summary>A kill awards gold and experience, the monster leaves, Continue
 	/// resets the piles, saves the run and begins the next encounter; the second kill fills the
 	/// bar: the level-up dialog shows and the reward (at level 1, two cards) joins the deck.</summary>
 	[Fact]
@@ -189,7 +189,7 @@ public class RunJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 5: a kill while the hero holds a card (the debug kill) puts that card back in
+	/// <summary>A kill while the hero holds a card (the debug kill) puts that card back in
 	/// the deck with the others, for the save and the next battle.</summary>
 	[Fact]
 	public void AKillWhileTheHeroHoldsACardKeepsItInTheDeck()
@@ -208,7 +208,7 @@ public class RunJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 7: the deck button shows the hero's cards and gold, a tapped card its details;
+	/// <summary>The deck button shows the hero's cards and gold, a tapped card its details;
 	/// tapping the hero or the monster shows its stats and buffs.</summary>
 	[Fact]
 	public void TheDeckViewAndTheCharacterSheetShowCardsStatsAndBuffs()
@@ -230,7 +230,7 @@ public class RunJobsTests
 		Assert.Empty(Exceptions);
 	}
 
-	/// <summary>Job 7: the deck view shows a deck of more than fifty cards whole.</summary>
+	/// <summary>The deck view shows a deck of more than fifty cards whole.</summary>
 	[Fact]
 	public void TheDeckViewShowsADeckOfMoreThanFiftyCards()
 	{
