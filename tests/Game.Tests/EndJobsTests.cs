@@ -9,7 +9,7 @@ using static GameBoot;
 /// starts a run (GameBoot), puts its encounters first as the debug dialog's "add an
 /// encounter" does, picks the first land and plays it with the player's commands.</summary>
 [Collection("Game")]
-public class EndJobsTests
+public partial class EndJobsTests
 {
 	/// <summary>A boon whose two offers were drawn as given.</summary>
 	[System.Serializable]

@@ -9,7 +9,7 @@ using static GameBoot;
 /// with GameBoot.StartRun, played with the player's commands, read off the screen, Session
 /// or the saves.</summary>
 [Collection("Game")]
-public class RunJobsTests
+public partial class RunJobsTests
 {
 	/// <summary>The map offers two lands; swiping the compass left picks the first, whose
 	/// encounter deck is built and shown with its art and colour.</summary>

@@ -7,11 +7,9 @@ using UnityEngine;
 using Xunit;
 using static GameBoot;
 
-/// <summary>Jobs of the other encounters and of the run's end:
-/// each boots the host's scenes, plays with the player's commands and reads the screen,
-/// Session or the saves.</summary>
-[Collection("Game")]
-public class EndJobs2Tests
+/// <summary>Jobs of the other encounters and of the run's end, this part: a run saved and continued,
+/// the bosses, demon mode and the side quests, each played from the host's scenes.</summary>
+public partial class EndJobsTests
 {
 	/// <summary>Starts a warrior's run (seed given) and picks the first land.</summary>
 	static void StartOnLand(int seed = 1, Action saved = null)

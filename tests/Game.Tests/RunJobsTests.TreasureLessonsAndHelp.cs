@@ -5,11 +5,9 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static GameBoot;
 
-/// <summary>Jobs of a run: each starts a run with
-/// GameBoot.StartRun, plays it with the player's commands and reads the screen, Session or the
-/// saves.</summary>
-[Collection("Game")]
-public class RunJobs2Tests
+/// <summary>Jobs of a run, this part: treasure found by cards, the tutorial's lessons, the help the
+/// table gives and a dialog closed twice.</summary>
+public partial class RunJobsTests
 {
 	/// <summary>A Random whose draws always give the highest value allowed: shuffles keep the
 	/// order, random picks take the last.</summary>
