@@ -14,7 +14,7 @@ public class MindsEye : BaseEffect
     public override void Apply()
     {
         List<Spell> heroSpells = Ability.Owner.Spells;
-        List<Spell> rechargable = heroSpells.Where(spell => (spell).Charges.Current < (spell).Charges.Max).ToList(); 
+        List<Spell> rechargable = heroSpells.Where(spell => spell.Charges.Current < spell.Charges.Max).ToList(); 
 
         for (int i = 0; i < Mathf.Min(rechargable.Count, _spellsToRestore[Ability.Level]); i++)
         {
