@@ -387,10 +387,10 @@ public class AbilityFactory
 	public static AbilityData SkeletonParty()
 	{
 		Spell ability = new Spell();
-		var summonSkeleton = new ArmyOfTheDead();
+		var armyOfTheDead = new ArmyOfTheDead();
 		ability.CostType = CostType.Mana;
 		ability.PlaySound1 = Sounds.COMBAT_SPELL_DARK;
-		summonSkeleton.Attach(ability);
+		armyOfTheDead.Attach(ability);
 		ability.Title = Strings.CARD_ARMY_OF_THE_DEAD;
 		ability.Sprite = Sprites.CARD_SKELETON_PARTY;
 		ability.SplashColor = Colors.ABILITY_SHADOW;
@@ -764,9 +764,9 @@ public class AbilityFactory
 	public static AbilityData Jab()
 	{
 		AbilityData ability = new AbilityData();
-		var gutPunch = new Jab();
+		var jab = new Jab();
 		ability.PlaySound1 = Sounds.COMBAT_ATTACK_BLADE;
-		gutPunch.Attach(ability);
+		jab.Attach(ability);
 		ability.Title = Strings.CARD_JAB;
 		ability.Sprite = Sprites.CARD_MIGHTY_SWING;
 		ability.SplashColor = Colors.ABILITY_UTILITY;
