@@ -75,7 +75,7 @@ public class BaseGameOverScreen : MonoBehaviour {
             Ui.MoveToModal(gem.gameObject);
             gem.gameObject.transform.position = FinalScoreText.gameObject.transform.position;
             // Scatters each gem up to 80 units sideways and 40 vertically from the score.
-            gem.gameObject.transform.position += new Vector3((float)(MiscUtil.CoinFlip() * Random.Range(0, 80)), (float)(MiscUtil.CoinFlip() * Random.Range(0, 40)), 0);
+            gem.gameObject.transform.position += new Vector3(MiscUtil.CoinFlip() * Random.Range(0, 80), MiscUtil.CoinFlip() * Random.Range(0, 40), 0);
             var destination = Camera.main.ScreenToWorldPoint(GemOverlayView.Instance.GemCount.gameObject.transform.position);
             // Each gem adds one to the stored gems only when its flight ends.
             gem.gameObject.transform.DOMove(destination, 0.5f).OnComplete(() => { PersistentData.Instance.UpdateGems(1); Destroy(gem.gameObject); });

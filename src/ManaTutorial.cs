@@ -52,7 +52,7 @@ public class ManaTutorial : TutorialModule
                      .AddMessage(Strings.TUTORIAL_MANA_TITLE_NOSUB,
                                  Strings.TUTORIAL_MANA_TEXT_NOSUB1,
                                  cardView.gameObject,
-                                 ((cardView as AbilityCard).ChargeIcons[0] as Component).gameObject,
+                                 (cardView as AbilityCard).ChargeIcons[0].gameObject,
                                  true,
                                  "bouncingArrow")
                      .AddMessage(Strings.TUTORIAL_MANA_TITLE_NOSUB,
