@@ -10,8 +10,8 @@ public class PortraitView : MonoBehaviour
     /// </summary>
     public static PortraitView CreateFromUnit(Unit unit)
     {
-        var a = Prefab<PortraitView>.Create();
-        a.Portrait.sprite = Resources.Load<Sprite>(unit.SpriteName);
-        return a;
+        var view = Prefab<PortraitView>.Create();
+        view.Portrait.sprite = Resources.Load<Sprite>(unit.SpriteName);
+        return view;
     }
 }
