@@ -16,7 +16,7 @@ public class ScoreBreakdown : MonoBehaviour
         EnemyScore.text = (Singleton<Session>.Instance.MonstersDefeated * Stats.GEMS_PER_MONSTER).ToString();
         BossScore.text = (Singleton<Session>.Instance.BossesDefeated * Stats.GEMS_PER_BOSS).ToString();
         FinalBossScore.text = (Singleton<Session>.Instance.FinalBossDefeated * Stats.GEMS_PER_FINAL_BOSS).ToString();
-        // Integer division drops leftover gold. Example: 250 gold at 100 per gem shows 2.
+        // Integer division drops leftover gold. Example: 8 gold at 3 per gem shows 2.
         GoldRemaining.text = (Singleton<Session>.Instance.Gold / Stats.GOLD_PER_GEM).ToString();
     }
 }
