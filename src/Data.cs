@@ -254,7 +254,7 @@ public class Data : Singleton<Data>
 
 		monster.LevelUpTo( level );
 
-		if( Session.Instance.IsHardMode && Session.Instance.DifficultyLevel >= 1 )
+		if( Session.Instance.IsHardMode && Session.Instance.DifficultyLevel >= DemonModeDifficultyManager.DIFFICULTY_MORE_HEALTH )
 		{
 			// The hard-mode health bonus is a fraction; with Max 100 and a bonus of 0.25 Max
 			// becomes 125 and HP is refilled.

@@ -14,7 +14,7 @@ public class LootTable
 			ListOfAbilityFrequencyByFloor.Add(new List<KeyValuePair<string, int>>());
 		}
 
-		for (var x = 0; x < 3; x ++)
+		for (var x = 0; x < NUM_FLOORS; x ++)
 		{
 			foreach(var potion in Data.PotionNames)
 			{
