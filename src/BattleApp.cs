@@ -579,7 +579,7 @@ public class BattleApp : MonoBehaviour {
     // Turns alternate. A null target (the first turn after StartBattle) or the hero as target
     // gives the turn to the hero. Otherwise the monster plays and input is replaced by a no-op
     // state.
-    if (CurrentTarget == null || CurrentTarget == (Unit)Session.Instance.Hero) {
+    if (CurrentTarget == null || CurrentTarget == Session.Instance.Hero) {
       CurrentTarget = CurrentMonster;
       CurrentPlayer = Session.Instance.Hero;
     } else {
