@@ -180,11 +180,11 @@ public class UnitView : CardView, IPointerClickHandler {
     void UpdateBuffIcons() {
         // Icons stack downward from the anchor's y, 100 units apart: an anchor at y 300 gives 300,
         // 200, 100, 0, -100. Icons past the fifth keep whatever position they had.
-        int xPos = (int)BuffAnchor.transform.position.y; 
+        int yPos = (int)BuffAnchor.transform.position.y; 
 
         for (int i = 0; i < _buffIcons.Count; i++) {
-            _buffIcons[i].gameObject.transform.position = new Vector3(_buffIcons[i].gameObject.transform.position.x, xPos, BuffAnchor.transform.position.z);
-            xPos = xPos - 100;
+            _buffIcons[i].gameObject.transform.position = new Vector3(_buffIcons[i].gameObject.transform.position.x, yPos, BuffAnchor.transform.position.z);
+            yPos = yPos - 100;
             if (i == 4) {
                 break; // will show max 5 buffs
             }
