@@ -29,7 +29,7 @@ public class DoomTracker : MonoBehaviour {
   }
 
   void Awake() {
-    DoomEvent = FMODUnity.RuntimeManager.CreateInstance("event:/SFX/COMBAT/COMBAT_SPELL_DOOM");
+    DoomEvent = FMODUnity.RuntimeManager.CreateInstance(Sounds.COMBAT_SPELL_DOOM);
     DoomEvent.getParameter("DoomToken", out DoomTokenParameter);
 
     // Each child of DoomTokenContainer is one token, in child order; the child count is the cap.
