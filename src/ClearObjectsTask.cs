@@ -54,11 +54,11 @@ public class ClearObjectsTask : Task
         _arm.PlaySwipeAnimation();
         // Completion and the sweep are driven by animation events, not by timers.
         _arm.ArmRoot.GetComponent<ArmAnimationListener>().AnimationComplete += new ArmAnimationListener.OnAnimationCompleteHandler(Arm_AnimationComplete);
-        _arm.ArmRoot.GetComponent<ArmAnimationListener>().SwipeBegan += ClearTableTask_SwipeBegan;
+        _arm.ArmRoot.GetComponent<ArmAnimationListener>().SwipeBegan += ClearObjectsTask_SwipeBegan;
 
     }
 
-    void ClearTableTask_SwipeBegan()
+    void ClearObjectsTask_SwipeBegan()
     {
         Clear(_root);
     }
