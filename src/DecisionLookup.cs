@@ -487,8 +487,8 @@ public class DecisionLookup {
 
             Singleton<Session>.Instance.Hero.GainLevelUpStaminaBonus (staminaGain);
 
-            Singleton<Session>.Instance.Hero.Hp.UpdateMax ((int)(Singleton<Session>.Instance.Hero.Hp.Max - hpLost));
-            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus ((int)-hpLost, false);
+            Singleton<Session>.Instance.Hero.Hp.UpdateMax (Singleton<Session>.Instance.Hero.Hp.Max - hpLost);
+            Singleton<Session>.Instance.Hero.GainLevelUpHealthBonus (-hpLost, false);
 
             view.Dismiss ();
 
