@@ -360,7 +360,7 @@ public class MonsterEncounter : EncounterCard {
 		MonsterView.gameObject.AddComponent<Float>();
 
 		// Shows the next level, one above MonsterLevel.
-		RightText = RightText = string.Format(Strings.ENCOUNTER_MONSTER_RIGHT, MonsterLevel + 1);
+		RightText = string.Format(Strings.ENCOUNTER_MONSTER_RIGHT, MonsterLevel + 1);
 
 		// Levels up when this fight's XP covers the gap to the XP cap, e.g. 5 XP with 3 of 8
 		// gained (gap 5) shows the sticker and the level-up text.
