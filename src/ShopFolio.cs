@@ -100,7 +100,7 @@ public class ShopFolio : MonoBehaviour {
 
             // Level is the current floor plus 0 or 1, capped at 2; floor 2 with a delta of 1 still
             // gives level 2.
-            data.Level = Mathf.Min(Singleton<Session>.Instance.CurrentFloor + levelDelta, 2);
+            data.Level = Mathf.Min(Singleton<Session>.Instance.CurrentFloor + levelDelta, Stats.MAX_CARD_LEVEL);
             AbilityCard view = Ui.ShowAbilityViewWithShadow(data);
             data.Owner = Singleton<Session>.Instance.Hero;
             view.Attach(data);
