@@ -56,10 +56,10 @@ public class PriceSticker : MonoBehaviour
 
     public static PriceSticker Create(AbilityData data, Vector3 position)
     {
-        var a = Prefab<PriceSticker>.CreatePrefab(position, Sprites.PREFAB_UI_PATH);
-        a.Data = data;
-        a.gameObject.name = GAMEOBJECT_NAME;
-        return a;
+        var sticker = Prefab<PriceSticker>.CreatePrefab(position, Sprites.PREFAB_UI_PATH);
+        sticker.Data = data;
+        sticker.gameObject.name = GAMEOBJECT_NAME;
+        return sticker;
     }
 
     /// <summary>
