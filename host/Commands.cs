@@ -226,12 +226,10 @@ public static class Commands
 		Engine.SetMouse(handlers[0].transform.position);
 		Engine.MouseDown();
 		string errors = Try(() => handlers.OfType<IPointerDownHandler>().ToList().ForEach(h => h.OnPointerDown(data)));
-		for (double end = Time.time + hold; ;)
-		{
+		double end = Time.time + hold;
+		do
 			Step();
-			if (Time.time >= end - 1e-4)
-				break;
-		}
+		while (Time.time < end - 1e-4);
 		Engine.MouseUp();
 		errors += Try(() => handlers.OfType<IPointerUpHandler>().ToList().ForEach(h => h.OnPointerUp(data)));
 		errors += Try(() => handlers.OfType<IPointerClickHandler>().ToList().ForEach(h => h.OnPointerClick(data)));
